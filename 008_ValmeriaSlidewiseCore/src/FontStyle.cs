@@ -1,0 +1,38 @@
+using System;
+
+namespace Valmeria.SlidewiseCore
+{
+	/// <summary>
+	/// Describes a combination of font styles used within a document.
+	/// </summary>
+	public class FontStyle : MediaObject
+	{
+		/// <summary>
+		/// Gets the font styles described by this object.
+		/// </summary>
+		public FontStyles FontStyles { get; }
+
+		/// <summary>
+		/// One object per style combination: the id is derived from the enum value, so equal styles
+		/// give equal ids.
+		/// </summary>
+		internal FontStyle(FontStyles fontStyle) : base("fontStyle", GetId(fontStyle), 0)
+		{
+			this.FontStyles = fontStyle;
+		}
+
+		public override bool BlocksReplaceImage
+		{
+			get { return false; }
+		}
+
+		/// <summary>
+		/// Enum.GetName yields null for a combined flags value that has no single name, giving
+		/// "FontStyle()".
+		/// </summary>
+		internal static string GetId(FontStyles fontStyle)
+		{
+			return "FontStyle(" + Enum.GetName(typeof(FontStyles), fontStyle) + ")";
+		}
+	}
+}
