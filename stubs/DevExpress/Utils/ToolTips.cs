@@ -1,0 +1,122 @@
+// Stand-in for DevExpress.Utils tool tip controller: asks its owner for the tip under the mouse and shows it in a WinForms ToolTip.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.Utils
+{
+    public class ToolTipControlInfo
+    {
+        public ToolTipControlInfo() { }
+        public ToolTipControlInfo(object obj, string text) { Object = obj; Text = text; }
+        public ToolTipControlInfo(object obj, string text, string title) : this(obj, text) { Title = title; }
+        public object Object { get; set; }
+        public string Text { get; set; }
+        public string Title { get; set; }
+        public SuperToolTip SuperTip { get; set; }
+        public Rectangle ObjectBounds { get; set; }
+        public DefaultBoolean AllowHtmlText { get; set; }
+        public ToolTipType ToolTipType { get; set; }
+    }
+
+    public class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
+    {
+        public ToolTipControllerGetActiveObjectInfoEventArgs(Control control, Point position) { SelectedControl = control; ControlMousePosition = position; }
+        public Control SelectedControl { get; }
+        public Point ControlMousePosition { get; }
+        public ToolTipControlInfo Info { get; set; }
+    }
+    public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
+
+    public class ToolTipControllerShowEventArgs : EventArgs
+    {
+        public string ToolTip { get; set; }
+        public string Title { get; set; }
+        public SuperToolTip SuperTip { get; set; }
+        public int ToolTipIndent { get; set; }
+        public Control SelectedControl { get; set; }
+    }
+    public delegate void ToolTipControllerBeforeShowEventHandler(object sender, ToolTipControllerShowEventArgs e);
+
+    /// <summary>Shows tips for the controls attached to it; the owner answers GetActiveObjectInfo on mouse moves.</summary>
+    public class ToolTipController : Component, ISupportInitialize
+    {
+        static ToolTipController defaultController;
+        readonly ToolTip toolTip = new ToolTip();
+        object shownObject;
+        Control shownOn;
+
+        public ToolTipController() { }
+        public ToolTipController(IContainer container) : this() { container?.Add(this); }
+
+        public static ToolTipController DefaultController => defaultController ?? (defaultController = new ToolTipController());
+
+        public bool AllowHtmlText { get; set; }
+        public int AutoPopDelay { get => toolTip.AutoPopDelay; set => toolTip.AutoPopDelay = Math.Max(value, 1); }
+        public int InitialDelay { get => toolTip.InitialDelay; set => toolTip.InitialDelay = value; }
+        public DefaultBoolean CloseOnClick { get; set; }
+        public bool KeepWhileHovered { get; set; }
+        public ToolTipAnchor ToolTipAnchor { get; set; }
+        public ToolTipLocation ToolTipLocation { get; set; }
+        public ToolTipType ToolTipType { get; set; }
+        bool active = true;
+        public bool Active { get => active; set { active = value; toolTip.Active = value; if (!value) HideHint(); } }
+
+        public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
+        public event ToolTipControllerBeforeShowEventHandler BeforeShow;
+        public event HyperlinkClickEventHandler HyperlinkClick;
+
+        /// <summary>Makes this controller serve tips for the control (asked on every mouse move).</summary>
+        public void SetToolTip(Control control, string text) => toolTip.SetToolTip(control, HtmlText.Strip(text));
+
+        internal void Attach(Control control)
+        {
+            control.MouseMove += (s, e) => OnMouseMove(control, e.Location);
+            control.MouseLeave += (s, e) => HideHint();
+            control.MouseDown += (s, e) => { if (CloseOnClick == DefaultBoolean.True) HideHint(); };
+        }
+
+        internal void Detach(Control control) { }
+
+        void OnMouseMove(Control control, Point pt)
+        {
+            if (!active || GetActiveObjectInfo == null) return;
+            var args = new ToolTipControllerGetActiveObjectInfoEventArgs(control, pt);
+            GetActiveObjectInfo(this, args);
+            var info = args.Info;
+            if (info == null) { HideHint(); return; }
+            if (shownObject != null && Equals(shownObject, info.Object)) return;
+            ShowHint(control, info, pt);
+        }
+
+        void ShowHint(Control control, ToolTipControlInfo info, Point pt)
+        {
+            var show = new ToolTipControllerShowEventArgs { ToolTip = info.Text, Title = info.Title, SuperTip = info.SuperTip, SelectedControl = control };
+            BeforeShow?.Invoke(this, show);
+            string text = show.SuperTip != null ? show.SuperTip.ToPlainText() : HtmlText.Strip(show.ToolTip);
+            if (string.IsNullOrEmpty(text)) { HideHint(); return; }
+            shownObject = info.Object; shownOn = control;
+            toolTip.ToolTipTitle = show.SuperTip == null ? HtmlText.Strip(show.Title) ?? "" : "";
+            toolTip.Show(text, control, pt.X + 16 + show.ToolTipIndent, pt.Y + 16, 10000);
+            LastShownText = text;
+        }
+
+        /// <summary>Text of the tip shown last (plain).</summary>
+        public string LastShownText { get; private set; }
+
+        public void HideHint()
+        {
+            shownObject = null;
+            if (shownOn != null && !shownOn.IsDisposed) toolTip.Hide(shownOn);
+            shownOn = null;
+        }
+
+        internal void RaiseHyperlinkClick(HyperlinkClickEventArgs e) => HyperlinkClick?.Invoke(this, e);
+
+        public void BeginInit() { }
+        public void EndInit() { }
+
+        protected override void Dispose(bool disposing) { if (disposing) toolTip.Dispose(); base.Dispose(disposing); }
+    }
+}
