@@ -128,7 +128,7 @@ namespace Valmeria.CloudFiles
                 if (iniMatch.Success)
                 {
                     var folderId = iniMatch.Groups[1].Value;
-                    var accountsRelPath = @"Microsoft\OneDrive\settings";
+                    var accountsRelPath = Path.Combine("Microsoft", "OneDrive", "settings");
                     var accountsPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), accountsRelPath);
                     bool foundDatabase = false;
                     foreach (var accountDir in Directory.GetDirectories(accountsPath))

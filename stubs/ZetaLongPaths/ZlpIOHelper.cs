@@ -25,8 +25,9 @@ namespace ZetaLongPaths
         }
 
         /// <summary>
-        /// Opens the file as Win32 CreateFile would and hands over its handle; the opening stream
-        /// is kept from finalizing so that the handle stays the caller's.
+        /// Opens the file as Win32 CreateFile would and hands over an owning handle. Under Mono a
+        /// FileStream built on a handle never closes it (the handle's finalizer does), so no share
+        /// lock is taken that the caller could not release.
         /// </summary>
         public static SafeFileHandle CreateFileHandle(string filePath, CreationDisposition creationDisposition, Native.FileAccess fileAccess, Native.FileShare fileShare, bool useAsync)
         {
@@ -44,9 +45,9 @@ namespace ZetaLongPaths
                 case CreationDisposition.OpenAlways: mode = FileMode.OpenOrCreate; break;
                 default: throw new ArgumentOutOfRangeException("creationDisposition");
             }
-            var stream = new FileStream(filePath, mode, access, (System.IO.FileShare)fileShare, 4096, useAsync);
+            var stream = new FileStream(filePath, mode, access, System.IO.FileShare.ReadWrite | System.IO.FileShare.Delete, 4096, useAsync);
             GC.SuppressFinalize(stream);
-            return stream.SafeFileHandle;
+            return new SafeFileHandle(stream.SafeFileHandle.DangerousGetHandle(), true);
         }
     }
 }

@@ -9,32 +9,50 @@ using Xunit;
 namespace Valmeria.CloudFiles.Tests
 {
     /// <summary>
-    /// Writes sync-engine entries where CloudFileMapper reads them, inside a temporary home: Mono's
-    /// user registry store is pointed there and XDG_DATA_HOME gives the local application data folder.
+    /// A temporary home for the run: Mono's user registry store (fixed once a process first uses
+    /// the registry) is pointed into it, and XDG_DATA_HOME gives the local application data folder.
     /// </summary>
-    public class CloudFileMapperTests : IDisposable
+    public sealed class TempHome : IDisposable
+    {
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "cloudfiles-" + Guid.NewGuid().ToString("N"));
+        private readonly string oldDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+
+        public TempHome()
+        {
+            typeof(RegistryKey).Assembly.GetType("Microsoft.Win32.KeyHandler", true)
+                .GetField("user_store", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, Path.Combine(Dir, ".mono", "registry"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Dir, "data"));
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", oldDataHome);
+            Directory.Delete(Dir, true);
+        }
+    }
+
+    /// <summary>
+    /// Writes sync-engine entries where CloudFileMapper reads them, inside the temporary home.
+    /// </summary>
+    public class CloudFileMapperTests : IClassFixture<TempHome>, IDisposable
     {
         private const string EnginesKey = @"SOFTWARE\SyncEngines\Providers\OneDrive";
         private const string TeamUrl = "https://contoso.sharepoint.com/sites/Team/Shared Documents";
         private const string FolderId = "0123456789abcdef0123456789abcdef";
-        private readonly string home = Path.Combine(Path.GetTempPath(), "cloudfiles-" + Guid.NewGuid().ToString("N"));
-        private readonly string oldDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+        private readonly string home;
 
-        public CloudFileMapperTests()
+        public CloudFileMapperTests(TempHome tempHome)
         {
-            // Mono keeps HKEY_CURRENT_USER under the user store it took from HOME at start-up.
-            typeof(RegistryKey).Assembly.GetType("Microsoft.Win32.KeyHandler", true)
-                .GetField("user_store", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, Path.Combine(home, ".mono", "registry"));
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(home, "data"));
+            home = tempHome.Dir;
         }
 
         public void Dispose()
         {
             Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\SyncEngines", false);
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", oldDataHome);
             SQLiteConnection.ClearAllPools();
-            Directory.Delete(home, true);
+            if (Directory.Exists(Path.Combine(home, "data")))
+                Directory.Delete(Path.Combine(home, "data"), true);
         }
 
         private string AddEngine(string name, string libraryType, string urlNamespace, string cid = null, string isFolderScope = null)
