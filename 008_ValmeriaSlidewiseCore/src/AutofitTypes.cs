@@ -15,6 +15,9 @@ namespace Valmeria.SlidewiseCore
         /// <summary>The text should shrink to fit on overflow.</summary>
         ShrinkText = 0x2,
         /// <summary>The shape should grow to include the text.</summary>
-        ResizeToFit = 0x4
+        ResizeToFit = 0x4,
+        /// <summary>Names used by the add-in for the types above; All is every type.</summary>
+        NoAutofit = DoNotAutofit, ShapeAutosize = DoNotAutofit, TextAutofit = ShrinkText, AutoSize = ResizeToFit,
+        All = DoNotAutofit | ShrinkText | ResizeToFit
     }
 }

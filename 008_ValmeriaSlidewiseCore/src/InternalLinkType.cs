@@ -16,6 +16,10 @@ namespace Valmeria.SlidewiseCore
         /// <summary>The link references the previous slide in the presentation.</summary>
         PreviousSlide,
         /// <summary>The link references the specified slide in the presentation.</summary>
-        SpecifiedSlide
+        SpecifiedSlide,
+        /// <summary>The add-in's name for SpecifiedSlide.</summary>
+        SpecificSlide = SpecifiedSlide,
+        /// <summary>A link with no slide action: the target is outside the presentation.</summary>
+        External = None
     }
 }

@@ -34,6 +34,9 @@ namespace Valmeria.SlidewiseCore
         /// <summary>Default text box visual object.</summary>
         DefaultTextBox,
         /// <summary>Default line drawing visual object.</summary>
-        DefaultLine
+        DefaultLine,
+        /// <summary>The add-in's names for NotesSlide and Background.</summary>
+        NotesPage = NotesSlide,
+        BackgroundRole = Background
     }
 }

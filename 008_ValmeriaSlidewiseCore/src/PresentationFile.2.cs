@@ -281,7 +281,7 @@ namespace Valmeria.SlidewiseCore
 
 			WithFileOpenRead( path, opener, ( doc, strm ) =>
 			{
-				using ( var objectStream = doc.Package.GetPart( new Uri( mediaObject.Id, UriKind.Relative ) ).GetStream( FileMode.Open, FileAccess.Read ) )
+				using ( var objectStream = doc.GetAllParts().First( p => p.Uri.ToString() == mediaObject.Id ).GetStream( FileMode.Open, FileAccess.Read ) )
 				using ( var outputStream = new FileStream( exportPath, FileMode.OpenOrCreate, FileAccess.Write ) )
 				{
 					objectStream.CopyTo( outputStream );
@@ -308,7 +308,7 @@ namespace Valmeria.SlidewiseCore
 			{
 				foreach ( MediaObject mediaObject in mediaObjects )
 				{
-					using ( var objectStream = doc.Package.GetPart( new Uri( mediaObject.Id, UriKind.Relative ) ).GetStream( FileMode.Open, FileAccess.Read ) )
+					using ( var objectStream = doc.GetAllParts().First( p => p.Uri.ToString() == mediaObject.Id ).GetStream( FileMode.Open, FileAccess.Read ) )
 					using ( var outputStream = CreateUniqueFile( exportPath, mediaObject.Name ) )
 					{
 						objectStream.CopyTo( outputStream );
@@ -460,7 +460,7 @@ namespace Valmeria.SlidewiseCore
 
 			WithFileOpenRead( path, opener, ( doc, stream ) =>
 			{
-                using ( var sourceStream = doc.Package.GetPart( new Uri( img.Id, UriKind.Relative ) ).GetStream( FileMode.Open, FileAccess.Read ) )
+                using ( var sourceStream = doc.GetAllParts().First( p => p.Uri.ToString() == img.Id ).GetStream( FileMode.Open, FileAccess.Read ) )
                 {
                     imageStream = CopyToMemoryStream(sourceStream);
 				}
@@ -613,7 +613,7 @@ namespace Valmeria.SlidewiseCore
 
 			WithFileOpenRead( path, opener, ( doc, stream ) =>
 			{
-				using ( var sourceStream = doc.Package.GetPart( new Uri( img.Id, UriKind.Relative ) ).GetStream( FileMode.Open, FileAccess.Read ) )
+				using ( var sourceStream = doc.GetAllParts().First( p => p.Uri.ToString() == img.Id ).GetStream( FileMode.Open, FileAccess.Read ) )
 				{
 					result = GetImageProperties( sourceStream, out tempWidth, out tempHeight, out tempBitsPerPixel, out tempHasColourProfile );
 				}

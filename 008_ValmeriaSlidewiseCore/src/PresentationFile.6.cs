@@ -186,7 +186,7 @@ namespace Valmeria.SlidewiseCore {
             var defaultTextStyleRef = new DefaultTextStyleRef(new PresentationRef());
             foreach (var textCharacterPropertiesType in defaultTextStyle.Descendants<TextCharacterPropertiesType>()) {
                 foreach (var fontType in textCharacterPropertiesType.ChildElements.OfType<TextFontType>()) {
-                    var typefaceName = this.GetTypefaceName(null, fontType, out var isThemeFont);
+                    var typefaceName = GetTypefaceName(null, fontType, out var isThemeFont);
                     // Theme font references are skipped entirely for the presentation-wide default
                     // text style, and an empty typeface name means nothing resolved.
                     if (typefaceName.Length > 0 && isThemeFont == false) {
@@ -233,7 +233,7 @@ namespace Valmeria.SlidewiseCore {
         private void FindFontsInPresentationMl(OpenXmlElement elem, MediaRef mediaRef, FontScheme fontScheme) {
             foreach (var textCharacterPropertiesType in elem.Descendants<TextCharacterPropertiesType>()) {
                 foreach (var fontType in textCharacterPropertiesType.ChildElements.OfType<TextFontType>()) {
-                    var typefaceName = this.GetTypefaceName(fontScheme, fontType, out var isThemeFont);
+                    var typefaceName = GetTypefaceName(fontScheme, fontType, out var isThemeFont);
                     if (typefaceName.Length > 0) {
                         // Theme fonts pass through here only for slide-master refs;
                         // AssociateFontWithShapeLike applies the same rule again.
@@ -327,7 +327,7 @@ namespace Valmeria.SlidewiseCore {
             MediaRefContainerRef container, FontScheme fontScheme) {
             foreach (var propsElem in propsElems) {
                 foreach (var fontType in propsElem.ChildElements.OfType<TextFontType>()) {
-                    var typefaceName = this.GetTypefaceName(fontScheme, fontType, out var isThemeFont);
+                    var typefaceName = GetTypefaceName(fontScheme, fontType, out var isThemeFont);
                     if (typefaceName.Length > 0) {
                         // Fonts outside any shape are only kept when they lie in the master's text
                         // styles; anything else with no containing shape is ignored.
@@ -337,7 +337,7 @@ namespace Valmeria.SlidewiseCore {
                         }
                         else {
                             // Not part of shape - might be part of master definition
-                            if (this.IsInMasterStyle(fontType)) {
+                            if (IsInMasterStyle(fontType)) {
                                 this.AssociateFontWithShapeLike(typefaceName, fontType, new MasterStyleRef(container), isThemeFont);
                             }
                         }

@@ -319,31 +319,6 @@ namespace Valmeria.SlidewiseCore
         }
 
         public ReadOnlyCollection<MediaRefContainerRef> AnimatedSlides => new ReadOnlyCollection<MediaRefContainerRef>(animatedSlides);
-
-        /// <summary>
-        /// Values are bit flags meant to be combined. The gap between 16 and 256 leaves 32, 64 and
-        /// 128 unassigned, so a new usage must pick an unused power of two to avoid overlapping an
-        /// existing bit.
-        /// </summary>
-        [Flags]
-        private enum ColourUsageFlags
-        {
-            /// <summary>
-            /// Zero is the empty combination; testing a value with HasFlag(None) is always true.
-            /// </summary>
-            None = 0,
-            Chart = 1,
-            Shape = 2,
-            Text = 4,
-            Table = 8,
-            Bullet = 16,
-            Line = 256,
-            Highlight = 512,
-            Shadow = 1024,
-            Glow = 2048,
-            Contour = 4096,
-            Depth = 8192,
-        }
     }
 
     /// <summary>
@@ -559,7 +534,7 @@ namespace Valmeria.SlidewiseCore
         public sbyte? PitchFamily { get; private set; }
         public string Typeface { get; private set; }
 
-        public TargetFont(string typeface, string panose, sbyte? charset, sbyte? pitchFamily)
+        public TargetFont(string typeface, string panose = null, sbyte? charset = null, sbyte? pitchFamily = null)
         {
             Typeface = typeface;
             Panose = panose;

@@ -23,7 +23,6 @@ namespace Valmeria.SlidewiseCore
         private const string RevisionInfoRelType = @"http://schemas.microsoft.com/office/2015/10/relationships/revisionInfo";
         private const string OleObjectRelType = @"http://schemas.openxmlformats.org/officeDocument/2006/relationships/oleObject";
 
-        private readonly Dictionary<string, MediaObject> mediaObjects;
         private DocumentPartAccounting partAccounting; // set after deleting attachments so that MIME extensions are accurate
 
         // new (dictated by status page details)
@@ -332,7 +331,7 @@ namespace Valmeria.SlidewiseCore
                         else if (elChild is C.Paragraph ptype)
                         {
                             redirectFonts(
-                                ptype.ParagraphProperties?.DefaultRunProperties?.GetFirstChild<C.LatinFont>());
+                                ptype.ParagraphProperties?.GetFirstChild<C.DefaultRunProperties>()?.GetFirstChild<C.LatinFont>());
 
                             // run properties are levels 1-9
                             // end paragraph run properties are for text at the end of a run (invisible text)

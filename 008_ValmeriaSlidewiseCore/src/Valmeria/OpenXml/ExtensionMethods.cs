@@ -1,5 +1,7 @@
 using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Drawing;
 using DocumentFormat.OpenXml.Packaging;
+using Valmeria.SharedCore;
 using System;
 using System.IO.Compression;
 
@@ -52,6 +54,14 @@ namespace Valmeria.OpenXml
             if (sByteValue == null || !sByteValue.HasValue)
                 return null;
             return sByteValue.Value;
+        }
+
+        /// <summary>
+        /// Gets the major (headings) or minor (body) font collection of the scheme, or null.
+        /// </summary>
+        public static FontCollectionType GetFontCollection(this FontScheme fontScheme, FontCollectionIndex index)
+        {
+            return index == FontCollectionIndex.Major ? (FontCollectionType)fontScheme.MajorFont : fontScheme.MinorFont;
         }
     }
 }
