@@ -19,6 +19,17 @@ namespace Valmeria.SharedAddIn
         CloudSavedNotSupported,
         Loaded,
         CloudFileMaybeNotSynced,
-        SubscriptionExpired
+        SubscriptionExpired,
+        Analysing = Loading,
+        WorkingSlowFileOpen = Loading,
+        Ok = Clean,
+        Unchanged = Clean,
+        Unsaved = Dirty,
+        Empty = NotSaved,
+        UnsupportedFile = BadFormat,
+        FileFetch = CloudSavedNotSupported,
+        Unsynced = CloudFileMaybeNotSynced,
+        CannotReadFile = TrialExpired,
+        FileIsRestricted = SubscriptionExpired
     }
 }

@@ -6,7 +6,14 @@ namespace Valmeria.SharedAddIn
     public enum ThinkingAnimation
     {
         DoNotShow = 0,
-        Show
+        Show,
+        None = DoNotShow,
+        Off = DoNotShow,
+        On = Show,
+        Start = Show,
+        Spinning = Show,
+        TickTock = Show,
+        Images = Show
     }
 
     /// <summary>
@@ -52,6 +59,13 @@ namespace Valmeria.SharedAddIn
         SupportProofingLanguage,
         SupportColours,
         SupportHiddenListStyles,
-        SupportExtendTrial
+        SupportExtendTrial,
+        FindSimilar,
+        ReplaceImageCropHelp,
+        SlidewiseStandaloneMigration,
+        UserGuide,
+        WicHelpReplaceColours,
+        Purchase = BuyNow,
+        HelpCenter = Help
     }
 }

@@ -7,7 +7,8 @@ namespace Valmeria.SharedAddIn
     public enum SettingScope
     {
         PerUser = 0,
-        PerMachine
+        PerMachine,
+        CacheOnly = PerUser
     }
 
     /// <summary>

@@ -18,13 +18,19 @@ namespace PowerPointAddIn
         {
             HttpClientUtils.Init();
         }
+        internal const string DefaultUri = "https://vendor.example/slidewise-ads";
+        readonly Uri uri;
+        public AdFetcher(Uri uri)
+        {
+            this.uri = uri;
+        }
         public async Task<string> FetchAdsJsonAsync()
         {
             using (var client = new HttpClient())
             {
                 using (var req = new HttpRequestMessage(
                     HttpMethod.Get,
-                    new Uri("https://vendor.example/slidewise-ads")))
+                    uri))
                 {
                     // Two product tokens are sent: a name/version pair, then a comment token
                     // holding the info link.

@@ -49,9 +49,81 @@ namespace PowerPointAddIn.Properties {
         /// <summary>
         ///   Looks up a localized string.
         /// </summary>
+        internal static string AboutBodyFreeMode {
+            get {
+                return ResourceManager.GetString("AboutBodyFreeMode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string AboutBodyRegisteredFormat {
+            get {
+                return ResourceManager.GetString("AboutBodyRegisteredFormat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string AboutBodySubscribedFormat {
+            get {
+                return ResourceManager.GetString("AboutBodySubscribedFormat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string AboutBodySubscriptionExpiredFormat {
+            get {
+                return ResourceManager.GetString("AboutBodySubscriptionExpiredFormat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string AboutBodyTrial {
+            get {
+                return ResourceManager.GetString("AboutBodyTrial", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
         internal static string AboutBodyTrialExpired {
             get {
                 return ResourceManager.GetString("AboutBodyTrialExpired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string AboutHeadingFreeMode {
+            get {
+                return ResourceManager.GetString("AboutHeadingFreeMode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string AboutHeadingRegistered {
+            get {
+                return ResourceManager.GetString("AboutHeadingRegistered", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string AboutHeadingTrialFormat {
+            get {
+                return ResourceManager.GetString("AboutHeadingTrialFormat", resourceCulture);
             }
         }
         
@@ -65,6 +137,15 @@ namespace PowerPointAddIn.Properties {
             }
         }
 
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string AboutVersionLabelFormat {
+            get {
+                return ResourceManager.GetString("AboutVersionLabelFormat", resourceCulture);
+            }
+        }
+        
         /// <summary>
         ///   Looks up a localized resource of type DevExpress.Utils.Svg.SvgImage.
         /// </summary>
@@ -216,9 +297,153 @@ namespace PowerPointAddIn.Properties {
         /// <summary>
         ///   Looks up a localized string.
         /// </summary>
+        internal static string CategoryNameAudio {
+            get {
+                return ResourceManager.GetString("CategoryNameAudio", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
         internal static string CategoryNameChartDataRemoved {
             get {
                 return ResourceManager.GetString("CategoryNameChartDataRemoved", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string CategoryNameColours {
+            get {
+                return ResourceManager.GetString("CategoryNameColours", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string CategoryNameEmbeddedChartData {
+            get {
+                return ResourceManager.GetString("CategoryNameEmbeddedChartData", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string CategoryNameEmbeddedObjects {
+            get {
+                return ResourceManager.GetString("CategoryNameEmbeddedObjects", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string CategoryNameExternalLinks {
+            get {
+                return ResourceManager.GetString("CategoryNameExternalLinks", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string CategoryNameFonts {
+            get {
+                return ResourceManager.GetString("CategoryNameFonts", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string CategoryNameImages {
+            get {
+                return ResourceManager.GetString("CategoryNameImages", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string CategoryNameInk {
+            get {
+                return ResourceManager.GetString("CategoryNameInk", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string CategoryNameInternalLinks {
+            get {
+                return ResourceManager.GetString("CategoryNameInternalLinks", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string CategoryNameLinkedAudio {
+            get {
+                return ResourceManager.GetString("CategoryNameLinkedAudio", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string CategoryNameLinkedChartData {
+            get {
+                return ResourceManager.GetString("CategoryNameLinkedChartData", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string CategoryNameLinkedImages {
+            get {
+                return ResourceManager.GetString("CategoryNameLinkedImages", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string CategoryNameLinkedObjects {
+            get {
+                return ResourceManager.GetString("CategoryNameLinkedObjects", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string CategoryNameLinkedVideo {
+            get {
+                return ResourceManager.GetString("CategoryNameLinkedVideo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string CategoryNameThreeDModels {
+            get {
+                return ResourceManager.GetString("CategoryNameThreeDModels", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string CategoryNameVideo {
+            get {
+                return ResourceManager.GetString("CategoryNameVideo", resourceCulture);
             }
         }
         
@@ -1224,6 +1449,15 @@ namespace PowerPointAddIn.Properties {
         /// <summary>
         ///   Looks up a localized string.
         /// </summary>
+        internal static string ConsolidateMastersCompletedMessage {
+            get {
+                return ResourceManager.GetString("ConsolidateMastersCompletedMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
         internal static string ConsolidateMastersReportAddedHeading {
             get {
                 return ResourceManager.GetString("ConsolidateMastersReportAddedHeading", resourceCulture);
@@ -1296,9 +1530,63 @@ namespace PowerPointAddIn.Properties {
         /// <summary>
         ///   Looks up a localized string.
         /// </summary>
+        internal static string ConsolidateMastersSummaryCommentsAdded {
+            get {
+                return ResourceManager.GetString("ConsolidateMastersSummaryCommentsAdded", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ConsolidateMastersSummaryNotReassigned {
+            get {
+                return ResourceManager.GetString("ConsolidateMastersSummaryNotReassigned", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ConsolidateMastersSummaryReassigned {
+            get {
+                return ResourceManager.GetString("ConsolidateMastersSummaryReassigned", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ConsolidateMastersSummaryWarningBody {
+            get {
+                return ResourceManager.GetString("ConsolidateMastersSummaryWarningBody", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ConsolidateMastersUnmatchedLayoutsMessage {
+            get {
+                return ResourceManager.GetString("ConsolidateMastersUnmatchedLayoutsMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
         internal static string ConsolidateMastersUnused {
             get {
                 return ResourceManager.GetString("ConsolidateMastersUnused", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string CopyrightNoticeFormat {
+            get {
+                return ResourceManager.GetString("CopyrightNoticeFormat", resourceCulture);
             }
         }
         
@@ -1678,6 +1966,15 @@ namespace PowerPointAddIn.Properties {
         internal static string EditLinkFormTitle {
             get {
                 return ResourceManager.GetString("EditLinkFormTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string ErrorCopiedToClipboardMessage {
+            get {
+                return ResourceManager.GetString("ErrorCopiedToClipboardMessage", resourceCulture);
             }
         }
         
@@ -3945,6 +4242,210 @@ namespace PowerPointAddIn.Properties {
         /// <summary>
         ///   Looks up a localized string.
         /// </summary>
+        internal static string StatusAndAboutHeadingSubscriptionExpired {
+            get {
+                return ResourceManager.GetString("StatusAndAboutHeadingSubscriptionExpired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string StatusAndAboutHeadingTrialExpired {
+            get {
+                return ResourceManager.GetString("StatusAndAboutHeadingTrialExpired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap StatusBadFormat {
+            get {
+                object obj = ResourceManager.GetObject("StatusBadFormat", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap StatusBlank {
+            get {
+                object obj = ResourceManager.GetObject("StatusBlank", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap StatusError {
+            get {
+                object obj = ResourceManager.GetObject("StatusError", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string StatusHeadingBadFormat {
+            get {
+                return ResourceManager.GetString("StatusHeadingBadFormat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string StatusHeadingCloudFileMaybeNotSynced {
+            get {
+                return ResourceManager.GetString("StatusHeadingCloudFileMaybeNotSynced", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string StatusHeadingCloudSavedNotSupported {
+            get {
+                return ResourceManager.GetString("StatusHeadingCloudSavedNotSupported", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string StatusHeadingError {
+            get {
+                return ResourceManager.GetString("StatusHeadingError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string StatusHeadingLoading {
+            get {
+                return ResourceManager.GetString("StatusHeadingLoading", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string StatusHeadingNotSaved {
+            get {
+                return ResourceManager.GetString("StatusHeadingNotSaved", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap StatusLoaded {
+            get {
+                object obj = ResourceManager.GetObject("StatusLoaded", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap StatusNotSaved {
+            get {
+                object obj = ResourceManager.GetObject("StatusNotSaved", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string StatusTextBadFormat {
+            get {
+                return ResourceManager.GetString("StatusTextBadFormat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string StatusTextCloudFileMaybeNotSynced {
+            get {
+                return ResourceManager.GetString("StatusTextCloudFileMaybeNotSynced", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string StatusTextCloudSavedNotSupported {
+            get {
+                return ResourceManager.GetString("StatusTextCloudSavedNotSupported", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string StatusTextError {
+            get {
+                return ResourceManager.GetString("StatusTextError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string StatusTextLoading {
+            get {
+                return ResourceManager.GetString("StatusTextLoading", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string StatusTextNotSaved {
+            get {
+                return ResourceManager.GetString("StatusTextNotSaved", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string StatusTextSubscriptionExpired {
+            get {
+                return ResourceManager.GetString("StatusTextSubscriptionExpired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string StatusTextTrialExpired {
+            get {
+                return ResourceManager.GetString("StatusTextTrialExpired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap StatusTrialExpired {
+            get {
+                object obj = ResourceManager.GetObject("StatusTrialExpired", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
         internal static string ThemeColourAccent {
             get {
                 return ResourceManager.GetString("ThemeColourAccent", resourceCulture);
@@ -4066,6 +4567,24 @@ namespace PowerPointAddIn.Properties {
         internal static string UnidentifiedType {
             get {
                 return ResourceManager.GetString("UnidentifiedType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string Unknown {
+            get {
+                return ResourceManager.GetString("Unknown", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string UnspecifiedType {
+            get {
+                return ResourceManager.GetString("UnspecifiedType", resourceCulture);
             }
         }
         

@@ -17,7 +17,8 @@ namespace DevExpress.XtraEditors.Repository
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
         public BorderStyles BorderStyle { get; set; }
         public Padding Padding { get; set; }
-        public bool ReadOnly { get; set; }
+        bool readOnly;
+        public bool ReadOnly { get => readOnly; set { readOnly = value; OnChanged(); } }
         public bool AllowFocused { get; set; } = true;
         public DefaultBoolean AllowHtmlDraw { get; set; }
         public string NullValuePrompt { get; set; }
@@ -39,7 +40,7 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public void BeginInit() { }
-        public void EndInit() { }
+        public void EndInit() => OnChanged();
     }
 
     public class MaskSettings
@@ -52,8 +53,9 @@ namespace DevExpress.XtraEditors.Repository
     public partial class RepositoryItemTextEdit : RepositoryItem
     {
         public MaskSettings MaskSettings { get; } = new MaskSettings();
-        public int MaxLength { get; set; }
-        public TextEditStyles TextEditStyle { get; set; }
+        int maxLength; TextEditStyles textEditStyle;
+        public int MaxLength { get => maxLength; set { maxLength = value; OnChanged(); } }
+        public TextEditStyles TextEditStyle { get => textEditStyle; set { textEditStyle = value; OnChanged(); } }
     }
 
     public partial class RepositoryItemButtonEdit : RepositoryItemTextEdit
@@ -130,7 +132,8 @@ namespace DevExpress.XtraEditors.Repository
 
     public partial class RepositoryItemCheckEdit : RepositoryItem
     {
-        public string Caption { get; set; }
+        string caption;
+        public string Caption { get => caption; set { caption = value; OnChanged(); } }
         public bool AllowGrayed { get; set; }
     }
 }

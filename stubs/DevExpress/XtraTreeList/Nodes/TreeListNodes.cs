@@ -42,11 +42,7 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public void Remove(TreeListNode node)
         {
-            if (list.Remove(node))
-            {
-                node.ParentNode = null;
-                TreeList.OnNodesRemoved(new[] { node });
-            }
+            if (list.Remove(node)) TreeList.OnNodesRemoved(this, new[] { node });
         }
 
         public void Clear()
@@ -54,7 +50,7 @@ namespace DevExpress.XtraTreeList.Nodes
             if (list.Count == 0) return;
             var removed = list.ToArray();
             list.Clear();
-            TreeList.OnNodesRemoved(removed);
+            TreeList.OnNodesRemoved(this, removed);
         }
 
         public IEnumerator<TreeListNode> GetEnumerator() => list.GetEnumerator();

@@ -8,7 +8,6 @@ namespace Microsoft.Office.Core
 	/// The embedded interop type is matched to the suite's type library by this GUID and name, so
 	/// both must stay as they are.
 	/// </summary>
-	[TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoLanguageID")]
 	[SuppressMessage("StyleCop.CSharp.NamingRules", "SA1300:ElementMustBeginWithUpperCaseLetter", Justification = "Reviewed. Suppression is OK here, since suppression due to library-imposed naming conventions.")]
 	[SuppressMessage("StyleCop.CSharp.NamingRules", "SA1305:FieldNamesMustNotUseHungarianNotation", Justification = "Reviewed. Suppression is OK here, since suppression due to library-imposed naming conventions.")]
 	public enum MsoLanguageID

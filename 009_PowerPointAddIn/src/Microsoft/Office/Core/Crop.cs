@@ -9,7 +9,7 @@ namespace Microsoft.Office.Core
     /// Cropping of a picture inside its frame; the default member lets the COM object read
     /// PictureOffsetX without naming it.
     /// </summary>
-    [Guid("000C03D3-0000-0000-C000-000000000046"), DefaultMember("PictureOffsetX"), ComImport, TypeIdentifier]
+    [Guid("000C03D3-0000-0000-C000-000000000046"), DefaultMember("PictureOffsetX"), ComImport]
     public interface Crop : _IMsoDispObj
     {
         /// <summary>

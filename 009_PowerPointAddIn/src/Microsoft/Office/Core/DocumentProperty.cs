@@ -8,7 +8,7 @@ namespace Microsoft.Office.Core
     /// <summary>
     /// A built-in or custom document property; Value is the default member.
     /// </summary>
-    [Guid("2DF8D04E-5BFA-101B-BDE5-00AA0044DE52"), DefaultMember("Value"), ComImport, TypeIdentifier]
+    [Guid("2DF8D04E-5BFA-101B-BDE5-00AA0044DE52"), DefaultMember("Value"), ComImport]
     public interface DocumentProperty
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

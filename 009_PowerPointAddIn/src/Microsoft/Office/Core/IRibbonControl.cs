@@ -7,7 +7,7 @@ namespace Microsoft.Office.Core
     /// <summary>
     /// Passed to ribbon callbacks; Id tells which control raised them.
     /// </summary>
-    [Guid("000C0395-0000-0000-C000-000000000046"), ComImport, TypeIdentifier]
+    [Guid("000C0395-0000-0000-C000-000000000046"), ComImport]
     public interface IRibbonControl
     {
         [DispId(1)]

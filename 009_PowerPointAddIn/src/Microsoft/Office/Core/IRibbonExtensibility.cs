@@ -4,7 +4,7 @@ namespace Microsoft.Office.Core
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [Guid("000C0396-0000-0000-C000-000000000046"), ComImport, TypeIdentifier]
+    [Guid("000C0396-0000-0000-C000-000000000046"), ComImport]
     public interface IRibbonExtensibility
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace Microsoft.Office.Core
     /// <summary>
     /// Handle used to refresh ribbon controls and to switch tabs.
     /// </summary>
-    [Guid("000C03A7-0000-0000-C000-000000000046"), ComImport, TypeIdentifier]
+    [Guid("000C03A7-0000-0000-C000-000000000046"), ComImport]
     public interface IRibbonUI
     {
         /// <summary>

@@ -6,7 +6,6 @@ namespace Microsoft.Office.Interop.PowerPoint
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("91493458-5A91-11CF-8700-00AA0060263B")]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface View
     {
         /// <summary>
@@ -30,7 +29,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         /// type they expect before using it.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(2006)]
-        object Slide
+        dynamic Slide
         {
             [System.Runtime.InteropServices.DispId(2006)]
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -74,7 +73,6 @@ namespace Microsoft.Office.Interop.PowerPoint
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.GuidAttribute("9149349D-5A91-11CF-8700-00AA0060263B")]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface _Presentation
     {
         [System.Runtime.InteropServices.DispIdAttribute(2001)]
@@ -154,7 +152,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         /// binding.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(2020)]
-        object BuiltInDocumentProperties
+        dynamic BuiltInDocumentProperties
         {
             [System.Runtime.InteropServices.DispId(2020)]
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -163,7 +161,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
         
         [System.Runtime.InteropServices.DispIdAttribute(2021)]
-        object CustomDocumentProperties
+        dynamic CustomDocumentProperties
         {
             [System.Runtime.InteropServices.DispId(2021)]
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -305,7 +303,6 @@ namespace Microsoft.Office.Interop.PowerPoint
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.GuidAttribute("9149346A-5A91-11CF-8700-00AA0060263B")]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface _Slide
     {
         /// <summary>
