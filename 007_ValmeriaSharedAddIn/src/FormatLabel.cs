@@ -44,12 +44,12 @@ namespace Valmeria.SharedAddIn
 		/// <summary>
 		/// Both addSpace spaces sit before the styled block and are unstyled.
 		/// </summary>
-		public static string Suffix(string s, bool addSpace = true, Color? foregroundColour = null,
+		public static string Suffix(this string s, bool addSpace = true, Color? foregroundColour = null,
 			Color? backgroundColour = null) =>
 			(addSpace ? "  " : "") + SuffixBeforeHtml(foregroundColour, backgroundColour) + Esc(s) +
 			SuffixAfterHtml;
 
-		public static string WithCount(string label, int count, int minToShow = 1, bool hasHtml = false)
+		public static string WithCount(this string label, int count, int minToShow = 1, bool hasHtml = false)
 		{
 			if (!hasHtml)
 				label = Esc(label);
@@ -60,7 +60,7 @@ namespace Valmeria.SharedAddIn
 			return label + Suffix(count.ToString(CultureInfo.CurrentCulture));
 		}
 
-		public static string WithCounts(string label, int count1, int count2)
+		public static string WithCounts(this string label, int count1, int count2)
 		{
 			// Gives a suffix like "3/10" in the current culture; both counts always show, even at
 			// zero.

@@ -351,6 +351,8 @@ namespace Valmeria.SharedAddIn
             /// active window to detect another window or a closed one.
             /// </summary>
             public int WindowHwnd { get; set; }
+
+            public CustomTaskPane TaskPane { get; set; }
         }
 
         /// <summary>

@@ -56,7 +56,7 @@ namespace DevExpress.Utils
         public event EventHandler Changed;
         public AppearanceOptions Options { get; } = new AppearanceOptions();
         public TextOptions TextOptions { get; } = new TextOptions();
-        public Font Font { get => font; set { font = value; Options.UseFont = value != null; OnChanged(); } }
+        public Font Font { get => font ?? Control.DefaultFont; set { font = value; Options.UseFont = value != null; OnChanged(); } }
         public Color ForeColor { get => foreColor; set { foreColor = value; Options.UseForeColor = !value.IsEmpty; OnChanged(); } }
         public Color BackColor { get => backColor; set { backColor = value; Options.UseBackColor = !value.IsEmpty; OnChanged(); } }
         public Color BorderColor { get => borderColor; set { borderColor = value; OnChanged(); } }
@@ -145,18 +145,24 @@ namespace DevExpress.Utils
     {
         static readonly Regex Tag = new Regex(@"<(/?)([a-zA-Z]+)(=[^>]*)?>", RegexOptions.Compiled);
 
+        const char Lt = '\uE000';
+
+        /// <summary>Text without tags; "&lt;&lt;" is a literal "&lt;", "&lt;br&gt;" a line break.</summary>
         public static string Strip(string text)
         {
             if (string.IsNullOrEmpty(text)) return text;
-            string s = Tag.Replace(text, m => m.Groups[2].Value.ToLowerInvariant() == "br" ? "\n" : "");
-            return System.Net.WebUtility.HtmlDecode(s);
+            string s = Tag.Replace(text.Replace("<<", Lt.ToString()), m => m.Groups[2].Value.ToLowerInvariant() == "br" ? "\n" : "");
+            return Decode(s);
         }
+
+        static string Decode(string s) => System.Net.WebUtility.HtmlDecode(s).Replace(Lt, '<');
 
         /// <summary>Splits text into runs; a run inside &lt;href=x&gt;..&lt;/href&gt; carries its link.</summary>
         public static List<KeyValuePair<string, string>> Runs(string text)
         {
             var runs = new List<KeyValuePair<string, string>>();
             if (string.IsNullOrEmpty(text)) return runs;
+            text = text.Replace("<<", Lt.ToString());
             string link = null; int pos = 0; var sb = new StringBuilder();
             foreach (Match m in Tag.Matches(text))
             {
@@ -164,12 +170,12 @@ namespace DevExpress.Utils
                 string name = m.Groups[2].Value.ToLowerInvariant();
                 if (name == "br") { sb.Append('\n'); continue; }
                 if (name != "href") continue;
-                if (sb.Length > 0) runs.Add(new KeyValuePair<string, string>(System.Net.WebUtility.HtmlDecode(sb.ToString()), link));
+                if (sb.Length > 0) runs.Add(new KeyValuePair<string, string>(Decode(sb.ToString()), link));
                 sb.Clear();
                 link = m.Groups[1].Value == "/" ? null : m.Groups[3].Value.TrimStart('=').Trim('"', '\'');
             }
             sb.Append(text, pos, text.Length - pos);
-            if (sb.Length > 0) runs.Add(new KeyValuePair<string, string>(System.Net.WebUtility.HtmlDecode(sb.ToString()), link));
+            if (sb.Length > 0) runs.Add(new KeyValuePair<string, string>(Decode(sb.ToString()), link));
             return runs;
         }
     }
