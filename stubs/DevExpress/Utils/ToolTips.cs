@@ -42,15 +42,12 @@ namespace DevExpress.Utils
     /// <summary>Shows tips for the controls attached to it; the owner answers GetActiveObjectInfo on mouse moves.</summary>
     public class ToolTipController : Component, ISupportInitialize
     {
-        static ToolTipController defaultController;
         readonly ToolTip toolTip = new ToolTip();
         object shownObject;
         Control shownOn;
 
         public ToolTipController() { }
         public ToolTipController(IContainer container) : this() { container?.Add(this); }
-
-        public static ToolTipController DefaultController => defaultController ?? (defaultController = new ToolTipController());
 
         public bool AllowHtmlText { get; set; }
         public int AutoPopDelay { get => toolTip.AutoPopDelay; set => toolTip.AutoPopDelay = Math.Max(value, 1); }
@@ -67,17 +64,16 @@ namespace DevExpress.Utils
         public event ToolTipControllerBeforeShowEventHandler BeforeShow;
         public event HyperlinkClickEventHandler HyperlinkClick;
 
-        /// <summary>Makes this controller serve tips for the control (asked on every mouse move).</summary>
-        public void SetToolTip(Control control, string text) => toolTip.SetToolTip(control, HtmlText.Strip(text));
+        readonly System.Collections.Generic.HashSet<Control> attached = new System.Collections.Generic.HashSet<Control>();
 
+        /// <summary>Makes this controller serve tips for the control: it asks GetActiveObjectInfo on every mouse move.</summary>
         internal void Attach(Control control)
         {
+            if (!attached.Add(control)) return;
             control.MouseMove += (s, e) => OnMouseMove(control, e.Location);
             control.MouseLeave += (s, e) => HideHint();
             control.MouseDown += (s, e) => { if (CloseOnClick == DefaultBoolean.True) HideHint(); };
         }
-
-        internal void Detach(Control control) { }
 
         void OnMouseMove(Control control, Point pt)
         {

@@ -22,6 +22,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool AllowFocused { get; set; } = true;
         public DefaultBoolean AllowHtmlDraw { get; set; }
         public string NullValuePrompt { get; set; }
+        public string NullText { get; set; }
         public object Tag { get; set; }
 
         public event EventHandler EditValueChanged;

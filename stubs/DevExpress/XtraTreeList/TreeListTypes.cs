@@ -42,9 +42,7 @@ namespace DevExpress.XtraTreeList
 
         internal TreeListMultiSelection(TreeList treeList) { this.treeList = treeList; }
 
-        public int Count => list.Count;
-        public TreeListNode this[int index] => list[index];
-        public bool Contains(TreeListNode node) => list.Contains(node);
+        internal bool Contains(TreeListNode node) => list.Contains(node);
 
         public void Add(TreeListNode node)
         {
@@ -54,12 +52,12 @@ namespace DevExpress.XtraTreeList
             treeList.OnSelectionChanged();
         }
 
-        public void Remove(TreeListNode node)
+        internal void Remove(TreeListNode node)
         {
             if (list.Remove(node)) treeList.OnSelectionChanged();
         }
 
-        public void Clear()
+        internal void Clear()
         {
             if (list.Count == 0) return;
             list.Clear();
@@ -150,15 +148,13 @@ namespace DevExpress.XtraTreeList
 
     public class GetCustomNodeCellStyleEventArgs : EventArgs
     {
-        public GetCustomNodeCellStyleEventArgs(TreeListNode node, TreeListColumn column, AppearanceObject appearance)
+        public GetCustomNodeCellStyleEventArgs(TreeListNode node, AppearanceObject appearance)
         {
             Node = node;
-            Column = column;
             Appearance = appearance;
         }
 
         public TreeListNode Node { get; }
-        public TreeListColumn Column { get; }
         public AppearanceObject Appearance { get; }
     }
 

@@ -9,7 +9,6 @@ namespace DevExpress.Utils.Menu
 {
     public class DXMenuItem
     {
-        public DXMenuItem() { }
         public DXMenuItem(string caption) { Caption = caption; }
         public DXMenuItem(string caption, EventHandler click) : this(caption) { Click += click; }
         public DXMenuItem(string caption, EventHandler click, SvgImage svgImage) : this(caption, click) { SvgImage = svgImage; }
@@ -17,19 +16,14 @@ namespace DevExpress.Utils.Menu
         public string Caption { get; set; }
         public object Tag { get; set; }
         public bool BeginGroup { get; set; }
-        public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
         public SvgImage SvgImage { get; set; }
         public DXMenuItemCollection Collection { get; internal set; }
         public event EventHandler Click;
 
-        /// <summary>Raises Click with this item as sender.</summary>
-        public void GenerateClickEvent() => Click?.Invoke(this, EventArgs.Empty);
-
         internal virtual ToolStripItem CreateStripItem()
         {
-            var item = new ToolStripMenuItem(HtmlText.Strip(Caption)) { Enabled = Enabled };
-            item.Click += (s, e) => GenerateClickEvent();
+            var item = new ToolStripMenuItem(HtmlText.Strip(Caption));
+            item.Click += (s, e) => Click?.Invoke(this, EventArgs.Empty);
             return item;
         }
     }
@@ -51,7 +45,6 @@ namespace DevExpress.Utils.Menu
         {
             foreach (var item in this)
             {
-                if (!item.Visible) continue;
                 if (item.BeginGroup && target.Count > 0) target.Add(new ToolStripSeparator());
                 target.Add(item.CreateStripItem());
             }
@@ -60,8 +53,7 @@ namespace DevExpress.Utils.Menu
 
     public class DXSubMenuItem : DXMenuItem
     {
-        public DXSubMenuItem() { Items = new DXMenuItemCollection(this); }
-        public DXSubMenuItem(string caption) : this() { Caption = caption; }
+        public DXSubMenuItem() : base(null) { Items = new DXMenuItemCollection(this); }
 
         public DXMenuItemCollection Items { get; }
 
@@ -78,7 +70,7 @@ namespace DevExpress.Utils.Menu
         public event EventHandler CloseUp;
 
         /// <summary>Shows the items at a point of the control; raises CloseUp when the menu closes. Returns false for an empty menu.</summary>
-        public bool ShowPopup(Control control, Point pt)
+        internal bool ShowPopup(Control control, Point pt)
         {
             var strip = new ContextMenuStrip();
             Items.Fill(strip.Items);

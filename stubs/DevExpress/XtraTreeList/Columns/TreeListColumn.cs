@@ -13,7 +13,7 @@ namespace DevExpress.XtraTreeList.Columns
         bool visible = true;
         int width = 75;
 
-        public TreeList TreeList { get; internal set; }
+        internal TreeList TreeList { get; set; }
         public string Name { get; set; }
         public string FieldName { get; set; }
         public string Caption { get; set; }

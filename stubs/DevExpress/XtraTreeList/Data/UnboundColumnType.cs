@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraTreeList.Data: the declared type of an unbound column.
 namespace DevExpress.XtraTreeList.Data
 {
-    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+    public enum UnboundColumnType { Bound, Integer, String }
 }

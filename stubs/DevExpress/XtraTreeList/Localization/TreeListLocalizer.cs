@@ -5,7 +5,7 @@ namespace DevExpress.XtraTreeList.Localization
 
     public class TreeListLocalizer
     {
-        public static TreeListLocalizer Active { get; set; } = new TreeListLocalizer();
+        public static TreeListLocalizer Active { get; } = new TreeListLocalizer();
 
         /// <summary>The tree list here adds no built-in menu items, so a text is known only by its id.</summary>
         public virtual string GetLocalizedString(TreeListStringId id) => "TreeListStringId." + (int)id;

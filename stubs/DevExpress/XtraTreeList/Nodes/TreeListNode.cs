@@ -24,7 +24,7 @@ namespace DevExpress.XtraTreeList.Nodes
         public object Tag { get; set; }
         public TreeListNode FirstNode => Nodes.FirstNode;
         public bool HasChildren => Nodes.Count > 0;
-        public int Level => ParentNode == null ? 0 : ParentNode.Level + 1;
+        internal int Level => ParentNode == null ? 0 : ParentNode.Level + 1;
 
         public TreeListNode RootNode
         {

@@ -14,12 +14,11 @@ namespace DevExpress.XtraTreeList.Nodes
             ParentNode = parentNode;
         }
 
-        public TreeList TreeList { get; }
-        public TreeListNode ParentNode { get; }
+        internal TreeList TreeList { get; }
+        internal TreeListNode ParentNode { get; }
         public int Count => list.Count;
         public TreeListNode this[int index] => list[index];
         public TreeListNode FirstNode => list.Count > 0 ? list[0] : null;
-        public TreeListNode LastNode => list.Count > 0 ? list[list.Count - 1] : null;
 
         /// <summary>An array gives the values of the columns in order; any other object is the value of the first column.</summary>
         public TreeListNode Add(object nodeData)
@@ -38,9 +37,9 @@ namespace DevExpress.XtraTreeList.Nodes
             return node;
         }
 
-        public int IndexOf(TreeListNode node) => list.IndexOf(node);
+        internal int IndexOf(TreeListNode node) => list.IndexOf(node);
 
-        public void Remove(TreeListNode node)
+        internal void Remove(TreeListNode node)
         {
             if (list.Remove(node)) TreeList.OnNodesRemoved(this, new[] { node });
         }

@@ -14,7 +14,7 @@ namespace DevExpress.XtraTreeList.ViewInfo
             Bounds = bounds;
         }
 
-        public TreeListNode Node { get; }
+        internal TreeListNode Node { get; }
         public Rectangle Bounds { get; }
         public Rectangle TotalBounds => Bounds;
     }
@@ -66,7 +66,7 @@ namespace DevExpress.XtraTreeList.ViewInfo
 
         internal RowInfoList(TreeList treeList) { this.treeList = treeList; }
 
-        public int Count => treeList.ShownRowCount;
+        internal int Count => treeList.ShownRowCount;
 
         /// <summary>A slot past the last row gives the empty row that would stand there.</summary>
         public RowInfo this[int index] => new RowInfo(treeList.GetNodeByVisibleIndex(treeList.TopVisibleNodeIndex + index), treeList.GetRowBounds(index));
@@ -80,8 +80,8 @@ namespace DevExpress.XtraTreeList.ViewInfo
             Column = column;
         }
 
-        public TreeListNode Node { get; }
-        public TreeListColumn Column { get; }
+        TreeListNode Node { get; }
+        TreeListColumn Column { get; }
 
         public override bool Equals(object obj) => obj is TreeListCellToolTipInfo other && other.Node == Node && other.Column == Column;
         public override int GetHashCode() => (Node?.GetHashCode() ?? 0) ^ (Column?.GetHashCode() ?? 0);
