@@ -9,7 +9,7 @@ namespace Valmeria.SharedAddIn
 	/// </summary>
 	public static class DpiScalingUtils
 	{
-		public static SizeF GetScaleFactor(Control control)
+		public static SizeF GetScaleFactor(this Control control)
 		{
 			using (var graphics = control.CreateGraphics())
 			{
@@ -31,7 +31,7 @@ namespace Valmeria.SharedAddIn
 				(int)(point.Y * scaleFactor.Height));
 		}
 
-		public static void ScaleLayoutForDpi(Form form, LayoutControl layoutControl)
+		public static void ScaleLayoutForDpi(this Form form, LayoutControl layoutControl)
 		{
 			var scaleFactor = GetScaleFactor(form);
 			// ClientSize comes from the layout's preferred size, which is not scaled again.

@@ -4,7 +4,7 @@ using PowerPointAddIn.Properties;
 
 namespace PowerPointAddIn
 {
-    internal class ColourUtils
+    internal static class ColourUtils
     {
         /// <summary>
         /// Swaps the low and high bytes, e.g. 0x0000FF (red in BGR) becomes 0xFF0000.
@@ -26,7 +26,7 @@ namespace PowerPointAddIn
             return $"#{rgb:X6}";
         }
 
-        public static string ColourString(int rgb, bool showHexColours)
+        public static string ColourString(this int rgb, bool showHexColours)
         {
             return showHexColours ? HexString(rgb) : RgbString(rgb);
         }

@@ -130,7 +130,7 @@ namespace PowerPointAddIn
                     // A master with no slides on any layout is flagged as unused in the warning
                     // colour.
                     countLabel = FormatLabel.Suffix(
-                        Properties.Resources.ConsolidateMastersUnused, GlobalStyles.WarningTextColour);
+                        Properties.Resources.ConsolidateMastersUnused, foregroundColour: GlobalStyles.WarningTextColour);
                 }
 
                 e.DisplayText = masterName + countLabel;

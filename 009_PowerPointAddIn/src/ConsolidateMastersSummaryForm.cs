@@ -7,6 +7,7 @@ using System.Linq;
 using System.Drawing;
 using PowerPointAddIn.Properties;
 using System.Globalization;
+using Valmeria.SharedAddIn;
 
 namespace PowerPointAddIn
 {

@@ -6,7 +6,6 @@ using System.IO;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.WindowsAPICodePack.Dialogs;
-using Valmeria.Core;
 using PowerPointAddIn.Properties;
 
 namespace PowerPointAddIn

@@ -22,6 +22,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ZetaLongPaths;
 using Font = System.Drawing.Font;
+using FontStyle = System.Drawing.FontStyle;
 using Image = Valmeria.SlidewiseCore.Image;
 using PpShape = Microsoft.Office.Interop.PowerPoint.Shape;
 

@@ -16,18 +16,15 @@ using DevExpress.Data;
 using DevExpress.XtraEditors.Controls;
 
 using Microsoft.Office.Interop.PowerPoint;
+using Slide = Microsoft.Office.Interop.PowerPoint.Slide;
 
-using Valmeria.Core;
-using CyneRia.Licensing;
 using Valmeria.SlidewiseCore;
 using Valmeria.CloudFiles;
 using Valmeria.SharedCore;
-using Valmeria.SharedCore.ImageFormatting;
 using Valmeria.SharedAddIn;
 
 using PowerPointAddIn.Properties;
 using PowerPointAddIn.Commands;
-using PowerPointAddIn.Selections;
 
 namespace PowerPointAddIn
 {

@@ -1,6 +1,5 @@
 using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.Office.Core;
-using Microsoft.Office.Tools.Ribbon;
 using Valmeria.SharedAddIn;
 using Valmeria.SlidewiseCore;
 using System;
@@ -22,7 +21,6 @@ using DevExpress.XtraBars.Docking;
 using HtmlAgilityPack;
 using Newtonsoft.Json;
 
-using SlideSize = Valmeria.SlidewiseCore.SlideSize;
 using Slide = Valmeria.SlidewiseCore.Slide;
 using FontStyle = Valmeria.SlidewiseCore.FontStyle;
 using Microsoft.Office.Tools;

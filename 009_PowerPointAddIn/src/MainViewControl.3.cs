@@ -10,7 +10,6 @@ using System.Linq;
 using System.Text;
 using Office = Microsoft.Office.Core;
 using Windows = System.Windows;
-using WpfColor = System.Windows.Media.Color;
 using Valmeria.SharedAddIn;
 using Valmeria.SlidewiseCore;
 using Slidewise = Valmeria.SlidewiseCore;

@@ -85,7 +85,7 @@ namespace PowerPointAddIn
                 }
                 if (unusedLayouts.Count != 0)
                 {
-                    var unusedLayoutsNode = smHeading.Nodes.Add(Resources.TitleUnusedLayouts.WithCount(unusedLayouts.Count, adjectivalPlural: false));
+                    var unusedLayoutsNode = smHeading.Nodes.Add(Resources.TitleUnusedLayouts.WithCount(unusedLayouts.Count));
                     unusedLayoutsNode.Tag = "!unusedLayouts";
                     foreach (var lay in unusedLayouts)
                     {
@@ -99,7 +99,7 @@ namespace PowerPointAddIn
             // masters, which leaves an empty tree for a presentation without masters.
             if (activeHeading.Nodes.Any())
             {
-                activeHeading.SetValue(masterNameColumn, FormatHeading(Resources.TitleActiveMasters).WithCount(activeHeading.Nodes.Count, adjectivalPlural: false));
+                activeHeading.SetValue(masterNameColumn, FormatHeading(Resources.TitleActiveMasters).WithCount(activeHeading.Nodes.Count));
                 activeHeading.Expand();
             }
             else
@@ -108,7 +108,7 @@ namespace PowerPointAddIn
             }
             if (unusedHeading.Nodes.Any())
             {
-                unusedHeading.SetValue(masterNameColumn, FormatHeading(Resources.TitleUnusedMasters).WithCount(unusedHeading.Nodes.Count, adjectivalPlural: false));
+                unusedHeading.SetValue(masterNameColumn, FormatHeading(Resources.TitleUnusedMasters).WithCount(unusedHeading.Nodes.Count));
                 unusedHeading.Expand();
             }
             else
@@ -128,7 +128,7 @@ namespace PowerPointAddIn
             // escaped, since no count is added to them.
             if (slideLayout.Slides.Count > 0)
             {
-                name = slideLayout.GetDisplayName().WithCount(slideLayout.Slides.Count, adjectivalPlural: false);
+                name = slideLayout.GetDisplayName().WithCount(slideLayout.Slides.Count);
             }
             else
             {

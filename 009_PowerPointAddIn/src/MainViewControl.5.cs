@@ -8,6 +8,7 @@ using DevExpress.XtraTreeList.Menu;
 using DevExpress.XtraTreeList.Nodes;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
+using Slide = Microsoft.Office.Interop.PowerPoint.Slide;
 using Valmeria.SharedAddIn;
 using Valmeria.SlidewiseCore;
 using PowerPointAddIn.Commands;

@@ -2,8 +2,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using Valmeria.MediaSuite.ExportApi;
-using Valmeria.Office;
 using Valmeria.SharedAddIn;
 using Valmeria.SlidewiseCore;
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;
@@ -17,9 +15,9 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using PowerPointAddIn.Properties;
-using static ShapeUtils;
-using Colours;
-using XIcon = Colours.XIcon;
+using Font = Valmeria.SlidewiseCore.Font;
+using FontStyle = Valmeria.SlidewiseCore.FontStyle;
+using Image = Valmeria.SlidewiseCore.Image;
 
 namespace PowerPointAddIn
 {
@@ -147,7 +145,7 @@ namespace PowerPointAddIn
 
                 ActionMenuItem.Create(actionsPopupMenu, new ChangeLanguageCommand(node => NodeIsNamed(node, "!languages") || NodeIsMediaObject<Language>(node))),
 
-                ActionMenuItem.Create(actionsPopupMenu, new RemoveAutofitCommand(node => NodeCanSetAutofit(node, AutofitTypes.None))),
+                ActionMenuItem.Create(actionsPopupMenu, new RemoveAutofitCommand(node => NodeCanSetAutofit(node, AutofitTypes.DoNotAutofit))),
                 ActionMenuItem.Create(actionsPopupMenu, new SetAutofitShrinkTextCommand(node => NodeCanSetAutofit(node, AutofitTypes.ShrinkText))),
                 ActionMenuItem.Create(actionsPopupMenu, new SetAutofitResizeToFitCommand(node => NodeCanSetAutofit(node, AutofitTypes.ResizeToFit))),
 
@@ -201,12 +199,12 @@ namespace PowerPointAddIn
             // in tabPages.
             tabPages =
             [
-                new TabPageProps(0, fontsAndMediaTabPage, treeList1, exportable: true, hasWarning: true, advancedPropertiesAvailable: true),
-                new TabPageProps(1, mastersTabPage, mastersTreeList, exportable: false, hasWarning: true, advancedPropertiesAvailable: true),
-                new TabPageProps(3, fileReviewTabPage, fileReviewTreeList, exportable: false, hasWarning: true, advancedPropertiesAvailable: true),
-                new TabPageProps(5, imageAuditTabPage, imageAuditTreeList, exportable: false, hasWarning: true, advancedPropertiesAvailable: false),
-                new TabPageProps(4, slideSelectTabPage, slideSelectTransitionsTreeList, exportable: false, hasWarning: false, advancedPropertiesAvailable: false),
-                new TabPageProps(2, coloursTabPage, coloursTreeList, exportable: false, hasWarning: true, advancedPropertiesAvailable: true),
+                new TabPageProps(0, fontsAndMediaTabPage, treeList1, freeMode: true, hasInspector: true, canSaveState: true),
+                new TabPageProps(1, mastersTabPage, mastersTreeList, freeMode: false, hasInspector: true, canSaveState: true),
+                new TabPageProps(3, fileReviewTabPage, fileReviewTreeList, freeMode: false, hasInspector: true, canSaveState: true),
+                new TabPageProps(5, imageAuditTabPage, imageAuditTreeList, freeMode: false, hasInspector: true, canSaveState: false),
+                new TabPageProps(4, slideSelectTabPage, slideSelectTransitionsTreeList, freeMode: false, hasInspector: false, canSaveState: false),
+                new TabPageProps(2, coloursTabPage, coloursTreeList, freeMode: false, hasInspector: true, canSaveState: true),
             ];
 
             foreach (var tabPage in tabPages)

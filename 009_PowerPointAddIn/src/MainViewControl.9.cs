@@ -1,6 +1,7 @@
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using Microsoft.Office.Interop.PowerPoint;
+using Slide = Microsoft.Office.Interop.PowerPoint.Slide;
 using Valmeria.CloudFiles;
 using Valmeria.SharedAddIn;
 using Valmeria.SlidewiseCore;
@@ -38,7 +39,7 @@ namespace PowerPointAddIn
                     // Commands from the action menu act on a tree node, so the focused node is
                     // looked up again at run time, because the tree may have been rebuilt in the
                     // meantime.
-                    if (CommandInvocationPoints.ActionMenu == cmd.InvokedFrom)
+                    if (Commands.InvokedFrom.NodeActionMenu == cmd.InvokedFrom)
                     {
                         TreeListNode activeActionNode = GetActiveTabPageProps().TreeList?.FocusedNode;
                         // A failed check reports to the user rather than running the command

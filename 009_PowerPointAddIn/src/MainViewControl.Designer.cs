@@ -1078,7 +1078,6 @@ namespace PowerPointAddIn
             this.slideSelectMastersTreeList.OptionsView.ShowRoot = false;
             this.slideSelectMastersTreeList.OptionsView.ShowVertLines = false;
             this.slideSelectMastersTreeList.SelectionChanged += new System.EventHandler(this.slideSelectTreeList_SelectionChanged);
-            this.slideSelectMastersTreeList.CustomDrawColumnHeader += new DevExpress.XtraTreeList.CustomDrawColumnHeaderEventHandler(this.slideSelectTreeList_CustomDrawColumnHeader);
             this.slideSelectMastersTreeList.PopupMenuShowing += new DevExpress.XtraTreeList.PopupMenuShowingEventHandler(this.slideSelectTreeList_PopupMenuShowing);
             this.slideSelectMastersTreeList.CustomRowFilter += new DevExpress.XtraTreeList.CustomRowFilterEventHandler(this.slideSelectMastersTreeList_CustomRowFilter);
             // 
@@ -1152,7 +1151,6 @@ namespace PowerPointAddIn
             this.slideSelectTransitionsTreeList.OptionsView.ShowRoot = false;
             this.slideSelectTransitionsTreeList.OptionsView.ShowVertLines = false;
             this.slideSelectTransitionsTreeList.SelectionChanged += new System.EventHandler(this.slideSelectTreeList_SelectionChanged);
-            this.slideSelectTransitionsTreeList.CustomDrawColumnHeader += new DevExpress.XtraTreeList.CustomDrawColumnHeaderEventHandler(this.slideSelectTreeList_CustomDrawColumnHeader);
             this.slideSelectTransitionsTreeList.PopupMenuShowing += new DevExpress.XtraTreeList.PopupMenuShowingEventHandler(this.slideSelectTreeList_PopupMenuShowing);
             // 
             // slideSelectTransitionsSlideColumn

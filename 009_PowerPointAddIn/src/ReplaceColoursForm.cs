@@ -5,6 +5,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using Font = System.Drawing.Font;
+using FontStyle = System.Drawing.FontStyle;
 using System.Linq;
 using System.Windows.Forms;
 namespace PowerPointAddIn {

@@ -12,7 +12,7 @@ namespace PowerPointAddIn
     /// </summary>
     private static Regex endsWithHyperlink = new Regex("^(.*)<br><br><href=([A-Za-z0-9]+)>(.*)</href>$");
 
-    public static SuperToolTip MakeSuperToolTip(string title, string tipMarkup)
+    public static SuperToolTip MakeSuperToolTip(this string title, string tipMarkup)
     {
       string body = tipMarkup;
       string hyperlink = null;

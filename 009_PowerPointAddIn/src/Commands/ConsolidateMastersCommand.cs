@@ -111,8 +111,8 @@ namespace PowerPointAddIn.Commands
                                 null,
                                 initialDlg.TargetMaster,
                                 context.SlideNumberOffset,
-                                tagWithComments: false,
-                                alreadyTaggedWithComments: false))
+                                addCommentsRequested: false,
+                                addCommentsFailed: false))
                             {
                                 reportDlg.ShowDialog(unmatchedDlg);
                             }

@@ -37,7 +37,7 @@ namespace PowerPointAddIn.Commands
                     // Passing false turns subsetting off in the file on disk while the
                     // presentation is closed.
                     PresentationFile.ConfigureFontSubsetting(localPath, new Valmeria.SharedAddIn.FileOpener(), false);
-                }, modifyRels: false);
+                });
 
                 // Saving again with embedding on, now that subsetting is off, makes the embed
                 // full.

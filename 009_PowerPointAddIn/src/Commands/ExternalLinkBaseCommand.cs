@@ -7,6 +7,7 @@ using Valmeria.SharedAddIn;
 using Valmeria.SlidewiseCore;
 using PowerPointAddIn.PPAdapters;
 using Presentation = Microsoft.Office.Interop.PowerPoint.Presentation;
+using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
 
 namespace PowerPointAddIn.Commands
 {

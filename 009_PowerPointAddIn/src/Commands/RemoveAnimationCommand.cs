@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using DevExpress.XtraTreeList.Nodes;
 using Microsoft.Office.Interop.PowerPoint;
+using Slide = Microsoft.Office.Interop.PowerPoint.Slide;
 using Valmeria.SlidewiseCore;
 
 namespace PowerPointAddIn.Commands

@@ -19,8 +19,8 @@ namespace PowerPointAddIn.Commands
         public override void Execute(ICommandContext context)
         {
             // The shared base routine does the work; this command only fixes the target value to
-            // None.
-            SetAutofit(context, AutofitTypes.None);
+            // DoNotAutofit.
+            SetAutofit(context, AutofitTypes.DoNotAutofit);
         }
     }
 }

@@ -69,7 +69,7 @@ namespace PowerPointAddIn.Commands
 			// clicked, so the dialog can preselect it.
 			var usageColours = usagesNode.Nodes
 				.Where(node => (ColourUsages)node.Tag != ColourUsages.Theme)
-				.Select(usageNode => ((ColourUsages)usageNode.Tag, usageNode.Nodes.Select(colourNode => (((NodeTag)colourNode.Tag).MediaObject, colourNode == invokedColourNode))));
+				.Select(usageNode => ((ColourUsages)usageNode.Tag, usageNode.Nodes.Select(colourNode => ((Colour)((NodeTag)colourNode.Tag).MediaObject, colourNode == invokedColourNode))));
 
 			List<int> extraThemeColours = new List<int>();
 			// ExtraColors holds BGR values, and they are turned into RGB so they match the other

@@ -1,8 +1,6 @@
 using DevExpress.XtraTreeList.Nodes;
 using Valmeria.SharedAddIn;
 using Valmeria.SlidewiseCore;
-using PowerPointAddIn.ExtensionMethods;
-using PowerPointAddIn.Ribbons;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,6 +3,7 @@ using DevExpress.Utils.Svg;
 using DevExpress.XtraTreeList.Nodes;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
+using Slide = Microsoft.Office.Interop.PowerPoint.Slide;
 using Valmeria.SlidewiseCore;
 using PowerPointAddIn.Properties;
 

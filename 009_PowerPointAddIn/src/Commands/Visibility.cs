@@ -13,6 +13,7 @@ namespace PowerPointAddIn.Commands
         Index = 1,
         Inspector = 2,
         IndexAndInspector = 3,
-        InspectorProperty = 4
+        InspectorProperty = 4,
+        InspectorSpan = Inspector
     }
 }
