@@ -63,7 +63,7 @@ namespace DevExpress.XtraEditors
     /// <summary>A WinForms Button with the DevExpress members; Appearance.BackColor paints it.</summary>
     public class SimpleButton : Button, BaseControl, ISupportInitialize
     {
-        string toolTip, toolTipTitle; SuperToolTip superTip;
+        string toolTip = "", toolTipTitle = ""; SuperToolTip superTip;
         public SimpleButton()
         {
             Appearance.Changed += (s, e) => { Appearance.ApplyTo(this); if (Appearance.Options.UseBackColor) UseVisualStyleBackColor = false; };
@@ -92,7 +92,7 @@ namespace DevExpress.XtraEditors
     public class LabelControl : Control, BaseControl
     {
         readonly List<KeyValuePair<Rectangle, string>> links = new List<KeyValuePair<Rectangle, string>>();
-        string toolTip, toolTipTitle; SuperToolTip superTip; bool allowHtml; LabelAutoSizeMode autoSizeMode;
+        string toolTip = "", toolTipTitle = ""; SuperToolTip superTip; bool allowHtml; LabelAutoSizeMode autoSizeMode;
 
         public LabelControl()
         {
@@ -272,7 +272,7 @@ namespace DevExpress.XtraEditors
     /// <summary>Base of the editors: a control holding a repository item (Properties) and an edit value.</summary>
     public class BaseEdit : Control, BaseControl, ISupportInitialize
     {
-        string toolTip, toolTipTitle; SuperToolTip superTip;
+        string toolTip = "", toolTipTitle = ""; SuperToolTip superTip;
         readonly RepositoryItem properties;
 
         public BaseEdit()
