@@ -86,9 +86,11 @@ namespace Valmeria.SharedAddIn
                 (task) =>
                 {
                     if (task.IsFaulted) {
-                        // This runs on a thread-pool thread, not through the dispatcher like the
-                        // other paths.
-                        addin.OwnerWindow.ShowError(Properties.Resources.UpdateError);
+                        // Shown on the UI thread, like the other paths: the message box is owned
+                        // by the host's window.
+                        mainThreadDispatcher.BeginInvoke(DispatcherPriority.ApplicationIdle, (Action)delegate () {
+                            addin.OwnerWindow.ShowError(Properties.Resources.UpdateError);
+                        });
                     } else if (!task.IsCanceled) {
                         // Handle the result on the UI thread
                         mainThreadDispatcher.BeginInvoke(DispatcherPriority.ApplicationIdle, (Action)delegate () 

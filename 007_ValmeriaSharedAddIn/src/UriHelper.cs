@@ -26,7 +26,8 @@ namespace Valmeria.SharedAddIn
             }
             else
             {
-                uriString.Append("file:///");
+                // A rooted Unix path brings its own third slash.
+                uriString.Append(path.StartsWith("/") ? "file://" : "file:///");
             }
 
             foreach (char ch in path)

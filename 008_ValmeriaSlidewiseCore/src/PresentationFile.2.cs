@@ -281,7 +281,8 @@ namespace Valmeria.SlidewiseCore
 
 			WithFileOpenRead( path, opener, ( doc, strm ) =>
 			{
-				using ( var objectStream = doc.GetAllParts().First( p => p.Uri.ToString() == mediaObject.Id ).GetStream( FileMode.Open, FileAccess.Read ) )
+				// Audio and video are data parts, which GetAllParts leaves out.
+				using ( var objectStream = doc.GetAllParts().FirstOrDefault( p => p.Uri.ToString() == mediaObject.Id )?.GetStream( FileMode.Open, FileAccess.Read ) ?? doc.DataParts.First( p => p.Uri.ToString() == mediaObject.Id ).GetStream( FileMode.Open, FileAccess.Read ) )
 				using ( var outputStream = new FileStream( exportPath, FileMode.OpenOrCreate, FileAccess.Write ) )
 				{
 					objectStream.CopyTo( outputStream );
@@ -308,7 +309,7 @@ namespace Valmeria.SlidewiseCore
 			{
 				foreach ( MediaObject mediaObject in mediaObjects )
 				{
-					using ( var objectStream = doc.GetAllParts().First( p => p.Uri.ToString() == mediaObject.Id ).GetStream( FileMode.Open, FileAccess.Read ) )
+					using ( var objectStream = doc.GetAllParts().FirstOrDefault( p => p.Uri.ToString() == mediaObject.Id )?.GetStream( FileMode.Open, FileAccess.Read ) ?? doc.DataParts.First( p => p.Uri.ToString() == mediaObject.Id ).GetStream( FileMode.Open, FileAccess.Read ) )
 					using ( var outputStream = CreateUniqueFile( exportPath, mediaObject.Name ) )
 					{
 						objectStream.CopyTo( outputStream );

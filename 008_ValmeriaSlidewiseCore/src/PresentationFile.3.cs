@@ -339,10 +339,10 @@ namespace Valmeria.SlidewiseCore
 				}
 				else
 				{
-					// Modern comments live in an extended part with their own relationship type.
-					// They are only looked for when there is no legacy comments part, so a slide
-					// is listed at most once.
-					var userCommentsPart = slidePart.Parts.Where(x => x.OpenXmlPart is ExtendedPart part && part.RelationshipType == "http://schemas.microsoft.com/office/2018/10/relationships/comments").Select(x => x.OpenXmlPart).FirstOrDefault();
+					// Modern comments live in a part of their own relationship type (a typed part in
+					// newer Open XML SDKs, an extended part in older ones). They are only looked for
+					// when there is no legacy comments part, so a slide is listed at most once.
+					var userCommentsPart = slidePart.Parts.Where(x => x.OpenXmlPart.RelationshipType == "http://schemas.microsoft.com/office/2018/10/relationships/comments").Select(x => x.OpenXmlPart).FirstOrDefault();
 					if (userCommentsPart != null)
 					{
 						commentSlides.Add(slide);

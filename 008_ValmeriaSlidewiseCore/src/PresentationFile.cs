@@ -393,12 +393,13 @@ namespace Valmeria.SlidewiseCore
                     if (dummyTextBoxShapeId != null)
                     {
                         // have to splice in an extra shape to register the new font with the font embedder 
-                        var firstSlide = presentationPart.SlideParts.FirstOrDefault();
-                        if (firstSlide != null)
+                        // The caller adds it to the first design's slide master.
+                        var firstMaster = GetSlideMasterPartsInOrder(presentationPart).FirstOrDefault();
+                        if (firstMaster != null)
                         {
                             // The last match wins because later shapes in the tree are drawn on
                             // top.
-                            foreach (var shape in firstSlide.Slide.CommonSlideData.ShapeTree.Descendants<P.Shape>())
+                            foreach (var shape in firstMaster.SlideMaster.CommonSlideData.ShapeTree.Descendants<P.Shape>())
                             {
                                 var shapeCNvPr = shape.NonVisualShapeProperties.NonVisualDrawingProperties;
                                 if (shapeCNvPr.Id == dummyTextBoxShapeId.Value)
@@ -410,7 +411,7 @@ namespace Valmeria.SlidewiseCore
                         }
                     }
 
-                    // This also throws when the first slide is missing, since the search never
+                    // This also throws when the first master is missing, since the search never
                     // ran.
                     if (existingShapeWithId == null)
                     {

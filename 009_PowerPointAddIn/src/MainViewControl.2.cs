@@ -134,12 +134,12 @@ namespace PowerPointAddIn
                             // lets other code pick out the category.
                             if (isCustomColour && theNode == null)
                             {
-                                theNode = nodes.Add(new object[] { Properties.Resources.ColoursCategoryCustomColours });
+                                theNode = containerNode.Nodes.Add(new object[] { Properties.Resources.ColoursCategoryCustomColours });
                                 theNode.Tag = "!customColours";
                             }
                             else if (theNode == null)
                             {
-                                theNode = nodes.Add(new object[] { Properties.Resources.ColoursCategoryNonThemeColours });
+                                theNode = containerNode.Nodes.Add(new object[] { Properties.Resources.ColoursCategoryNonThemeColours });
                                 theNode.Tag = "!nonThemeColours";
                             }
                             // The set node is tagged with the usage flag, and that tag is cast

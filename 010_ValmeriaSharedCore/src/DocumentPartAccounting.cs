@@ -13,6 +13,7 @@ namespace Valmeria.SharedCore
     {
         private readonly Dictionary<string, long> partSizes = new Dictionary<string, long>(StringComparer.OrdinalIgnoreCase);
         private readonly HashSet<string> visited = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        private readonly HashSet<string> sized = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         private readonly long structureEntriesSize;
         private Func<string, bool> isKnownUri = uri => false;
 
@@ -48,22 +49,24 @@ namespace Valmeria.SharedCore
         }
 
         /// <summary>
-        /// Gets the stored (compressed) size of a part, or 0 for a part the package lacks.
+        /// Gets the stored (compressed) size of a part, or 0 for a part the package lacks; the part
+        /// is then reported with that size on its own, so it is no longer structure.
         /// </summary>
         public long SizeOfPart(string uri)
         {
+            sized.Add(Normalise(uri));
             return partSizes.TryGetValue(Normalise(uri), out var size) ? size : 0L;
         }
 
         /// <summary>
         /// Sums the content types and relationship entries, the file properties (docProps) and the
-        /// visited parts, leaving out parts known elsewhere (isKnownUri true); remembers isKnownUri
+        /// visited parts, leaving out parts known elsewhere (isKnownUri true) or sized on their own; remembers isKnownUri
         /// for FindUnidentifiedPartUris.
         /// </summary>
         public long CalculateDocumentStructureSize(Func<string, bool> isKnownUri)
         {
             this.isKnownUri = isKnownUri;
-            return structureEntriesSize + partSizes.Where(p => IsStructurePart(p.Key) && !isKnownUri(p.Key)).Sum(p => p.Value);
+            return structureEntriesSize + partSizes.Where(p => IsStructurePart(p.Key) && !isKnownUri(p.Key) && !sized.Contains(p.Key)).Sum(p => p.Value);
         }
 
         /// <summary>

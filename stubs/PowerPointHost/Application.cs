@@ -169,9 +169,13 @@ namespace PowerPointHost
         static readonly string[] toggles = { "CommentsPane", "AnimationCustom", "SelectionPane" };
         readonly HashSet<string> pressed = new HashSet<string>();
 
+        /// <summary>The commands run, in order: PowerPoint's own dialogs are not shown here.</summary>
+        public List<string> Executed { get; } = new List<string>();
+
         /// <summary>PowerPoint's own commands (dialogs, panes, views) have no effect here, except that the pane toggles keep their pressed state.</summary>
         public void ExecuteMso(string idMso)
         {
+            Executed.Add(idMso);
             if (toggles.Contains(idMso) && !pressed.Remove(idMso))
                 pressed.Add(idMso);
         }

@@ -138,6 +138,14 @@ namespace PowerPointHost
 
         internal byte[] Snapshot()
         {
+            // PowerPoint names itself as the program that saved the file (docProps/app.xml).
+            var props = (doc.ExtendedFilePropertiesPart ?? doc.AddExtendedFilePropertiesPart()).Properties ?? (doc.ExtendedFilePropertiesPart.Properties = new DocumentFormat.OpenXml.ExtendedProperties.Properties());
+            props.Application = new DocumentFormat.OpenXml.ExtendedProperties.Application("Microsoft Office PowerPoint");
+            props.ApplicationVersion = new DocumentFormat.OpenXml.ExtendedProperties.ApplicationVersion("16.0000");
+            // PowerPoint writes only the pictures still in use: one whose last use was replaced in the file is dropped.
+            foreach (var part in doc.GetAllParts().Where(p => p.Parts.Any(r => r.OpenXmlPart is ImagePart) && p.RootElement != null).ToList())
+                foreach (var id in part.Parts.Where(r => r.OpenXmlPart is ImagePart).Select(r => r.RelationshipId).Except(Util.RelIds(part.RootElement)).ToList())
+                    part.DeletePart(id);
             doc.Save();
             return ms.ToArray();
         }
@@ -148,6 +156,8 @@ namespace PowerPointHost
                 throw Util.Com(Util.Fail, "The presentation has never been saved: use SaveAs.");
             if (readOnly)
                 throw Util.Com(Util.Fail, $"{Name} is read-only and can't be saved under this name.");
+            if (Root.EmbedTrueTypeFonts?.Value == true)
+                EmbedFonts(Part, MsoTriState.msoTrue);
             File.WriteAllBytes(path, Snapshot());
             saved = true;
             app.RaiseSave(this);
@@ -189,7 +199,7 @@ namespace PowerPointHost
                 throw Util.Arg($"Saving as format {format} is not supported here.");
         }
 
-        /// <summary>msoTrue keeps the embedded fonts (no glyphs can be made here), msoFalse removes them; returns whether anything changed.</summary>
+        /// <summary>msoTrue embeds the fonts in use afresh (see FontEmbedding), msoFalse removes them; returns whether anything changed.</summary>
         static bool EmbedFonts(PresentationPart part, MsoTriState embed)
         {
             if (MsoTriState.msoTriStateMixed == embed)
@@ -197,12 +207,14 @@ namespace PowerPointHost
             var root = part.Presentation;
             root.EmbedTrueTypeFonts = MsoTriState.msoTrue == embed ? true : (BooleanValue)null;
             var list = root.EmbeddedFontList;
-            if (MsoTriState.msoFalse == embed && list != null)
+            if (list != null)
             {
                 foreach (var id in Util.RelIds(list).Distinct().ToList())
                     part.DeletePart(id);
                 list.Remove();
             }
+            if (MsoTriState.msoTrue == embed)
+                root.EmbeddedFontList = FontEmbedding.Embed(part);
             return true;
         }
 

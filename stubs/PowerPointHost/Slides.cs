@@ -392,13 +392,20 @@ namespace PowerPointHost
         {
             get
             {
-                if (parent != null)
+                if (parent != null && parent.modern)
                     return parent.element.Descendants().Where(e => e.LocalName == "reply").Select(e => Pres.W(e, () => new Comment(slide, e, parent.part, true))).ToList();
                 var legacy = Sp.SlideCommentsPart;
-                var items = legacy?.CommentList?.Elements<P.Comment>().Select(e => Pres.W(e, () => new Comment(slide, e, legacy, false))) ?? Enumerable.Empty<Comment>();
-                return items.Concat(ModernParts(Sp).SelectMany(p => p.RootElement?.ChildElements.Where(e => e.LocalName == "cm").Select(e => Pres.W(e, () => new Comment(slide, e, p, true))) ?? Enumerable.Empty<Comment>())).ToList();
+                var items = legacy?.CommentList?.Elements<P.Comment>().Where(e => parent == null ? ParentCm(e) == null : IsReplyTo(e, parent.element))
+                    .Select(e => Pres.W(e, () => new Comment(slide, e, legacy, false))) ?? Enumerable.Empty<Comment>();
+                return parent != null ? items.ToList() : items.Concat(ModernParts(Sp).SelectMany(p => p.RootElement?.ChildElements.Where(e => e.LocalName == "cm").Select(e => Pres.W(e, () => new Comment(slide, e, p, true))) ?? Enumerable.Empty<Comment>())).ToList();
             }
         }
+
+        /// <summary>A legacy reply's p15:parentCm, naming the author id and index of the comment it answers.</summary>
+        static OpenXmlElement ParentCm(OpenXmlElement e) => e.Descendants().FirstOrDefault(d => d.LocalName == "parentCm");
+
+        internal static bool IsReplyTo(OpenXmlElement e, OpenXmlElement comment) =>
+            ParentCm(e) is OpenXmlElement cm && Util.Attr(cm, "authorId") == Util.Attr(comment, "authorId") && Util.Attr(cm, "idx") == Util.Attr(comment, "idx");
 
         public int Count => Items.Count;
         public PP.Comment this[int Index] => Util.Pick(Items, Index, null);
@@ -437,7 +444,7 @@ namespace PowerPointHost
         readonly Slide slide;
         internal readonly OpenXmlElement element;
         internal readonly OpenXmlPart part;
-        readonly bool modern;
+        internal readonly bool modern;
 
         internal Comment(Slide slide, OpenXmlElement element, OpenXmlPart part, bool modern)
         {
@@ -471,12 +478,17 @@ namespace PowerPointHost
             }
         }
 
-        public int TimeZoneBias => modern ? throw Util.Com(Util.NoSelection, "TimeZoneBias is not available for modern comments.") : 0;
+        /// <summary>Minutes to add to a legacy comment's local time for UTC, from its p15:threadingInfo.</summary>
+        public int TimeZoneBias => modern ? throw Util.Com(Util.NoSelection, "TimeZoneBias is not available for modern comments.")
+            : int.TryParse(Util.Attr(element.Descendants().FirstOrDefault(d => d.LocalName == "threadingInfo"), "timeZoneBias"), out var bias) ? bias : 0;
 
-        public PP.Comments Replies => slide.pres.W((element, "replies"), () => new Comments(slide, modern ? this : null));
+        public PP.Comments Replies => slide.pres.W((element, "replies"), () => new Comments(slide, this));
 
+        /// <summary>Deletes the comment with its replies.</summary>
         public void Delete()
         {
+            foreach (var reply in element.Parent.ChildElements.Where(e => !modern && Comments.IsReplyTo(e, element)).ToList())
+                reply.Remove();
             element.Remove();
             if (part.RootElement != null && !part.RootElement.ChildElements.Any(e => e.LocalName == "cm"))
                 ((SlidePart)slide.Part).DeletePart(part);

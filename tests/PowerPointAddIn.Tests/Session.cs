@@ -39,6 +39,8 @@ namespace PowerPointAddIn.Tests
             deck.Save(Path);
             beforeStart?.Invoke(home);
             Application.Idle += AnswerDialogs;
+            // Mono's file dialogs open in the last folder used, kept process-wide (and in ~/.mono): a deleted session's folder would make them complain.
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", home.Dir });
             Host = Host.Start(Path);
             DoEvents();
         }
@@ -58,8 +60,10 @@ namespace PowerPointAddIn.Tests
 
         internal MainViewControl Main => Get<MainViewControl>(Pane, "mainViewControl");
 
+        /// <summary>The pane of the active window (each document window has its own).</summary>
         internal SlidewiseTaskPane Pane =>
-            Host.TaskPanes.Cast<TaskPane>().Select(p => p.Control).OfType<SlidewiseTaskPane>().Single(p => !p.IsDisposed);
+            Host.TaskPanes.Cast<TaskPane>().Where(p => p.Window == null || p.Window == Host.Form.ActiveWindow)
+                .Select(p => p.Control).OfType<SlidewiseTaskPane>().Single(p => !p.IsDisposed);
 
         public static T Get<T>(object target, string member)
         {
@@ -150,7 +154,9 @@ namespace PowerPointAddIn.Tests
         {
             var item = Get<List<ActionMenuItem>>(Main, "actionMenuItems")
                 .Single(i => i.Command.GetType() == typeof(T) && (bool)Call(Main, "ShouldShowAction", node, i));
-            typeof(MainViewControl).GetField("actionMenuInvokedNode", Any).SetValue(Main, node);
+            // An inspector row stands for the main-tree node in its Tag, as the row's "..." button takes it.
+            var invoked = node.TreeList == Tree("inspectorTreeList") ? (node.Tag as TreeListNode ?? node) : node;
+            typeof(MainViewControl).GetField("actionMenuInvokedNode", Any).SetValue(Main, invoked);
             item.BarItem.PerformClick();
             DoEvents();
         }
@@ -167,14 +173,35 @@ namespace PowerPointAddIn.Tests
             });
         }
 
+        /// <summary>Answers the next form that the answer takes (returns true for); forms it leaves wait for the answers after it.</summary>
+        public void Answer(Func<Form, bool> answer) => answers.Enqueue(answer);
+
         /// <summary>Answers the next message box (or any other form) by clicking its button with the given text.</summary>
         public void AnswerMessage(string buttonText = "OK") => answers.Enqueue(form =>
         {
-            var button = form.Controls.Find("", true).Concat(AllControls(form)).OfType<Button>()
+            var button = AllControls(form).OfType<Button>()
                 .FirstOrDefault(b => b.Text.Replace("&", "") == buttonText);
             if (button == null)
                 return false;
             button.PerformClick();
+            return true;
+        });
+
+        /// <summary>Answers the next file or folder dialog (Mono shows it as a form) with the path, as typing it and clicking its button does; a null path cancels it.</summary>
+        public void AnswerFile(string path) => answers.Enqueue(form =>
+        {
+            var dialog = form.GetType().GetField("owner", Any)?.GetValue(form) as CommonDialog;
+            if (dialog is System.Windows.Forms.FileDialog file && path != null)
+            {
+                // Mono checks its own current folder (the last one used, which may since be gone), not the typed path's.
+                file.CheckPathExists = false;
+                Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+            }
+            else if (dialog is FolderBrowserDialog folder && path != null)
+                folder.SelectedPath = path;
+            else if (dialog == null)
+                return false;
+            Get<Button>(dialog, path == null ? "cancelButton" : dialog is FolderBrowserDialog ? "okButton" : "openSaveButton").PerformClick();
             return true;
         });
 
@@ -183,13 +210,21 @@ namespace PowerPointAddIn.Tests
 
         void AnswerDialogs(object sender, EventArgs e)
         {
-            if (answers.Count == 0)
-                return;
             var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !f.IsDisposed);
             if (form == null)
                 return;
-            var next = answers.Peek();
             var message = form.GetType().GetField("msgbox_text", Any)?.GetValue(form);
+            if (answers.Count == 0)
+            {
+                // A message box that no answer awaits (an error, say) is listed and closed, so the test fails instead of hanging.
+                if (message != null)
+                {
+                    shown.Add("Unanswered " + form.Text + ": " + message);
+                    form.Close();
+                }
+                return;
+            }
+            var next = answers.Peek();
             if (next(form))
             {
                 answers.Dequeue();

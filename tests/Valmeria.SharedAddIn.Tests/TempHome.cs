@@ -22,6 +22,9 @@ namespace Valmeria.Tests
             foreach (var store in new[] { "user_store", "machine_store" })
                 keyHandler.GetField(store, BindingFlags.NonPublic | BindingFlags.Static)
                     .SetValue(null, Path.Combine(Dir, store, ".mono", "registry"));
+            // The root keys' handlers are cached with the old store's folder: drop them for the new one.
+            foreach (var cache in new[] { "key_to_handler", "dir_to_handler" })
+                ((System.Collections.IDictionary)keyHandler.GetField(cache, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Dir, "data"));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Dir, "config"));
             Directory.CreateDirectory(Path.Combine(Dir, "config"));

@@ -96,8 +96,14 @@ namespace PowerPointAddIn.Commands
         if (CommonFileDialogResult.Ok == dialogResult)
         {
           // The chosen folder is opened in the shell before the export runs, so files appear in it
-          // while they are being written.
-          System.Diagnostics.Process.Start(fileDialog.FileName);
+          // while they are being written; where no shell can open it, the export still runs.
+          try
+          {
+            System.Diagnostics.Process.Start(fileDialog.FileName);
+          }
+          catch (System.ComponentModel.Win32Exception)
+          {
+          }
           PresentationFile.ExportMediaObjects(localFilePath,
             new FileOpener(), mediaObjects, fileDialog.FileName);
         }

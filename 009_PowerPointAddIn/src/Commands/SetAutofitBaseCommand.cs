@@ -19,11 +19,12 @@ namespace PowerPointAddIn.Commands
 		{
 			if (context.ConfirmReopen())
 			{
+				// The target type is masked out of the current types, so only shapes not already
+				// set to it are converted. Read before the save, whose re-analysis drops the node.
+				var fromTypes = context.GetAutofitTypes(context.InvokedNode) & ~toType;
 				context.SaveDoActionAndReopen((localPath) =>
 				{
-					// The target type is masked out of the current types, so only shapes not
-					// already set to it are converted.
-					PresentationFile.ChangeAutofit(localPath, new Valmeria.SharedAddIn.FileOpener(), context.GetAutofitTypes(context.InvokedNode) & ~toType, toType);
+					PresentationFile.ChangeAutofit(localPath, new Valmeria.SharedAddIn.FileOpener(), fromTypes, toType);
 				});
 			}
 		}

@@ -84,6 +84,24 @@ namespace DevExpress.XtraEditors
         public SuperToolTip SuperTip { get => superTip; set { superTip = value; Tips.Update(this, toolTip, toolTipTitle, superTip); } }
         public void BeginInit() { }
         public void EndInit() { }
+        /// <summary>As in .NET, the form takes the button's DialogResult after the Click handlers ran.</summary>
+        protected override void OnClick(EventArgs e)
+        {
+            var result = DialogResult;
+            if (result == DialogResult.None || !(FindForm() is XtraForm form)) { base.OnClick(e); return; }
+            form.clickResult = result;
+            DialogResult = DialogResult.None;
+            try { base.OnClick(e); }
+            finally { DialogResult = result; result = form.clickResult.Value; form.clickResult = null; }
+            form.DialogResult = result;
+        }
+        /// <summary>Mono's Button leaves out a text line that its text box (8 px lower than the button) can't hold whole; DevExpress draws it.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (Text.Length > 0 && ClientSize.Height - 8 <= Font.Height)
+                TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+        }
     }
 
     public class LabelImageOptions : SimpleButtonImageOptions { }
@@ -236,10 +254,10 @@ namespace DevExpress.XtraEditors
 
     public enum LineStyle { Solid, Dash, Dot }
 
-    /// <summary>Label drawn as a link: a click anywhere raises Click and HyperlinkClick.</summary>
+    /// <summary>Label drawn as a link: a click anywhere raises Click; &lt;href&gt; markup is on by default (HyperlinkClick for its links), without it the whole text is the link.</summary>
     public class HyperlinkLabelControl : LabelControl
     {
-        public HyperlinkLabelControl() { ForeColor = Color.RoyalBlue; Font = new Font(Font, FontStyle.Underline); }
+        public HyperlinkLabelControl() { ForeColor = Color.RoyalBlue; Font = new Font(Font, FontStyle.Underline); AllowHtmlString = true; }
         public bool ShowToolTips { get; set; } = true;
         internal override bool IsHyperlink => true;
         protected override void OnClick(EventArgs e)
@@ -277,6 +295,7 @@ namespace DevExpress.XtraEditors
 
         public BaseEdit()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             properties = CreateRepositoryItem();
             properties.Changed += (s, e) => OnPropertiesChanged();
             properties.Appearance.Changed += (s, e) => properties.Appearance.ApplyTo(this);

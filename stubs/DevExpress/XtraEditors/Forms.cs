@@ -18,6 +18,9 @@ namespace DevExpress.XtraEditors
         public XtraForm() { Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+        internal DialogResult? clickResult;
+        /// <summary>While a SimpleButton's Click handlers run, holds the button's result (they may set None to keep the form open); Mono's Form would close at once.</summary>
+        public new DialogResult DialogResult { get => clickResult ?? base.DialogResult; set { if (clickResult != null) clickResult = value; else base.DialogResult = value; } }
     }
 
     public class XtraUserControl : UserControl
@@ -297,8 +300,8 @@ namespace DevExpress.XtraEditors.ColorPick.Picker
             var ups = new NumericUpDown[3];
             for (int i = 0; i < 3; i++)
             {
-                fields.Controls.Add(new LabelControl { Text = labels[i] + ":", Location = new Point(8, 10 + i * 30) });
-                ups[i] = new NumericUpDown { Minimum = 0, Maximum = max[i], Location = new Point(100, 6 + i * 30), Width = 70 };
+                fields.Controls.Add(new LabelControl { Text = labels[i] + ":", Location = new Point(8, 42 + i * 30) });
+                ups[i] = new NumericUpDown { Minimum = 0, Maximum = max[i], Location = new Point(100, 38 + i * 30), Width = 70 };
                 ups[i].ValueChanged += (s, e) => { if (!updating) SetColor(make(ups.Select(u => (int)u.Value).ToArray())); };
                 fields.Controls.Add(ups[i]);
             }
@@ -317,7 +320,7 @@ namespace DevExpress.XtraEditors.ColorPick.Picker
             });
             body.Controls.Add(hexPanel);
             body.Controls.Add(fields);
-            fields.Controls.Add(new Panel { Location = new Point(200, 6), Size = new Size(64, 84), BorderStyle = BorderStyle.FixedSingle, Tag = "preview" });
+            fields.Controls.Add(new Panel { Location = new Point(200, 38), Size = new Size(64, 84), BorderStyle = BorderStyle.FixedSingle, Tag = "preview" });
             refreshers.Add(() => { foreach (Control c in fields.Controls) if ((c.Tag as string) == "preview") c.BackColor = Color.FromArgb(255, selected); });
             page.Controls.Add(body);
             return page;

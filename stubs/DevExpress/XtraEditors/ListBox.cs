@@ -233,7 +233,7 @@ namespace DevExpress.XtraEditors
         internal virtual Rectangle DrawItemContent(ListBoxDrawItemEventArgs e)
         {
             var r = new Rectangle(e.Bounds.X + 2 + itemPadding.Left, e.Bounds.Y + itemPadding.Top, e.Bounds.Width - 4 - itemPadding.Horizontal, e.Bounds.Height - itemPadding.Vertical);
-            TextRenderer.DrawText(e.Graphics, HtmlText.Strip(DisplayText(e.Item)), e.Appearance.Font ?? Font, r, e.Appearance.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+            TextRenderer.DrawText(e.Graphics, HtmlText.Strip(DisplayText(e.Item)), e.Appearance.Font ?? Font, r, e.Appearance.ForeColor.IsEmpty ? ForeColor : e.Appearance.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
             return r;
         }
 

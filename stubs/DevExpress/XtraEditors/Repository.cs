@@ -32,10 +32,10 @@ namespace DevExpress.XtraEditors.Repository
         internal void RaiseEditValueChanged(object sender) => EditValueChanged?.Invoke(sender, EventArgs.Empty);
         internal void RaiseMouseDown(object sender, MouseEventArgs e) => MouseDown?.Invoke(sender, e);
 
-        /// <summary>The text shown for a value, after the CustomDisplayText handlers.</summary>
+        /// <summary>The text shown for a value (its markup taken out where AllowHtmlDraw is on), after the CustomDisplayText handlers.</summary>
         public virtual string GetDisplayText(object value)
         {
-            var e = new CustomDisplayTextEventArgs(value, value?.ToString() ?? "");
+            var e = new CustomDisplayTextEventArgs(value, AllowHtmlDraw == DefaultBoolean.True ? HtmlText.Strip(value?.ToString()) ?? "" : value?.ToString() ?? "");
             CustomDisplayText?.Invoke(this, e);
             return e.DisplayText;
         }

@@ -85,10 +85,11 @@ namespace DevExpress.XtraLayout
 
         internal LayoutControl Owner { get { for (var g = this as LayoutControlGroup ?? Parent; g != null; g = g.Parent) if (g.OwnerControl != null) return g.OwnerControl; return null; } }
 
-        /// <summary>True when the item can't grow in the direction (a maximum size is set, or its control has a fixed height).</summary>
+        /// <summary>True when the item can't grow in the direction (a maximum size within its group's size is set, or its control has a fixed height).</summary>
         internal virtual bool IsFixed(bool horizontal)
         {
-            if (SizeConstraintsType == SizeConstraintsType.Custom) return (horizontal ? MaxSize.Width : MaxSize.Height) > 0;
+            // A maximum beyond the whole group (such as 4000) leaves the item free to resize.
+            if (SizeConstraintsType == SizeConstraintsType.Custom) { int max = horizontal ? MaxSize.Width : MaxSize.Height; return max > 0 && (Parent == null || max <= (horizontal ? Parent.Size.Width : Parent.Size.Height)); }
             return false;
         }
 

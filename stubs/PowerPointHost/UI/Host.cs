@@ -72,6 +72,9 @@ namespace PowerPointHost
             try
             {
                 var frame = new DispatcherFrame();
+                // Mono's Dispatcher can lose the mark of a queue that another thread posts to while this one drains (the add-in's
+                // update checker posts at ApplicationIdle from the thread pool); a post from this thread marks it again.
+                Dispatcher.CurrentDispatcher.BeginInvoke(DispatcherPriority.ApplicationIdle, (Action)(() => { }));
                 Dispatcher.CurrentDispatcher.BeginInvoke(DispatcherPriority.SystemIdle, (Action)(() => frame.Continue = false));
                 Dispatcher.PushFrame(frame);
             }

@@ -57,7 +57,8 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
                 if (dialog is FileDialog fileDialog)
                 {
                     fileDialog.Title = Title;
-                    fileDialog.InitialDirectory = InitialDirectory;
+                    // Without a folder Mono's dialog opens the desktop folder, and reports an error where there is none.
+                    fileDialog.InitialDirectory = System.IO.Directory.Exists(InitialDirectory) ? InitialDirectory : Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                     fileDialog.FileName = DefaultFileName;
                     fileDialog.DefaultExt = DefaultExtension?.TrimStart('.');
                     fileDialog.AddExtension = !string.IsNullOrEmpty(fileDialog.DefaultExt);
