@@ -74,7 +74,8 @@ namespace PowerPointAddIn
       Application.PresentationClose += pres => taskPaneManager.OnDocumentClose(pres);
       Application.PresentationSave += pres => WithPane(pres, pane => pane.OnPresentationSave());
       Application.WindowActivate += (pres, wnd) => ribbon?.Invalidate();
-      Application.WindowSelectionChange += sel => WithActivePane(pane => pane.OnSelectionChange(sel));
+      // The buttons that work on the selection (replace or export pictures) are asked again.
+      Application.WindowSelectionChange += sel => { WithActivePane(pane => pane.OnSelectionChange(sel)); ribbon?.Invalidate(); };
       Application.AfterShapeSizeChange += shp => WithActivePane(pane => pane.OnShapeSizeChange(shp));
     }
 
