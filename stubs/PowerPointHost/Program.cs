@@ -11,6 +11,8 @@ namespace PowerPointHost
         static int Main(string[] args)
         {
             System.Windows.Forms.Application.EnableVisualStyles();
+            // An add-in's exception in a UI event is reported and the host goes on, as PowerPoint does.
+            System.Windows.Forms.Application.ThreadException += (s, e) => Console.Error.WriteLine(e.Exception);
             Host host;
             try
             {

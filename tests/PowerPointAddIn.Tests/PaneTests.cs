@@ -425,7 +425,7 @@ namespace PowerPointAddIn.Tests
 
                 Assert.Equal("Warning", missing.GetValue(warning));
                 Assert.Null(s.Node("treeList1", installed).GetValue(warning));
-                Assert.Equal(Properties.Resources.WarningTitleFontSubstituted + "\n" + Properties.Resources.WarningTipFontSubstituted, Hover(missing, warning));
+                Assert.Equal(Properties.Resources.WarningTitleFontSubstituted.MakeSuperToolTip(Properties.Resources.WarningTipFontSubstituted).ToPlainText(), Hover(missing, warning));
             }
         }
 
@@ -476,6 +476,42 @@ namespace PowerPointAddIn.Tests
                     var action = (string)e.Attribute("onAction");
                     var handled = action == "OnButtonClick" ? buttons.Contains(baseId) : action == "OnTestDialogButtonClick" ? tests.Contains(id) : action == "OnCustomUIAction" ? custom.Contains(baseId) : action == null;
                     Assert.True(handled, id + " is not handled by " + action);
+                }
+            }
+        }
+
+        [System.Runtime.InteropServices.DllImport("libc")] static extern int chmod(string path, int mode);
+
+        [Fact]
+        public void FontsWarningTipHasAHelpLinkThatOpensItsSupportPage()
+        {
+            using (var s = new Session(d => d.Slide().Text("Missing", "No Such Font")))
+            {
+                s.Host.Form.Show();
+                s.ShowPane();
+                // Mono's Process.Start runs the address as a path under the working directory: a script there records it.
+                var address = "https://vendor.example/" + s.AddIn.WebLinkLanguagePrefix + s.AddIn.ProductId + "/supportfontsubstituted";
+                var opened = Path.Combine(s.Dir, "opened.txt");
+                var opener = Path.Combine(s.Dir, address.Replace("://", ":/"));
+                Directory.CreateDirectory(Path.GetDirectoryName(opener));
+                File.WriteAllText(opener, "#!/bin/sh\necho '" + address + "' >> '" + opened + "'\n");
+                chmod(opener, 493);
+                var cwd = Environment.CurrentDirectory;
+                try
+                {
+                    Environment.CurrentDirectory = s.Dir;
+                    var tree = s.Tree("treeList1");
+                    Assert.EndsWith("\nLearn more", Hover(Tagged(s, "treeList1", "!fonts"), Session.Get<DevExpress.XtraTreeList.Columns.TreeListColumn>(s.Main, "warningColumn")));
+                    var link = Session.Get<Form>(tree.ToolTipController, "popup").Controls.OfType<LinkLabel>().Single();
+                    Session.Call(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0]));
+
+                    s.WaitFor(() => File.Exists(opened) && File.ReadAllText(opened).EndsWith("\n"));
+                    Assert.Equal(new[] { address }, File.ReadAllLines(opened));
+                    Assert.Null(Session.Get<Form>(tree.ToolTipController, "popup"));
+                }
+                finally
+                {
+                    Environment.CurrentDirectory = cwd;
                 }
             }
         }
