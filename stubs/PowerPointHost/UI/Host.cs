@@ -59,7 +59,17 @@ namespace PowerPointHost
         /// <summary>Processes the window messages and the WPF dispatcher's queue, as PowerPoint's message loop does between events.</summary>
         public void DoEvents()
         {
-            WinForms.Application.DoEvents();
+            // The pump timer leaves the dispatcher to the call below: Mono raises no Application.Idle (which the tests answer
+            // dialogs from) in a dialog that a dispatcher operation opens inside Application.DoEvents.
+            pumping = true;
+            try
+            {
+                WinForms.Application.DoEvents();
+            }
+            finally
+            {
+                pumping = false;
+            }
             PumpDispatcher();
         }
 
@@ -71,12 +81,15 @@ namespace PowerPointHost
             pumping = true;
             try
             {
+                var dispatcher = Dispatcher.CurrentDispatcher;
                 var frame = new DispatcherFrame();
-                // Mono's Dispatcher can lose the mark of a queue that another thread posts to while this one drains (the add-in's
-                // update checker posts at ApplicationIdle from the thread pool); a post from this thread marks it again.
-                Dispatcher.CurrentDispatcher.BeginInvoke(DispatcherPriority.ApplicationIdle, (Action)(() => { }));
-                Dispatcher.CurrentDispatcher.BeginInvoke(DispatcherPriority.SystemIdle, (Action)(() => frame.Continue = false));
-                Dispatcher.PushFrame(frame);
+                // Mono's Dispatcher keeps its queues' marks in one word that it doesn't update atomically, so a post from the
+                // thread pool (the add-in's update checker, at ApplicationIdle) can clear another: a post from this thread marks
+                // that queue again, and one from another thread ends the frame if its exit below lost its mark.
+                dispatcher.BeginInvoke(DispatcherPriority.ApplicationIdle, (Action)(() => { }));
+                dispatcher.BeginInvoke(DispatcherPriority.SystemIdle, (Action)(() => frame.Continue = false));
+                using (new System.Threading.Timer(_ => { frame.Continue = false; dispatcher.BeginInvoke(DispatcherPriority.Send, (Action)(() => { })); }, null, 200, System.Threading.Timeout.Infinite))
+                    Dispatcher.PushFrame(frame);
             }
             finally
             {
