@@ -139,7 +139,13 @@ namespace PowerPointAddIn
                     if ("jpg" == format) imageFormat = SlideImageExportFormat.Jpeg;
                     // The chosen folder is opened before the images are written into it; a shell that
                     // can't open folders (Mono has none) does not stop the export.
-                    try { Process.Start(dlg.FileName); } catch (System.ComponentModel.Win32Exception) { }
+                    try
+                    {
+                      Process.Start(dlg.FileName);
+                    }
+                    catch (System.ComponentModel.Win32Exception)
+                    {
+                    }
                     foreach (int index in slideIndices)
                     {
                       Slide slide = docWnd.Presentation.Slides[index];
