@@ -88,39 +88,6 @@ namespace PowerPointAddIn.Tests
         /// <summary>Runs an action after the current dialog answer returns, e.g. a click that opens a further dialog.</summary>
         static void Later(Control form, Action action) => form.BeginInvoke(action);
 
-        /// <summary>
-        /// Where Windows' shell would open a page in the browser, Mono 6.8 runs the name given to
-        /// Process.Start only as a program, relative to the working directory
-        /// (/tmp/process-start.txt); so each address a test expects gets a script there that logs it.
-        /// </summary>
-        sealed class Browser : IDisposable
-        {
-            readonly string dir = Path.Combine(Path.GetTempPath(), "browser-" + Guid.NewGuid().ToString("N"));
-            readonly string oldDir = Environment.CurrentDirectory;
-
-            public Browser(params string[] urls)
-            {
-                foreach (var url in urls)
-                {
-                    var path = Path.Combine(dir, url);
-                    Directory.CreateDirectory(Path.GetDirectoryName(path));
-                    File.WriteAllText(path, "#!/bin/sh\necho \"$0\" >> '" + Log + "'\n");
-                    Process.Start("chmod", "+x '" + path + "'").WaitForExit();
-                }
-                Environment.CurrentDirectory = dir;
-            }
-
-            string Log => Path.Combine(dir, "opened.log");
-
-            public string[] Opened => File.Exists(Log) ? File.ReadAllLines(Log).Select(line => line.Substring(dir.Length + 1)).ToArray() : new string[0];
-
-            public void Dispose()
-            {
-                Environment.CurrentDirectory = oldDir;
-                Directory.Delete(dir, true);
-            }
-        }
-
         /// <summary>The maker's update feed and ads, served on 127.0.0.1 with the answers the test sets.</summary>
         sealed class Server : IDisposable
         {

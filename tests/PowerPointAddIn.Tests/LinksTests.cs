@@ -30,14 +30,12 @@ namespace PowerPointAddIn.Tests
         string Opened => Path.Combine(src, "opened.txt");
 
         /// <summary>
-        /// A program standing for what opens the address: Mono's Process.Start first runs the name itself as a program
-        /// (a URL as a path under the working directory) and never reaches its xdg-open fallback (Mono 6.8), so this
-        /// records each address handed to the shell.
+        /// A linked source that is a program: Mono's Process.Start runs it (Mono 6.8 hands nothing else to a shell), and
+        /// it records that it ran.
         /// </summary>
         string Opener(string address)
         {
-            var path = Path.Combine(src, address.Replace("://", ":/"));
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            var path = Path.Combine(src, address);
             File.WriteAllText(path, "#!/bin/sh\necho '" + address + "' >> '" + Opened + "'\n");
             chmod(path, 493);
             return path;
@@ -235,24 +233,17 @@ namespace PowerPointAddIn.Tests
         [Fact]
         public void OpenOneHyperlinkHandsItsAddressToTheShellOrReportsItUnopened()
         {
-            Opener("https://one.example/page");
-            var cwd = Environment.CurrentDirectory;
+            using (var browser = new Browser("https://one.example/page"))
             using (var s = Open(Hyperlinks))
-                try
-                {
-                    Environment.CurrentDirectory = src;
-                    s.Run<OpenExternalLinkCommand>(s.Node("treeList1", "https://one.example"));
-                    s.WaitFor(() => Read(Opened).Length == 1);
-                    Assert.Equal(new[] { "https://one.example/page" }, Read(Opened));
+            {
+                s.Run<OpenExternalLinkCommand>(s.Node("treeList1", "https://one.example"));
+                s.WaitFor(() => browser.Opened.Length == 1);
+                Assert.Equal(new[] { "https://one.example/page" }, browser.Opened);
 
-                    s.AnswerMessage();
-                    s.Run<OpenExternalLinkCommand>(s.Node("treeList1", "http://two.example"));
-                    Assert.EndsWith(": " + Resources.FileNotFoundMessage, Assert.Single(s.Shown));
-                }
-                finally
-                {
-                    Environment.CurrentDirectory = cwd;
-                }
+                s.AnswerMessage();
+                s.Run<OpenExternalLinkCommand>(s.Node("treeList1", "http://two.example"));
+                Assert.EndsWith(": " + Resources.FileNotFoundMessage, Assert.Single(s.Shown));
+            }
         }
 
         [Fact]
@@ -309,21 +300,13 @@ namespace PowerPointAddIn.Tests
         [Fact]
         public void OpenAllWebLinksOpensEachWebAddressOnce()
         {
-            Opener("https://one.example/page");
-            Opener("http://two.example/two");
-            var cwd = Environment.CurrentDirectory;
+            using (var browser = new Browser("https://one.example/page", "http://two.example/two"))
             using (var s = Open(Hyperlinks))
-                try
-                {
-                    Environment.CurrentDirectory = src;
-                    s.Run<OpenExternalLinksCommand>(s.Node("treeList1", "External links"));
-                    s.WaitFor(() => Read(Opened).Length == 2);
-                    Assert.Equal(new[] { "http://two.example/two", "https://one.example/page" }, Read(Opened).OrderBy(l => l, StringComparer.Ordinal));
-                }
-                finally
-                {
-                    Environment.CurrentDirectory = cwd;
-                }
+            {
+                s.Run<OpenExternalLinksCommand>(s.Node("treeList1", "External links"));
+                s.WaitFor(() => browser.Opened.Length == 2);
+                Assert.Equal(new[] { "http://two.example/two", "https://one.example/page" }, browser.Opened.OrderBy(l => l, StringComparer.Ordinal));
+            }
         }
 
         [Fact]

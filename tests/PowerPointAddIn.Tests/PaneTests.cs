@@ -480,8 +480,6 @@ namespace PowerPointAddIn.Tests
             }
         }
 
-        [System.Runtime.InteropServices.DllImport("libc")] static extern int chmod(string path, int mode);
-
         [Fact]
         public void FontsWarningTipHasAHelpLinkThatOpensItsSupportPage()
         {
@@ -489,29 +487,17 @@ namespace PowerPointAddIn.Tests
             {
                 s.Host.Form.Show();
                 s.ShowPane();
-                // Mono's Process.Start runs the address as a path under the working directory: a script there records it.
                 var address = "https://vendor.example/" + s.AddIn.WebLinkLanguagePrefix + s.AddIn.ProductId + "/supportfontsubstituted";
-                var opened = Path.Combine(s.Dir, "opened.txt");
-                var opener = Path.Combine(s.Dir, address.Replace("://", ":/"));
-                Directory.CreateDirectory(Path.GetDirectoryName(opener));
-                File.WriteAllText(opener, "#!/bin/sh\necho '" + address + "' >> '" + opened + "'\n");
-                chmod(opener, 493);
-                var cwd = Environment.CurrentDirectory;
-                try
+                using (var browser = new Browser(address))
                 {
-                    Environment.CurrentDirectory = s.Dir;
                     var tree = s.Tree("treeList1");
                     Assert.EndsWith("\nLearn more", Hover(Tagged(s, "treeList1", "!fonts"), Session.Get<DevExpress.XtraTreeList.Columns.TreeListColumn>(s.Main, "warningColumn")));
                     var link = Session.Get<Form>(tree.ToolTipController, "popup").Controls.OfType<LinkLabel>().Single();
                     Session.Call(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0]));
 
-                    s.WaitFor(() => File.Exists(opened) && File.ReadAllText(opened).EndsWith("\n"));
-                    Assert.Equal(new[] { address }, File.ReadAllLines(opened));
+                    s.WaitFor(() => browser.Opened.Length == 1);
+                    Assert.Equal(new[] { address }, browser.Opened);
                     Assert.Null(Session.Get<Form>(tree.ToolTipController, "popup"));
-                }
-                finally
-                {
-                    Environment.CurrentDirectory = cwd;
                 }
             }
         }
