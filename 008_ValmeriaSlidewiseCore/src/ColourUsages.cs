@@ -6,7 +6,7 @@ namespace Valmeria.SlidewiseCore
     /// Contains constants that specify how an element uses a colour.
     /// </summary>
     [Flags]
-    public enum ColourUsages : long
+    public enum ColourUsages
     {
         /// <summary>No usage information was determined.</summary>
         None = 0x00000,
@@ -54,10 +54,7 @@ namespace Valmeria.SlidewiseCore
         IsTextColour = TextFill, TextHighlightColour = TextHighlight, ChartThemeOverride = ChartOverride,
         /// <summary>Chart colours resolved against the base theme, or against a theme override.</summary>
         Base = Chart, Override = ChartOverride,
-        /// <summary>Usages the add-in lists that the analysis does not detect.</summary>
-        IsTextUnderlineColour = 0x80000, IsTextStrikethroughColour = 0x100000, Arrows = 0x200000, ActionButtons = 0x400000,
-        Reflection = 0x800000, SoftEdge = 0x1000000, RiceCapture = 0x2000000, Morph = 0x4000000, Theme = 0x8000000,
-        MediaControlForeground = 0x10000000, MediaControlBackground = 0x20000000, MediaControlPressedForeground = 0x40000000,
-        MediaControlPressedBackground = 0x80000000, MediaControlMouseOverForeground = 0x100000000, MediaControlMouseOverBackground = 0x200000000
+        /// <summary>Usages the add-in tests for that the analysis does not detect.</summary>
+        Morph = 0x4000000, Theme = 0x8000000
     }
 }

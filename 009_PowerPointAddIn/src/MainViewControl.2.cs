@@ -40,10 +40,9 @@ namespace PowerPointAddIn
             // several ways appears once under each matching set.
             var colourSetsSequence = new List<ColourUsages>(new[]
             {
-                        ColourUsages.IsTextColour, ColourUsages.IsTextUnderlineColour, ColourUsages.IsTextStrikethroughColour, ColourUsages.Arrows, ColourUsages.ActionButtons,
-                        ColourUsages.Line, ColourUsages.Fill, ColourUsages.Shadow, ColourUsages.Reflection, ColourUsages.Glow, ColourUsages.SoftEdge, ColourUsages.RiceCapture,
-                        ColourUsages.MediaControlForeground, ColourUsages.MediaControlBackground, ColourUsages.MediaControlPressedForeground, ColourUsages.MediaControlPressedBackground,
-                        ColourUsages.MediaControlMouseOverForeground, ColourUsages.MediaControlMouseOverBackground
+                        ColourUsages.IsTextColour, ColourUsages.TextOutline, ColourUsages.TextShadow, ColourUsages.TextGlow, ColourUsages.TextHighlight, ColourUsages.TextThreeDContour,
+                        ColourUsages.TextThreeDDepth, ColourUsages.Bullet, ColourUsages.Line, ColourUsages.Fill, ColourUsages.Shadow, ColourUsages.Glow, ColourUsages.ShapeThreeDContour,
+                        ColourUsages.ShapeThreeDDepth, ColourUsages.TableFill, ColourUsages.TableBorder, ColourUsages.Chart, ColourUsages.ChartOverride, ColourUsages.Other
                     });
 
             // Create a header node with the container name and a palette, if showPalette is true

@@ -132,16 +132,23 @@ namespace PowerPointAddIn.Tests
         [Fact]
         public void ReplaceColoursKeepsToEachUsageTheTreeLists()
         {
-            using (var s = new Session(d => { d.Slide(); d.ColouredShape(1, "Red", "FF0000", line: "FF0000", textColour: "FF0000", shadow: "FF0000", glow: "FF0000"); }))
+            using (var s = new Session(d =>
+            {
+                d.Slide();
+                d.ColouredShape(1, "Red", "FF0000", line: "FF0000", textColour: "FF0000", shadow: "FF0000", glow: "FF0000", textLine: "FF0000", textShadow: "FF0000", bullet: "FF0000")
+                 .Table(1, "Table", "FF0000").RecentColours("ABCDEF");
+            }))
             {
                 s.ShowPane();
-                var targets = new Dictionary<string, string> { ["Text fill"] = "Accent 1", ["Shape outline"] = "Accent 2", ["Shape fill"] = "Accent 3", ["Shape shadow"] = "Accent 4", ["Shape glow"] = "Accent 5" };
+                var targets = new Dictionary<string, string> { ["Text fill"] = "Accent 1", ["Shape outline"] = "Accent 2", ["Shape fill"] = "Accent 3", ["Shape shadow"] = "Accent 4",
+                    ["Shape glow"] = "Accent 5", ["Text outline"] = "Accent 6", ["Text shadow"] = "Dark 1", ["Bullet"] = "Light 1" };
                 string[] rows = null;
                 s.Answer<ReplaceColoursForm>(f =>
                 {
                     rows = FormRows(f);
                     foreach (var target in targets)
                         PickTheme(f, FormNode(f, target.Key, 0xFF0000), target.Value);
+                    TargetPopup(f, FormNode(f, "Table fill", 0xFF0000)).Controls.OfType<SimpleButton>().First(b => b.Tag is int rgb && rgb == 0xABCDEF).PerformClick();
                     Button(f, "okButton").PerformClick();
                 });
                 s.AnswerMessage("Continue");
@@ -149,13 +156,16 @@ namespace PowerPointAddIn.Tests
                 s.Run<ReplaceColoursCommand>(Named(s, "Non-theme colours"));
                 s.WaitForAnalysis();
 
-                Assert.Equal(targets.Keys.OrderBy(k => k), rows.Select(r => r.Replace(": FF0000", "")).OrderBy(k => k));
+                Assert.Equal(targets.Keys.Concat(new[] { "Table fill" }).OrderBy(k => k), rows.Select(r => r.Replace(": FF0000", "")).OrderBy(k => k));
                 using (var doc = TestDeck.Read(s.Path))
                 {
                     var red = Shape(doc, 1, "Red");
-                    Assert.Equal(new[] { "accent1", "accent2", "accent3", "accent4", "accent5" }, new[] {
-                        ColourOf(red.TextBody.Descendants<A.RunProperties>().Single().GetFirstChild<A.SolidFill>()), Line(red), Fill(red),
-                        ColourOf(red.Descendants<A.OuterShadow>().Single()), ColourOf(red.Descendants<A.Glow>().Single()) });
+                    var text = red.TextBody.Descendants<A.RunProperties>().Single();
+                    Assert.Equal(new[] { "accent1", "accent2", "accent3", "accent4", "accent5", "accent6", "dk1", "lt1", "ABCDEF" }, new[] {
+                        ColourOf(text.GetFirstChild<A.SolidFill>()), Line(red), Fill(red), ColourOf(red.ShapeProperties.Descendants<A.OuterShadow>().Single()),
+                        ColourOf(red.Descendants<A.Glow>().Single()), ColourOf(text.GetFirstChild<A.Outline>().GetFirstChild<A.SolidFill>()),
+                        ColourOf(text.Descendants<A.OuterShadow>().Single()), ColourOf(red.Descendants<A.BulletColor>().Single()),
+                        ColourOf(doc.PresentationPart.SlideParts.Single().Slide.Descendants<A.TableCellProperties>().Single().GetFirstChild<A.SolidFill>()) });
                 }
             }
         }
