@@ -26,8 +26,6 @@ namespace Valmeria.SlidewiseCore
         DblStrike = 0x20,
         /// <summary>A continuous underline positioned below the typical descender of
         /// the letters.</summary>
-        Underline = 0x40,
-        /// <summary>Styles the add-in lists that the analysis does not record.</summary>
-        Regular = 0x80, BoldItalic = Bold | Italic, Theme = 0x100, MajorTheme = 0x200, MinorTheme = 0x400
+        Underline = 0x40
     }
 }

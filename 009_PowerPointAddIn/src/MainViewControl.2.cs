@@ -353,13 +353,13 @@ namespace PowerPointAddIn
             TreeListNode fontStylesNode = settingsNode.Nodes.Add(new object[] { Properties.Resources.FileReviewCategoryNameFontStyles });
             fontStylesNode.Tag = "!fontStyles";
             FontStyles[] fontStyles = new[] {
-                FontStyles.Regular,
                 FontStyles.Bold,
                 FontStyles.Italic, 
-                FontStyles.BoldItalic,
-                FontStyles.Theme,
-                FontStyles.MajorTheme, 
-                FontStyles.MinorTheme};
+                FontStyles.Underline,
+                FontStyles.SngStrike,
+                FontStyles.DblStrike,
+                FontStyles.SmallCaps,
+                FontStyles.AllCaps};
             // This totals references across all font styles and is shown on the parent once the
             // loop ends. Styles that return null add nothing.
             int usageCount = 0;

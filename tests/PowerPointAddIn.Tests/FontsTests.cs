@@ -182,7 +182,7 @@ namespace PowerPointAddIn.Tests
             }
         }
 
-        static string Styles(A.RunProperties r) => (r.Bold?.Value == true ? "b" : "") + (r.Italic?.Value == true ? "i" : "") + (r.Underline != null ? "u" : "");
+        static string Styles(A.RunProperties r) => (r.Bold?.Value == true ? "b" : "") + (r.Italic?.Value == true ? "i" : "") + (r.Underline != null ? "u" : "") + r.Strike?.InnerText + r.Capital?.InnerText;
 
         [Fact]
         public void RemoveFontStylesClearsOneStyleOrAll()
@@ -190,27 +190,33 @@ namespace PowerPointAddIn.Tests
             using (var s = new Session(d =>
             {
                 d.Slide().Text("Strong", Sans).Text("Slanted", Sans).Text("Both", Sans);
-                d.Slide().Text("Lined", Sans);
-                d.Run("Strong", r => r.Bold = true).Run("Slanted", r => r.Italic = true).Run("Both", r => { r.Bold = true; r.Italic = true; }).Run("Lined", r => r.Underline = A.TextUnderlineValues.Single);
+                d.Slide().Text("Lined", Sans).Text("Struck", Sans).Text("Twice", Sans).Text("Small", Sans).Text("Loud", Sans);
+                d.Run("Strong", r => r.Bold = true).Run("Slanted", r => r.Italic = true).Run("Both", r => { r.Bold = true; r.Italic = true; }).Run("Lined", r => r.Underline = A.TextUnderlineValues.Single)
+                 .Run("Struck", r => r.Strike = A.TextStrikeValues.SingleStrike).Run("Twice", r => r.Strike = A.TextStrikeValues.DoubleStrike)
+                 .Run("Small", r => r.Capital = A.TextCapsValues.Small).Run("Loud", r => r.Capital = A.TextCapsValues.All);
             }))
             {
                 s.ShowPane();
                 TreeListNode Styled(FontStyles style) => s.Node("fileReviewTreeList", n => n.Tag is NodeTag t && t.IsMedia<FontStyle>(out var f) && f.FontStyles == style);
-                Assert.Equal(2, Styled(FontStyles.Bold).Nodes.Count);
+                Assert.Equal(new[] { "Bold", "Italic", "Underline", "Strikethrough", "Double strikethrough", "Small caps", "All caps" }, s.Node("fileReviewTreeList",
+                    n => "!fontStyles" == n.Tag as string).Nodes.Cast<TreeListNode>().Select(n => Session.Text(n).Split(new[] { "   " }, StringSplitOptions.None)[0]));
 
                 s.AnswerMessage("Cancel");
                 s.Run<RemoveFontStylesCommand>(Styled(FontStyles.Bold));
-                Assert.Equal(new[] { "Strong:b", "Slanted:i", "Both:bi", "Lined:u" }, Runs(s.Path, Styles));
+                Assert.Equal(new[] { "Strong:b", "Slanted:i", "Both:bi", "Lined:u", "Struck:sngStrike", "Twice:dblStrike", "Small:small", "Loud:all" }, Runs(s.Path, Styles));
 
                 s.AnswerMessage("Continue");
                 s.Run<RemoveFontStylesCommand>(Styled(FontStyles.Bold));
                 s.WaitForAnalysis();
-                Assert.Equal(new[] { "Strong:", "Slanted:i", "Both:i", "Lined:u" }, Runs(s.Path, Styles));
+                s.AnswerMessage("Continue");
+                s.Run<RemoveFontStylesCommand>(Styled(FontStyles.DblStrike));
+                s.WaitForAnalysis();
+                Assert.Equal(new[] { "Strong:", "Slanted:i", "Both:i", "Lined:u", "Struck:sngStrike", "Twice:", "Small:small", "Loud:all" }, Runs(s.Path, Styles));
 
                 s.AnswerMessage("Continue");
                 s.Run<RemoveFontStylesCommand>(s.Node("fileReviewTreeList", n => "!fontStyles" == n.Tag as string));
                 s.WaitForAnalysis();
-                Assert.Equal(new[] { "Strong:", "Slanted:", "Both:", "Lined:" }, Runs(s.Path, Styles));
+                Assert.Equal(new[] { "Strong:", "Slanted:", "Both:", "Lined:", "Struck:", "Twice:", "Small:", "Loud:" }, Runs(s.Path, Styles));
                 Assert.DoesNotContain(s.Actions(s.Node("fileReviewTreeList", n => "!fontStyles" == n.Tag as string)), c => c is RemoveFontStylesCommand);
             }
         }

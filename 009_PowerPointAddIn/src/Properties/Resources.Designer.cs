@@ -2893,15 +2893,6 @@ namespace PowerPointAddIn.Properties {
         /// <summary>
         ///   Looks up a localized string.
         /// </summary>
-        internal static string FontStyleCategoryBoldItalic {
-            get {
-                return ResourceManager.GetString("FontStyleCategoryBoldItalic", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string.
-        /// </summary>
         internal static string FontStyleCategoryDblStrike {
             get {
                 return ResourceManager.GetString("FontStyleCategoryDblStrike", resourceCulture);
@@ -2920,33 +2911,6 @@ namespace PowerPointAddIn.Properties {
         /// <summary>
         ///   Looks up a localized string.
         /// </summary>
-        internal static string FontStyleCategoryMajorTheme {
-            get {
-                return ResourceManager.GetString("FontStyleCategoryMajorTheme", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string.
-        /// </summary>
-        internal static string FontStyleCategoryMinorTheme {
-            get {
-                return ResourceManager.GetString("FontStyleCategoryMinorTheme", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string.
-        /// </summary>
-        internal static string FontStyleCategoryRegular {
-            get {
-                return ResourceManager.GetString("FontStyleCategoryRegular", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string.
-        /// </summary>
         internal static string FontStyleCategorySmallCaps {
             get {
                 return ResourceManager.GetString("FontStyleCategorySmallCaps", resourceCulture);
@@ -2959,15 +2923,6 @@ namespace PowerPointAddIn.Properties {
         internal static string FontStyleCategorySngStrike {
             get {
                 return ResourceManager.GetString("FontStyleCategorySngStrike", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string.
-        /// </summary>
-        internal static string FontStyleCategoryTheme {
-            get {
-                return ResourceManager.GetString("FontStyleCategoryTheme", resourceCulture);
             }
         }
         
