@@ -400,8 +400,8 @@ namespace PowerPointAddIn
                 // other two types.
                 case "!fileReviewAutofitNode":
                     {
-                        return (AutofitTypes.ResizeToFit == withType && (doc.ShapesWithResizeToFit.Any() || doc.ShapesWithShrinkText.Any()))
-                               || (AutofitTypes.NoAutofit == withType && (doc.ShapesWithNoAutofit.Any() || doc.ShapesWithShrinkText.Any()))
+                        return (AutofitTypes.ResizeToFit == withType && (doc.ShapesWithNoAutofit.Any() || doc.ShapesWithShrinkText.Any()))
+                               || (AutofitTypes.NoAutofit == withType && (doc.ShapesWithResizeToFit.Any() || doc.ShapesWithShrinkText.Any()))
                                || (AutofitTypes.ShrinkText == withType && (doc.ShapesWithNoAutofit.Any() || doc.ShapesWithResizeToFit.Any()));
                     }
 

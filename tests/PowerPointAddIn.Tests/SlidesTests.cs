@@ -477,8 +477,11 @@ namespace PowerPointAddIn.Tests
                 Assert.Equal(new[] { "spAutoFit", "spAutoFit", "spAutoFit", "spAutoFit" }, Autofits(s.Path));
 
                 s.WaitForAnalysis();
-                Run<RemoveAutofitCommand>(s, At(s, "fileReviewTreeList", "Resize shape to fit text"));
+                Assert.DoesNotContain(s.Actions(At(s, "fileReviewTreeList", "Autofit text boxes")), c => c is SetAutofitResizeToFitCommand);
+                Run<RemoveAutofitCommand>(s, At(s, "fileReviewTreeList", "Autofit text boxes"));
                 Assert.Equal(new[] { "noAutofit", "noAutofit", "noAutofit", "noAutofit" }, Autofits(s.Path));
+                s.WaitForAnalysis();
+                Assert.DoesNotContain(s.Actions(At(s, "fileReviewTreeList", "Autofit text boxes")), c => c is RemoveAutofitCommand);
                 Assert.Equal(3, s.Shown.Count);
             }
         }
