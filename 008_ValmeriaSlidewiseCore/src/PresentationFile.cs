@@ -301,21 +301,32 @@ namespace Valmeria.SlidewiseCore
 
                     var updated = false;
 
-                    // Only the Latin typeface is redirected; East Asian and complex script fonts
-                    // are left untouched.
-                    void redirectFonts(C.LatinFont font)
+                    // A named target replaces only the Latin typeface; a theme target ("+mj" or
+                    // "+mn") replaces the East Asian and complex script ones too, each with its own
+                    // script's token.
+                    void redirectFonts(C.TextCharacterPropertiesType props)
                     {
-                        // null values mean "inherit" which means "do not update"
-                        if (font == null || font.Typeface == null || !font.Typeface.HasValue)
+                        foreach (var font in props?.Elements<C.TextFontType>() ?? Enumerable.Empty<C.TextFontType>())
                         {
-                            return;
-                        }
+                            // null values mean "inherit" which means "do not update"
+                            if (font.Typeface == null || !font.Typeface.HasValue)
+                            {
+                                continue;
+                            }
 
-                        // if this font is in the set, replace with the target font
-                        if (sourceFontNamesSet.Contains(font.Typeface.Value))
-                        {
-                            font.Typeface.Value = targetFontName;
-                            updated = true;
+                            // if this font is in the set, replace with the target font
+                            if (sourceFontNamesSet.Contains(font.Typeface.Value))
+                            {
+                                if (targetIsThemeFont)
+                                {
+                                    updated |= ReplaceTextFontType(font, new TargetFont(targetFontName));
+                                }
+                                else if (font is C.LatinFont)
+                                {
+                                    font.Typeface.Value = targetFontName;
+                                    updated = true;
+                                }
+                            }
                         }
                     }
 
@@ -326,12 +337,12 @@ namespace Valmeria.SlidewiseCore
                     {
                         if (elChild is C.DefaultRunProperties drprop)
                         {
-                            redirectFonts(drprop.GetFirstChild<C.LatinFont>());
+                            redirectFonts(drprop);
                         }
                         else if (elChild is C.Paragraph ptype)
                         {
                             redirectFonts(
-                                ptype.ParagraphProperties?.GetFirstChild<C.DefaultRunProperties>()?.GetFirstChild<C.LatinFont>());
+                                ptype.ParagraphProperties?.GetFirstChild<C.DefaultRunProperties>());
 
                             // run properties are levels 1-9
                             // end paragraph run properties are for text at the end of a run (invisible text)
@@ -340,12 +351,12 @@ namespace Valmeria.SlidewiseCore
                                 if (sublevelElem is C.Run run)
                                 {
                                     redirectFonts(
-                                        run.RunProperties?.GetFirstChild<C.LatinFont>());
+                                        run.RunProperties);
                                 }
                                 else if (sublevelElem is C.EndParagraphRunProperties erun)
                                 {
                                     redirectFonts(
-                                        erun.GetFirstChild<C.LatinFont>());
+                                        erun);
                                 }
                             }
                         }
@@ -376,7 +387,7 @@ namespace Valmeria.SlidewiseCore
                                                     ?.GetFirstChild<C.LatinFont>();
                         if (font != null && sourceFontNamesSet.Contains(font.Typeface))
                         {
-                            font.Typeface = targetFontName;
+                            ReplaceTextFontType(font, new TargetFont(targetFontName));
                             fileUpdater.RegisterUpdatedPart(slideMasterPart.ThemePart);
                         }
                     }

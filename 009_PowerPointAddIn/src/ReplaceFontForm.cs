@@ -50,11 +50,11 @@ namespace PowerPointAddIn
 
             var headingsFontIndex = targetFontDropdown.Properties.Items.Add(Properties.Resources.ThemeFontHeadings);
             // The theme entries are added first and remembered by their dropdown index, so
-            // choosing one yields the "+mj-lt" or "+mn-lt" token (the Latin theme font) as
-            // TargetFontName instead of its display text. The font names follow at later indices.
-            specialFontNames.Add(headingsFontIndex, "+mj-lt");
+            // choosing one yields the "+mj" or "+mn" token as TargetFontName instead of its
+            // display text. The font names follow at later indices.
+            specialFontNames.Add(headingsFontIndex, "+mj");
             var bodyFontIndex = targetFontDropdown.Properties.Items.Add(Properties.Resources.ThemeFontBody);
-            specialFontNames.Add(bodyFontIndex, "+mn-lt");
+            specialFontNames.Add(bodyFontIndex, "+mn");
 
             foreach (var fontName in allFontNames)
             {

@@ -83,7 +83,7 @@ namespace PowerPointAddIn.Tests
             using (var s = new Session(d =>
             {
                 d.Slide().Text("Plain", Sans).Text("Dotted", Sans).Text("Code", Mono).Text("Listed", Sans);
-                d.Bullet("Dotted", Serif).Bullet("Listed", Mono);
+                d.Bullet("Dotted", Serif).Bullet("Listed", Mono).Run("Plain", r => r.Append(new A.EastAsianFont { Typeface = Sans }, new A.ComplexScriptFont { Typeface = Sans }));
             }))
             {
                 s.ShowPane();
@@ -99,7 +99,8 @@ namespace PowerPointAddIn.Tests
 
                 Assert.Equal(new[] { "Replace Fonts", "Slidewise: " + Properties.Resources.ReplaceFontsThemeFontAllBulletsMessage, "Replace Fonts",
                     "Slidewise: " + Properties.Resources.ReplaceFontsThemeFontSomeBulletsMessage, "Replace Fonts", "Slidewise" }, s.Shown);
-                Assert.Equal(new[] { "Plain:+mj-lt", "Dotted:+mj-lt", "Code:" + Mono, "Listed:+mj-lt" }, Runs(s.Path, Latin));
+                Assert.Equal(new[] { "Plain:+mj-lt +mj-ea +mj-cs", "Dotted:+mj-lt", "Code:" + Mono, "Listed:+mj-lt" },
+                    Runs(s.Path, r => string.Join(" ", r.Elements<A.TextFontType>().Select(f => f.Typeface.Value))));
                 Assert.Equal(new[] { Mono, Serif }, IndexedFonts(s));
             }
         }
