@@ -34,7 +34,7 @@ namespace Valmeria.SharedAddIn
             animationBox.Paint += (s, e) => animation.Paint(e.Graphics, animationBox.ClientRectangle);
             var cancelButton = new Button
             {
-                Text = "Cancel", DialogResult = DialogResult.Cancel, Bounds = new Rectangle(72, 75, 76, 26)
+                Text = Properties.Resources.WaitDialogCancelButtonText, DialogResult = DialogResult.Cancel, Bounds = new Rectangle(72, 75, 76, 26)
             };
             form.Controls.Add(animationBox);
             form.Controls.Add(cancelButton);

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.LookAndFeel: the skin and palette chosen for a control (no skin painting).
+// Stand-in for DevExpress.LookAndFeel: the skin chosen for a control (no skin painting).
 using System;
 
 namespace DevExpress.LookAndFeel
@@ -15,18 +15,16 @@ namespace DevExpress.LookAndFeel
         public object Owner { get; }
         public bool UseDefaultLookAndFeel { get; set; } = true;
         LookAndFeelStyle style = LookAndFeelStyle.Skin;
-        string skinName, paletteName;
+        string skinName;
         public LookAndFeelStyle Style { get => Active.style; set { style = value; OnChanged(); } }
         public string SkinName { get => Active.skinName; set { skinName = value; OnChanged(); } }
-        public string ActiveSvgPaletteName => Active.paletteName;
-        public string ActiveSkinName => SkinName;
         UserLookAndFeel Active => UseDefaultLookAndFeel && this != defaultLookAndFeel ? defaultLookAndFeel : this;
 
         public event EventHandler StyleChanged;
 
         public void SetSkinStyle(string skinName, string paletteName)
         {
-            this.skinName = skinName; this.paletteName = paletteName; style = LookAndFeelStyle.Skin;
+            this.skinName = skinName; style = LookAndFeelStyle.Skin;
             OnChanged();
         }
         public void SetSkinStyle(string skinName) => SetSkinStyle(skinName, null);

@@ -90,9 +90,6 @@ namespace PowerPointHost
         /// <summary>Called by the host window when the user changes the selection.</summary>
         public void RaiseWindowSelectionChange(Selection sel) => WindowSelectionChange?.Invoke(sel);
 
-        /// <summary>Called by the host window when the user resizes a shape.</summary>
-        public void RaiseAfterShapeSizeChange(Shape s) => AfterShapeSizeChange?.Invoke(s);
-
         internal void Activate(DocumentWindow w)
         {
             activeWindow = w;

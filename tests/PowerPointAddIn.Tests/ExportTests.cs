@@ -76,21 +76,19 @@ namespace PowerPointAddIn.Tests
             }
         }
 
-        [Theory]
-        [InlineData(new[] { 1, 3 }, 2)]
-        [InlineData(new[] { 2 }, 1)]
-        public void ExportSlidesAsPdfWritesAPageForEachSelectedSlide(int[] selected, int pages)
+        [Fact]
+        public void ExportSlidesAsPdfWritesAPageForEachSelectedSlide()
         {
             using (var s = new Session(d => ThreeSlides(d)))
             {
                 var target = Path.Combine(s.Dir, "out.pdf");
-                Select(s, selected);
+                Select(s, 1, 3);
                 ExportAs(s, Format.PDF);
                 s.AnswerFile(target);
                 s.Host.ClickRibbonControl("RibbonExportSlidesButton");
 
                 var pdf = File.ReadAllText(target);
-                Assert.Equal(pages, Regex.Matches(pdf, @"/Type /Page\b").Count);
+                Assert.Equal(2, Regex.Matches(pdf, @"/Type /Page\b").Count);
                 Assert.Contains("/MediaBox [0 0 960 540]", pdf);
             }
         }

@@ -88,8 +88,8 @@ namespace PowerPointAddIn.Tests
         /// <summary>Runs an action after the current dialog answer returns, e.g. a click that opens a further dialog.</summary>
         static void Later(Control form, Action action) => form.BeginInvoke(action);
 
-        /// <summary>The maker's update feed and ads, served on 127.0.0.1 with the answers the test sets.</summary>
-        sealed class Server : IDisposable
+        /// <summary>The maker's update feed and ads (and any web page a test needs), served on 127.0.0.1 with the answers the test sets.</summary>
+        internal sealed class Server : IDisposable
         {
             readonly HttpListener listener = new HttpListener();
             readonly ConcurrentDictionary<string, (int Status, string Body)> answers = new ConcurrentDictionary<string, (int, string)>();

@@ -88,11 +88,12 @@ namespace PowerPointAddIn.Tests
         [Fact]
         public void IndexTreeListsEachKindWithItsSize()
         {
+            using (var web = new LicensingTests.Server().Answer("page", "a page"))
             using (var s = new Session(d =>
             {
                 d.Slide().Text("Hello", "Arial").Picture(40, 30).Picture(8, 6);
                 d.Slide().Text("World", "Verdana");
-                d.LinkText(2, "https://example.com/page").Thumbnail(64, 48).CustomXml("<data>hidden</data>");
+                d.LinkText(2, web.Address + "page").Thumbnail(64, 48).CustomXml("<data>hidden</data>");
             }))
             {
                 s.ShowPane();
@@ -105,7 +106,7 @@ namespace PowerPointAddIn.Tests
                 var images = Tagged(s, "treeList1", "!images");
                 Assert.Equal(2, Session.All(s.Tree("treeList1")).Count(n => n.ParentNode?.ParentNode == images));
                 Assert.Equal(Size(images), images.Nodes.Cast<TreeListNode>().Sum(Size));
-                Assert.Contains("https://example.com/page", Children(Tagged(s, "treeList1", "!externalLinks"))[0]);
+                Assert.Contains(web.Address + "page", Children(Tagged(s, "treeList1", "!externalLinks"))[0]);
                 Assert.True(Size(Tagged(s, "treeList1", "!thumbnail")) > 0);
                 var other = Tagged(s, "treeList1", "!other");
                 Assert.Equal(Size(other), other.Nodes.Cast<TreeListNode>().Sum(Size));

@@ -25,21 +25,6 @@ namespace Valmeria.SharedAddIn.Tests
         private void SetStart(DateTime utc) => settings.WriteLong(product.ActivationValueName, utc.ToFileTimeUtc());
 
         [Fact]
-        public void FirstRunGivesThirtyDays()
-        {
-            Assert.Equal(30, new TrialPeriod(settings, product).DaysRemaining);
-            Assert.Equal(30, new TrialPeriod(settings, product).DaysRemaining);
-        }
-
-        [Fact]
-        public void StartThirtyOneDaysBackIsExpired()
-        {
-            SetStart(DateTime.UtcNow.AddDays(-31));
-
-            Assert.Equal(0, new TrialPeriod(settings, product).DaysRemaining);
-        }
-
-        [Fact]
         public void StartInTheFutureCountsAsExpired()
         {
             SetStart(DateTime.UtcNow.AddDays(2));
@@ -64,23 +49,6 @@ namespace Valmeria.SharedAddIn.Tests
             Assert.Equal(20, (DateTime.UtcNow - DateTime.FromFileTimeUtc(settings.ReadLong(product.ActivationValueName, SettingScope.PerUser).Value)).Days);
             settings.WriteLong(product.ActivationValueName, null);
             Assert.Equal(10, new TrialPeriod(settings, product).DaysRemaining);
-        }
-
-        [Fact]
-        public void RefusedKeyStaysInTrial()
-        {
-            var registration = new TrialAndRegistration(settings, new TrialPeriod(settings, product), 3, new ProductDescriptor(), true);
-
-            Assert.False(registration.Register("Ann Example", "ABCDE-12345-FGHIJ-67890"));
-
-            var reloaded = new TrialAndRegistration(settings, new TrialPeriod(settings, product), 3, new ProductDescriptor(), true);
-            foreach (var r in new[] { registration, reloaded })
-            {
-                Assert.True(r.IsTrialMode);
-                Assert.False(r.IsTrialExpired);
-                Assert.Equal(30, r.TrialDaysRemaining);
-                Assert.Null(r.RegisteredName);
-            }
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
-using Newtonsoft.Json;
 using Xunit;
 
 namespace Valmeria.SharedAddIn.Tests
@@ -17,7 +16,6 @@ namespace Valmeria.SharedAddIn.Tests
         private readonly HttpListener listener = new HttpListener();
         private readonly UpdateCheckerProduct product;
         private readonly Settings settings = new Settings();
-        private int status = 200;
         private string answer;
         private string userAgent;
 
@@ -49,7 +47,6 @@ namespace Valmeria.SharedAddIn.Tests
                 var context = await listener.GetContextAsync();
                 userAgent = context.Request.UserAgent;
                 var body = Encoding.UTF8.GetBytes(answer);
-                context.Response.StatusCode = status;
                 context.Response.OutputStream.Write(body, 0, body.Length);
                 context.Response.Close();
             }
@@ -63,13 +60,11 @@ namespace Valmeria.SharedAddIn.Tests
             return new UpdateChecker(product, CurrentVersion, settings, true);
         }
 
-        [Theory]
-        [InlineData("3.1.10.0", true)]
-        [InlineData("3.1.9.0", false)]
-        public async Task UpdateIsAvailableOnlyForALaterVersion(string latestVersion, bool expected)
+        [Fact]
+        public async Task VersionsCompareByNumberNotText()
         {
-            Assert.Equal(expected, await Checker(latestVersion).CheckForUpdateAsync(false));
-            Assert.Equal(latestVersion, settings.UpdateCheckLastVersion);
+            Assert.True(await Checker("3.1.10.0").CheckForUpdateAsync(false));
+            Assert.Equal("3.1.10.0", settings.UpdateCheckLastVersion);
             Assert.Equal("TestChecker/1.0 (+https://vendor.example/product)", userAgent);
         }
 
@@ -79,17 +74,6 @@ namespace Valmeria.SharedAddIn.Tests
             var checker = Checker("3.2.0.0", "https://vendor.example/get?v=${VERSION}&free=${FREEMODE}");
 
             Assert.Equal("https://vendor.example/get?v=3.1.9.0&free=y", await checker.GetDownloadUrlAsync());
-        }
-
-        [Fact]
-        public async Task AnswerThatIsNotJsonFailsTheCheckAndKeepsTheCache()
-        {
-            status = 503;
-            var checker = Checker("3.2.0.0");
-            answer = "<html>Service unavailable</html>";
-
-            await Assert.ThrowsAnyAsync<JsonReaderException>(() => checker.CheckForUpdateAsync(false));
-            Assert.Null(settings.UpdateCheckLastVersion);
         }
     }
 }

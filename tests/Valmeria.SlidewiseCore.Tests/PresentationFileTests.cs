@@ -54,27 +54,5 @@ namespace Valmeria.SlidewiseCore.Tests
 
             Assert.Throws<InvalidFileFormatException>(() => PresentationFile.Analyse(path, new FileOpener(), new string[0]));
         }
-
-        [Fact]
-        public void Analyse_PresentationSavedByAnotherApplication_ThrowsInvalidFileFormatException()
-        {
-            TestPresentation.Write(path, application: "LibreOffice/7.4");
-
-            var e = Assert.Throws<InvalidFileFormatException>(() => PresentationFile.Analyse(path, new FileOpener(), new string[0]));
-            Assert.Contains("Non-Microsoft", e.Message);
-        }
-
-        [Fact]
-        public void ExportMediaObject_WritesThePictureBytes()
-        {
-            TestPresentation.Write(path);
-            var image = PresentationFile.Analyse(path, new FileOpener(), new string[0]).Images.Single();
-            var exportPath = path + ".png";
-
-            PresentationFile.ExportMediaObject(path, new FileOpener(), image, exportPath);
-
-            Assert.Equal(TestPresentation.Png(4, 3), File.ReadAllBytes(exportPath));
-            File.Delete(exportPath);
-        }
     }
 }

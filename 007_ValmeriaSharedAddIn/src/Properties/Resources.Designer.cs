@@ -635,6 +635,15 @@ namespace Valmeria.SharedAddIn.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        public static string WaitDialogCancelButtonText {
+            get {
+                return ResourceManager.GetString("WaitDialogCancelButtonText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         public static System.Drawing.Bitmap Warning {

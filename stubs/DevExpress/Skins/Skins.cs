@@ -43,7 +43,6 @@ namespace DevExpress.Skins
     {
         public static readonly string[] BuiltInSkinNames = { "DevExpress Style", "Office 2019 Colorful", "Basic" };
         readonly SkinContainerCollection skins = new SkinContainerCollection();
-        readonly List<string> patches = new List<string>();
 
         SkinManager() { foreach (var n in BuiltInSkinNames) skins.Add(new SkinContainer(n, null)); }
 
@@ -51,7 +50,6 @@ namespace DevExpress.Skins
 
         public SkinContainerCollection GetRuntimeSkins() => skins;
         public SkinContainerCollection Skins => skins;
-        public IEnumerable<string> SkinPatches => patches;
 
         /// <summary>Adds a skin for every public DevExpress.UserSkins type of the assembly that names itself through SkinInfo1 (name, resource prefix).</summary>
         public void RegisterAssembly(Assembly assembly)
@@ -65,10 +63,7 @@ namespace DevExpress.Skins
             }
         }
 
-        /// <summary>Records a skin patch file (patches change skin painting, which is not done here); a missing file is skipped.</summary>
-        public void RegisterSkinPatch(string path, bool ignoreErrors)
-        {
-            if (File.Exists(path)) patches.Add(path);
-        }
+        /// <summary>Skin patches change skin painting, which is not done here.</summary>
+        public void RegisterSkinPatch(string path, bool ignoreErrors) { }
     }
 }

@@ -31,7 +31,6 @@ namespace DevExpress.Utils
         public bool UseBackColor { get; set; }
         public bool UseBorderColor { get; set; }
         public bool UseForeColor { get; set; }
-        public bool UseImage { get; set; }
     }
 
     public class TextOptions
@@ -40,13 +39,6 @@ namespace DevExpress.Utils
         public HorzAlignment HAlignment { get; set; }
         public VertAlignment VAlignment { get; set; }
         public Trimming Trimming { get; set; }
-
-        public ContentAlignment ToContentAlignment()
-        {
-            int col = HAlignment == HorzAlignment.Center ? 1 : HAlignment == HorzAlignment.Far ? 2 : 0;
-            int row = VAlignment == VertAlignment.Top ? 0 : VAlignment == VertAlignment.Bottom ? 2 : 1;
-            return (ContentAlignment)(1 << (row * 4 + col));
-        }
     }
 
     /// <summary>Appearance bag; owners listen to Changed and copy set values onto their control.</summary>
@@ -210,6 +202,5 @@ namespace DevExpress.Utils.Svg
         public double Height { get; }
         public byte[] ToArray() => (byte[])data.Clone();
         public static SvgImage FromStream(Stream stream) => new SvgImage(stream);
-        public static SvgImage FromFile(string path) { using (var s = File.OpenRead(path)) return new SvgImage(s); }
     }
 }

@@ -116,7 +116,6 @@ namespace DevExpress.XtraBars
     {
         public AppearanceObject Menu { get; } = new AppearanceObject();
         public AppearanceObject SideStrip { get; } = new AppearanceObject();
-        public AppearanceObject MenuCaption { get; } = new AppearanceObject();
     }
 
     /// <summary>Menu of bar item links; ShowPopup opens it at a screen point with the visible items, groups split by separators.</summary>
@@ -144,20 +143,6 @@ namespace DevExpress.XtraBars
             item.Links.Add(link);
             ItemLinks.Add(link);
             return link;
-        }
-
-        public void AddItems(BarItem[] items) { foreach (var i in items) AddItem(i); }
-
-        /// <summary>The menu entries as shown: captions of visible links, "-" for a group separator.</summary>
-        public IEnumerable<string> VisibleEntries()
-        {
-            bool first = true;
-            foreach (var l in ItemLinks.Where(l => l.Visible))
-            {
-                if (l.BeginGroup && !first) yield return "-";
-                first = false;
-                yield return l.Caption;
-            }
         }
 
         public void ShowPopup(Point screenPoint)

@@ -15,7 +15,6 @@ namespace DevExpress.XtraEditors
 {
     public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
     public enum ImageLocation { Default, TopCenter, TopLeft, TopRight, MiddleCenter, MiddleLeft, MiddleRight, BottomCenter, BottomLeft, BottomRight }
-    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
 
     /// <summary>The tip members of a DevExpress control (SimpleButton derives from Button, so this is an interface).</summary>
     public interface BaseControl
@@ -110,7 +109,7 @@ namespace DevExpress.XtraEditors
     public class LabelControl : Control, BaseControl
     {
         readonly List<KeyValuePair<Rectangle, string>> links = new List<KeyValuePair<Rectangle, string>>();
-        string toolTip = "", toolTipTitle = ""; SuperToolTip superTip; bool allowHtml; LabelAutoSizeMode autoSizeMode;
+        string toolTip = "", toolTipTitle = ""; SuperToolTip superTip; bool allowHtml;
 
         public LabelControl()
         {
@@ -125,7 +124,6 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public LabelImageOptions ImageOptions { get; } = new LabelImageOptions();
         public bool AllowHtmlString { get => allowHtml; set { allowHtml = value; FitSize(); Invalidate(); } }
-        public LabelAutoSizeMode AutoSizeMode { get => autoSizeMode; set { autoSizeMode = value; FitSize(); } }
         public object StyleController { get; set; }
         public int IndentBetweenImageAndText { get; set; } = 3;
         public ImageAlignToText ImageAlignToText { get; set; }
@@ -241,10 +239,9 @@ namespace DevExpress.XtraEditors
         /// <summary>Outside a layout control the label takes its best height, and its best width unless it wraps or aligns its text centre/far.</summary>
         void FitSize()
         {
-            if (autoSizeMode == LabelAutoSizeMode.None || Parent is XtraLayout.LayoutControl || StyleController != null) return;
+            if (Parent is XtraLayout.LayoutControl || StyleController != null) return;
             var best = CalcBestSize();
-            bool horizontal = autoSizeMode == LabelAutoSizeMode.Horizontal || (autoSizeMode == LabelAutoSizeMode.Default && !Wrap
-                && (Appearance.TextOptions.HAlignment == HorzAlignment.Default || Appearance.TextOptions.HAlignment == HorzAlignment.Near));
+            bool horizontal = !Wrap && (Appearance.TextOptions.HAlignment == HorzAlignment.Default || Appearance.TextOptions.HAlignment == HorzAlignment.Near);
             if (horizontal) Size = best; else Height = best.Height;
         }
 

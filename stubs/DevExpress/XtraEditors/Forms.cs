@@ -1,4 +1,4 @@
-// Stand-in for DevExpress forms: XtraForm, XtraUserControl, XtraMessageBox, the image crop dialog and the colour picker dialog, on WinForms.
+// Stand-in for DevExpress forms: XtraForm, XtraUserControl, the image crop dialog and the colour picker dialog, on WinForms.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -28,20 +28,6 @@ namespace DevExpress.XtraEditors
         public XtraUserControl() { Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
-    }
-
-    /// <summary>Message box; shows the WinForms MessageBox.</summary>
-    public static class XtraMessageBox
-    {
-        public static DialogResult Show(string text) => MessageBox.Show(HtmlText.Strip(text));
-        public static DialogResult Show(string text, string caption) => MessageBox.Show(HtmlText.Strip(text), caption);
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(HtmlText.Strip(text), caption, buttons);
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(HtmlText.Strip(text), caption, buttons, icon);
-        public static DialogResult Show(IWin32Window owner, string text) => MessageBox.Show(owner, HtmlText.Strip(text));
-        public static DialogResult Show(IWin32Window owner, string text, string caption) => MessageBox.Show(owner, HtmlText.Strip(text), caption);
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(owner, HtmlText.Strip(text), caption, buttons);
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(owner, HtmlText.Strip(text), caption, buttons, icon);
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(owner, HtmlText.Strip(text), caption, buttons, icon, defaultButton);
     }
 }
 
@@ -237,7 +223,6 @@ namespace DevExpress.XtraEditors.Repository
     public class ColorDialogOptions
     {
         public bool AllowTransparency { get; set; } = true;
-        public bool ShowTabs { get; set; } = true;
     }
 
     public class RepositoryItemColorPickEdit : RepositoryItem

@@ -176,9 +176,6 @@ namespace DevExpress.XtraEditors
             else if (i >= TopIndex + rows) TopIndex = i - rows + 1;
         }
 
-        /// <summary>Text shown for the item at the index of Items, after CustomItemDisplayText.</summary>
-        public string GetItemText(int index) => DisplayText(items[index]);
-
         string DisplayText(object item)
         {
             string text = item is CheckedListBoxItem c ? (c.Description ?? c.Value?.ToString()) : item?.ToString();
@@ -282,8 +279,6 @@ namespace DevExpress.XtraEditors
             item.CheckState = state;
             ItemCheck?.Invoke(this, new Controls.ItemCheckEventArgs(index, state));
         }
-
-        public CheckState GetItemCheckState(int index) => Items[index].CheckState;
 
         /// <summary>Flips the check of the item (enabled items only) and raises ItemCheck with the new state.</summary>
         public void Toggle(int index)

@@ -54,7 +54,6 @@ namespace DevExpress.XtraLayout
         public BaseLayoutItem() { Padding = DefaultPadding; }
         public string Name { get; set; }
         public string Text { get => text ?? ""; set { text = value; Owner?.Invalidate(); } }
-        public string CustomizationFormText { get; set; }
         public Point Location { get; set; }
         public Size Size { get; set; }
         public int Width { get => Size.Width; set => Size = new Size(value, Size.Height); }
@@ -106,7 +105,6 @@ namespace DevExpress.XtraLayout
         public TextAlignModeItem TextAlignMode { get; set; }
         public int TextToControlDistance { get; set; } = 5;
         public VertAlignment ContentVertAlignment { get; set; }
-        public HorzAlignment ContentHorzAlignment { get; set; }
         bool contentVisible = true;
         public bool ContentVisible { get => contentVisible; set { contentVisible = value; Owner?.LayoutItems(); } }
 

@@ -80,8 +80,6 @@ namespace DevExpress.XtraTab
             }
         }
 
-        public int SelectedTabPageIndex { get => selected == null ? -1 : TabPages.IndexOf(selected); set => SelectedTabPage = value >= 0 && value < TabPages.Count ? TabPages[value] : null; }
-
         int HeaderHeight => ShowTabHeader == DefaultBoolean.False ? 0 : Font.Height + 10;
 
         public override Rectangle DisplayRectangle => new Rectangle(1, HeaderHeight + 1, Math.Max(0, Width - 2), Math.Max(0, Height - HeaderHeight - 2));
