@@ -503,7 +503,8 @@ namespace PowerPointHost
         internal Hyperlinks(SlideBase slide) => this.slide = slide;
 
         List<Hyperlink> Items => ((Shapes)slide.Shapes).Flat.SelectMany(s => s.Inner.Descendants()
-                .Where(e => (e is A.HyperlinkOnClick || e is A.HyperlinkOnHover) && !string.IsNullOrEmpty(Util.Attr(e, "id", Util.RelNs)))
+                .Where(e => (e is A.HyperlinkOnClick || e is A.HyperlinkOnHover) && !string.IsNullOrEmpty(Util.Attr(e, "id", Util.RelNs))
+                    && e.Ancestors().First(Shape.IsShape) == s.Inner)
                 .Select(e => slide.pres.W(e, () => new Hyperlink(s, e)))).ToList();
 
         public int Count => Items.Count;
@@ -524,13 +525,13 @@ namespace PowerPointHost
 
         string Id => Util.Attr(element, "id", Util.RelNs);
 
-        /// <summary>The target of the external relationship; setting it rewrites the target (under a new id if another link shares it).</summary>
+        /// <summary>The target of the external relationship (a file's as its path); setting it rewrites the target (under a new id if another link shares it).</summary>
         public string Address
         {
             get
             {
                 var rel = shape.owner.Part.HyperlinkRelationships.FirstOrDefault(r => r.Id == Id);
-                return rel != null && rel.IsExternal ? rel.Uri.OriginalString : "";
+                return rel == null || !rel.IsExternal ? "" : rel.Uri.IsAbsoluteUri && rel.Uri.IsFile ? rel.Uri.LocalPath : rel.Uri.OriginalString;
             }
             set
             {

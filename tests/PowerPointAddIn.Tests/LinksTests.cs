@@ -164,7 +164,7 @@ namespace PowerPointAddIn.Tests
         public void MissingSourceIsReportedExceptWhenBreakingALinkWithACachedCopy()
         {
             var gone = Path.Combine(src, "gone.png");
-            using (var s = Open(d => { d.Slide(); d.LinkedPicture(1, "Pic", gone, embed: true).LinkedObject(1, "Sheet", Path.Combine(src, "gone.xlsx")); }))
+            using (var s = Open(d => { d.Slide(); d.Slide(); d.LinkedPicture(1, null, gone, background: true).LinkedPicture(2, "Pic", gone, embed: true).LinkedObject(1, "Sheet", Path.Combine(src, "gone.xlsx")); }))
             {
                 var before = File.ReadAllBytes(s.Path);
                 var printed = Printed(s, 0, () =>
@@ -227,7 +227,8 @@ namespace PowerPointAddIn.Tests
             d.Slide().Text("Title");
             d.Slide();
             d.Hyperlink(1, "one", "https://one.example/page").Hyperlink(2, "one again", "https://one.example/page")
-             .Hyperlink(2, "two", "http://two.example/two", onShape: true).Hyperlink(2, "file", "other.pptx");
+             .Hyperlink(2, "two", "http://two.example/two", onShape: true).Hyperlink(2, "file", "other.pptx")
+             .Hyperlink(2, "grouped", "https://one.example/page").Group(2, "Group", "Link 5").Hyperlink(1, "doc", "/docs/doc.pdf");
         }
 
         [Fact]
@@ -255,7 +256,7 @@ namespace PowerPointAddIn.Tests
                 Assert.Equal(Path.Combine(s.Dir, "other.pptx"), Clipboard.GetText());
 
                 s.Run<CopyExternalLinksCommand>(s.Node("treeList1", "External links"));
-                Assert.Equal(new[] { Path.Combine(s.Dir, "other.pptx"), "http://two.example/two", "https://one.example/page" },
+                Assert.Equal(new[] { "/docs/doc.pdf", Path.Combine(s.Dir, "other.pptx"), "http://two.example/two", "https://one.example/page" },
                     Clipboard.GetText().Split(new[] { Environment.NewLine }, StringSplitOptions.None).OrderBy(l => l, StringComparer.Ordinal));
             }
         }
@@ -266,12 +267,13 @@ namespace PowerPointAddIn.Tests
             using (var s = Open(Hyperlinks))
             {
                 Rerun<RemoveExternalLinkCommand>(s, "https://one.example");
+                Rerun<RemoveExternalLinkCommand>(s, "file:///docs/doc.pdf");
 
                 using (var doc = TestDeck.Read(s.Path))
                 {
                     Assert.Empty(TestDeck.Hyperlinks(doc, 1));
                     Assert.Equal(new[] { "http://two.example/two", "other.pptx" }, TestDeck.Hyperlinks(doc, 2));
-                    Assert.Contains("one again", TestDeck.SlidePartOf(doc, 2).Slide.InnerText);
+                    Assert.Equal("one againtwofilegrouped", TestDeck.SlidePartOf(doc, 2).Slide.InnerText);
                 }
             }
         }
@@ -291,8 +293,8 @@ namespace PowerPointAddIn.Tests
 
                 using (var doc = TestDeck.Read(s.Path))
                 {
-                    Assert.Equal(new[] { "https://new.example/" }, TestDeck.Hyperlinks(doc, 1));
-                    Assert.Equal(new[] { "https://new.example/", "http://two.example/two", "other.pptx" }, TestDeck.Hyperlinks(doc, 2));
+                    Assert.Equal(new[] { "https://new.example/", "file:///docs/doc.pdf" }, TestDeck.Hyperlinks(doc, 1));
+                    Assert.Equal(new[] { "https://new.example/", "http://two.example/two", "other.pptx", "https://new.example/" }, TestDeck.Hyperlinks(doc, 2));
                 }
             }
         }
@@ -320,8 +322,8 @@ namespace PowerPointAddIn.Tests
                 {
                     Assert.Empty(TestDeck.Hyperlinks(doc, 1).Concat(TestDeck.Hyperlinks(doc, 2)));
                     Assert.Empty(TestDeck.SlidePartOf(doc, 2).HyperlinkRelationships);
-                    Assert.Equal("Titleone", TestDeck.SlidePartOf(doc, 1).Slide.InnerText);
-                    Assert.Equal("one againtwofile", TestDeck.SlidePartOf(doc, 2).Slide.InnerText);
+                    Assert.Equal("Titleonedoc", TestDeck.SlidePartOf(doc, 1).Slide.InnerText);
+                    Assert.Equal("one againtwofilegrouped", TestDeck.SlidePartOf(doc, 2).Slide.InnerText);
                 }
             }
         }
