@@ -96,19 +96,19 @@ namespace PowerPointAddIn.Tests
         }
 
         [Fact]
-        public void ExportSlidesAsPngWritesTheSelectedSlidesAtTwiceTheSlideSize()
+        public void ExportSlidesAsPngWritesTheSelectedSlidesAtTheTypedPercentage()
         {
             using (var s = new Session(d => ThreeSlides(d)))
             {
                 var folder = Directory.CreateDirectory(Path.Combine(s.Dir, "png")).FullName;
                 Select(s, 2, 3);
-                ExportAs(s, Format.PNG);
+                ExportAs(s, Format.PNG, f => Session.Get<ComboBoxEdit>(f, "sizeCombo").Text = "60");
                 s.AnswerFile(folder);
                 s.Host.ClickRibbonControl("RibbonExportSlidesButton");
 
                 Assert.Equal(new[] { "deck.pptx - Slide 2.png", "deck.pptx - Slide 3.png" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n));
                 using (var image = Image.Load(Path.Combine(folder, "deck.pptx - Slide 2.png")))
-                    Assert.Equal((1920, 1080), (image.Width, image.Height));
+                    Assert.Equal((576, 324), (image.Width, image.Height));
             }
         }
 

@@ -506,6 +506,7 @@ namespace DevExpress.XtraEditors
     {
         int selectedIndex = -1;
         object editValue;
+        bool showingText;
 
         public ComboBoxEdit()
         {
@@ -560,7 +561,15 @@ namespace DevExpress.XtraEditors
             if (Properties.Buttons.Count == 0) Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo));
             base.OnCreateControl();
         }
-        protected override void OnBoxTextChanged() { }
+
+        /// <summary>Typed text becomes the value; the text the combo shows for its value raises nothing more.</summary>
+        protected override void OnBoxTextChanged()
+        {
+            if (showingText) return;
+            editValue = Text;
+            selectedIndex = Properties.Items.IndexOf(Text);
+            OnEditValueChanged();
+        }
 
         void ShowText()
         {
@@ -568,7 +577,8 @@ namespace DevExpress.XtraEditors
             string text = item == null ? editValue?.ToString() ?? "" : Properties.GetItemDisplayText(item);
             var e = new CustomDisplayTextEventArgs(editValue, text);
             CustomDisplayText?.Invoke(this, e);
-            base.Text = e.DisplayText;
+            showingText = true;
+            try { base.Text = e.DisplayText; } finally { showingText = false; }
         }
 
         public override void PerformButtonClick(EditorButton button)
