@@ -173,6 +173,7 @@ namespace PowerPointAddIn
       switch (commandName)
       {
         case "ExportSlidesButton":
+          return HaveActivePresentation && Application.ActiveWindow.Selection.SlideRange.Count > 0;
         case "SlidewiseTabShowHideButton":
           return HaveActivePresentation;
         case "CopyPathButton":

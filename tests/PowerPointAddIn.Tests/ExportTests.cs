@@ -154,6 +154,30 @@ namespace PowerPointAddIn.Tests
         }
 
         [Fact]
+        public void ExportSlidesAndPicturesAreOffWithATipSayingWhatToSelect()
+        {
+            string Tip(Session s, string id)
+            {
+                var element = Session.Call(s.Host.Ribbon, "Find", id);
+                return (string)Session.Call(s.Host.Ribbon, "Tip", element, Session.Call(s.Host.Ribbon, "ContextOf", element));
+            }
+
+            using (var s = new Session(d => { }))
+            {
+                Assert.False(s.Host.Ribbon.IsEnabled("RibbonExportSlidesButton"));
+                Assert.Contains("Select one or more slides first.", Tip(s, "RibbonExportSlidesButton"));
+            }
+            using (var s = new Session(d => d.Slide().Picture()))
+            {
+                s.ShowPane();
+                Select(s, 1);
+                Assert.True(s.Host.Ribbon.IsEnabled("RibbonExportSlidesButton"));
+                Assert.False(s.Host.Ribbon.IsEnabled("RibbonExportImagesButton"));
+                Assert.Contains("Select shapes that hold pictures first.", Tip(s, "RibbonExportImagesButton"));
+            }
+        }
+
+        [Fact]
         public void ReportListsEachMediaObjectWithItsSizeAndThePartSizes()
         {
             using (var s = new Session(d => { d.Slide().Text("Hello", "Arial").Picture(4, 3); d.Slide().Picture(8, 6).Picture(8, 6); }))
