@@ -469,12 +469,13 @@ namespace PowerPointHost
             ? string.Join("\r", element.ChildElements.FirstOrDefault(e => e.LocalName == "txBody")?.Elements<A.Paragraph>().Select(p => p.InnerText) ?? new string[0])
             : ((P.Comment)element).Text?.Text ?? "";
 
+        /// <summary>A legacy comment's time as stored (local to where it was written); a modern comment's, stored in UTC, in local time.</summary>
         public System.DateTime DateTime
         {
             get
             {
                 var dt = Util.Attr(element, modern ? "created" : "dt");
-                return dt == null ? default : System.DateTime.Parse(dt, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
+                return dt == null ? default : System.DateTime.Parse(dt, CultureInfo.InvariantCulture, modern ? DateTimeStyles.AssumeUniversal : DateTimeStyles.RoundtripKind);
             }
         }
 

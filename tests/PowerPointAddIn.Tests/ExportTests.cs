@@ -213,7 +213,8 @@ namespace PowerPointAddIn.Tests
                 s.AnswerFile(target);
                 s.Run<ExportCommentsCommand>(s.Node("fileReviewTreeList", n => n.Tag as string == "!comments"));
 
-                var utc = When.AddMinutes(-DateTimeOffset.Now.Offset.TotalMinutes).ToString("yyyy-MM-dd HH:mm:ss");
+                // A modern comment is stored in UTC; the add-in takes today's offset off its local time, so only across a daylight-saving change is it out.
+                var utc = DateTime.SpecifyKind(When, DateTimeKind.Utc).ToLocalTime().AddMinutes(-DateTimeOffset.Now.Offset.TotalMinutes).ToString("yyyy-MM-dd HH:mm:ss");
                 var rows = Rows(target);
                 Assert.Equal(new[] { "Slide number", "Slide title", "Comment ID", "Type", "Author", "Time stamp", "Comment" }, rows[0]);
                 Assert.Equal(new[]
