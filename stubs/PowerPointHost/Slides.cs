@@ -469,12 +469,13 @@ namespace PowerPointHost
             ? string.Join("\r", element.ChildElements.FirstOrDefault(e => e.LocalName == "txBody")?.Elements<A.Paragraph>().Select(p => p.InnerText) ?? new string[0])
             : ((P.Comment)element).Text?.Text ?? "";
 
+        /// <summary>A legacy comment's time as stored (local to where it was written); a modern comment's, stored in UTC, in local time.</summary>
         public System.DateTime DateTime
         {
             get
             {
                 var dt = Util.Attr(element, modern ? "created" : "dt");
-                return dt == null ? default : System.DateTime.Parse(dt, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
+                return dt == null ? default : System.DateTime.Parse(dt, CultureInfo.InvariantCulture, modern ? DateTimeStyles.AssumeUniversal : DateTimeStyles.RoundtripKind);
             }
         }
 
@@ -503,7 +504,8 @@ namespace PowerPointHost
         internal Hyperlinks(SlideBase slide) => this.slide = slide;
 
         List<Hyperlink> Items => ((Shapes)slide.Shapes).Flat.SelectMany(s => s.Inner.Descendants()
-                .Where(e => (e is A.HyperlinkOnClick || e is A.HyperlinkOnHover) && !string.IsNullOrEmpty(Util.Attr(e, "id", Util.RelNs)))
+                .Where(e => (e is A.HyperlinkOnClick || e is A.HyperlinkOnHover) && !string.IsNullOrEmpty(Util.Attr(e, "id", Util.RelNs))
+                    && e.Ancestors().First(Shape.IsShape) == s.Inner)
                 .Select(e => slide.pres.W(e, () => new Hyperlink(s, e)))).ToList();
 
         public int Count => Items.Count;
@@ -524,13 +526,13 @@ namespace PowerPointHost
 
         string Id => Util.Attr(element, "id", Util.RelNs);
 
-        /// <summary>The target of the external relationship; setting it rewrites the target (under a new id if another link shares it).</summary>
+        /// <summary>The target of the external relationship (a file's as its path); setting it rewrites the target (under a new id if another link shares it).</summary>
         public string Address
         {
             get
             {
                 var rel = shape.owner.Part.HyperlinkRelationships.FirstOrDefault(r => r.Id == Id);
-                return rel != null && rel.IsExternal ? rel.Uri.OriginalString : "";
+                return rel == null || !rel.IsExternal ? "" : rel.Uri.IsAbsoluteUri && rel.Uri.IsFile ? rel.Uri.LocalPath : rel.Uri.OriginalString;
             }
             set
             {

@@ -94,19 +94,19 @@ namespace PowerPointAddIn.Tests
         }
 
         [Fact]
-        public void ExportSlidesAsPngWritesTheSelectedSlidesAtTwiceTheSlideSize()
+        public void ExportSlidesAsPngWritesTheSelectedSlidesAtTheTypedPercentage()
         {
             using (var s = new Session(d => ThreeSlides(d)))
             {
                 var folder = Directory.CreateDirectory(Path.Combine(s.Dir, "png")).FullName;
                 Select(s, 2, 3);
-                ExportAs(s, Format.PNG);
+                ExportAs(s, Format.PNG, f => Session.Get<ComboBoxEdit>(f, "sizeCombo").Text = "60");
                 s.AnswerFile(folder);
                 s.Host.ClickRibbonControl("RibbonExportSlidesButton");
 
                 Assert.Equal(new[] { "deck.pptx - Slide 2.png", "deck.pptx - Slide 3.png" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n));
                 using (var image = Image.Load(Path.Combine(folder, "deck.pptx - Slide 2.png")))
-                    Assert.Equal((1920, 1080), (image.Width, image.Height));
+                    Assert.Equal((576, 324), (image.Width, image.Height));
             }
         }
 
@@ -152,6 +152,30 @@ namespace PowerPointAddIn.Tests
         }
 
         [Fact]
+        public void ExportSlidesAndPicturesAreOffWithATipSayingWhatToSelect()
+        {
+            string Tip(Session s, string id)
+            {
+                var element = Session.Call(s.Host.Ribbon, "Find", id);
+                return (string)Session.Call(s.Host.Ribbon, "Tip", element, Session.Call(s.Host.Ribbon, "ContextOf", element));
+            }
+
+            using (var s = new Session(d => { }))
+            {
+                Assert.False(s.Host.Ribbon.IsEnabled("RibbonExportSlidesButton"));
+                Assert.Contains("Select one or more slides first.", Tip(s, "RibbonExportSlidesButton"));
+            }
+            using (var s = new Session(d => d.Slide().Picture()))
+            {
+                s.ShowPane();
+                Select(s, 1);
+                Assert.True(s.Host.Ribbon.IsEnabled("RibbonExportSlidesButton"));
+                Assert.False(s.Host.Ribbon.IsEnabled("RibbonExportImagesButton"));
+                Assert.Contains("Select shapes that hold pictures first.", Tip(s, "RibbonExportImagesButton"));
+            }
+        }
+
+        [Fact]
         public void ReportListsEachMediaObjectWithItsSizeAndThePartSizes()
         {
             using (var s = new Session(d => { d.Slide().Text("Hello", "Arial").Picture(4, 3); d.Slide().Picture(8, 6).Picture(8, 6); }))
@@ -187,7 +211,8 @@ namespace PowerPointAddIn.Tests
                 s.AnswerFile(target);
                 s.Run<ExportCommentsCommand>(s.Node("fileReviewTreeList", n => n.Tag as string == "!comments"));
 
-                var utc = When.AddMinutes(-DateTimeOffset.Now.Offset.TotalMinutes).ToString("yyyy-MM-dd HH:mm:ss");
+                // A modern comment is stored in UTC; the add-in takes today's offset off its local time, so only across a daylight-saving change is it out.
+                var utc = DateTime.SpecifyKind(When, DateTimeKind.Utc).ToLocalTime().AddMinutes(-DateTimeOffset.Now.Offset.TotalMinutes).ToString("yyyy-MM-dd HH:mm:ss");
                 var rows = Rows(target);
                 Assert.Equal(new[] { "Slide number", "Slide title", "Comment ID", "Type", "Author", "Time stamp", "Comment" }, rows[0]);
                 Assert.Equal(new[]
