@@ -90,15 +90,15 @@ namespace Valmeria.SlidewiseCore
                         if (blipFill.Blip != null)
                         {
                             // An SVG picture keeps its SVG copy in an svgBlip extension under the
-                            // blip. Its embed and link are matched by local name only, because the
-                            // SDK exposes them as unknown attributes.
+                            // blip. Its embed and link are matched by local name only, whether the
+                            // SDK reads the svgBlip as a typed element or an unknown one.
                             XNamespace a14ns = XNamespace.Get("http://schemas.microsoft.com/office/drawing/2016/SVG/main");
                             XName svgBlipName = a14ns + "svgBlip";
                             var extList = blipFill.Blip.Descendants().Where(x => svgBlipName == x.XName);
 
                             foreach (var ext in extList)
                             {
-                                var rId = ext.ExtendedAttributes.Where(x => x.LocalName == "embed").Select(x => x.Value).FirstOrDefault();
+                                var rId = ext.GetAttributes().Where(x => x.LocalName == "embed").Select(x => x.Value).FirstOrDefault();
 
                                 if (rId != null)
                                 {
@@ -113,7 +113,7 @@ namespace Valmeria.SlidewiseCore
                                     }
                                 }
 
-                                rId = ext.ExtendedAttributes.Where(x => x.LocalName == "link").Select(x => x.Value).FirstOrDefault();
+                                rId = ext.GetAttributes().Where(x => x.LocalName == "link").Select(x => x.Value).FirstOrDefault();
 
                                 if (rId != null)
                                 {

@@ -169,9 +169,11 @@ namespace PowerPointAddIn.Tests
         [Fact]
         public void ReplaceImageChangesNothingWhenCancelledOrGivenNoUsableImage()
         {
-            using (var s = new Session(d => { d.Slide(); d.Slide(); d.SharedPicture(40, 30, new[] { 1, 2 }); }))
+            using (var s = new Session(d => { d.Slide(); d.Slide(); d.SharedPicture(40, 30, new[] { 1, 2 }); d.Slide().Picture(8, 6); d.Svg(3, 1); }))
             {
                 s.ShowPane();
+                // The PNG of an SVG picture is not offered: replacing it would leave the SVG shown.
+                Assert.DoesNotContain(s.Actions(ImageNode(s, 1)), c => c is ReplaceImageCommand);
                 var before = File.ReadAllBytes(s.Path);
                 var text = Write(s, "notes.png", System.Text.Encoding.ASCII.GetBytes("not a picture"));
                 var bmp = Path.Combine(Folder(s, "in"), "old.bmp");

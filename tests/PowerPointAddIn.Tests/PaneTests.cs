@@ -92,7 +92,7 @@ namespace PowerPointAddIn.Tests
             {
                 d.Slide().Text("Hello", "Arial").Picture(40, 30).Picture(8, 6);
                 d.Slide().Text("World", "Verdana");
-                d.LinkText(2, "https://example.com/page").Thumbnail(64, 48).CustomXml("<data>hidden</data>");
+                d.LinkText(2, "https://example.com/page").Thumbnail(64, 48).CustomXml("<data>hidden</data>").Svg(1, 2);
             }))
             {
                 s.ShowPane();
@@ -103,11 +103,13 @@ namespace PowerPointAddIn.Tests
                 Assert.Equal("Fonts 2 Not embedded", Plain(fonts));
                 Assert.Equal(new[] { "Arial 1", "Verdana 1" }, Children(fonts));
                 var images = Tagged(s, "treeList1", "!images");
-                Assert.Equal(2, Session.All(s.Tree("treeList1")).Count(n => n.ParentNode?.ParentNode == images));
+                Assert.Equal(new[] { "PNG 2", "SVG 1" }, Children(images));
+                Assert.Equal(3, Session.All(s.Tree("treeList1")).Count(n => n.ParentNode?.ParentNode == images));
                 Assert.Equal(Size(images), images.Nodes.Cast<TreeListNode>().Sum(Size));
                 Assert.Contains("https://example.com/page", Children(Tagged(s, "treeList1", "!externalLinks"))[0]);
                 Assert.True(Size(Tagged(s, "treeList1", "!thumbnail")) > 0);
                 var other = Tagged(s, "treeList1", "!other");
+                Assert.DoesNotContain(Children(other), c => c.StartsWith("Unidentified content"));
                 Assert.Equal(Size(other), other.Nodes.Cast<TreeListNode>().Sum(Size));
                 Assert.True(Size(Tagged(s, "treeList1", "!customXmlData")) > 0);
                 Assert.Equal(Size(root), root.Nodes.Cast<TreeListNode>().Where(n => n.Tag as string != "!externalLinks").Sum(Size));
@@ -176,7 +178,8 @@ namespace PowerPointAddIn.Tests
         [Fact]
         public void ImageAuditRunsOnItsFirstVisitAndSortsPicturesByTheirFlaws()
         {
-            using (var s = new Session(d => { d.Slide().Picture(400, 300).Picture(8, 6); d.PictureFrame(1, 1, 100, 75).PictureFrame(1, 2, 400, 200, 90, true); }))
+            // The third picture is cut after its header; the fourth is the PNG of an SVG picture.
+            using (var s = new Session(d => { d.Slide().Picture(400, 300).Picture(8, 6).Picture(12, 7).Picture(); d.PictureFrame(1, 1, 100, 75).PictureFrame(1, 2, 400, 200, 90, true).CutPicture(1, 3).Svg(1, 4); }))
             {
                 s.ShowPane();
                 Assert.Empty(s.Tree("imageAuditTreeList").Nodes);
@@ -186,9 +189,11 @@ namespace PowerPointAddIn.Tests
 
                 var audit = Session.All(s.Tree("imageAuditTreeList")).Where(n => n.ParentNode?.ParentNode == null && n.ParentNode != null && n.HasChildren)
                     .ToDictionary(Plain, n => Children(n));
-                Assert.Equal(new[] { "Scaled down 1", "Scaled up 1", "Unevenly scaled 1", "Flipped 1", "Rotated 1" }, audit.Keys);
+                Assert.Equal(new[] { "Scaled down 1", "Auto-generated from SVG 1", "Scaled up 1", "Unevenly scaled 1", "Flipped 1", "Rotated 1", "Broken 1" }, audit.Keys);
                 Assert.Equal(new[] { "image.png" }, audit["Scaled down 1"]);
-                Assert.All(audit.Keys.Skip(1), k => Assert.Equal(new[] { "image2.png" }, audit[k]));
+                Assert.Equal(new[] { "image4.png" }, audit["Auto-generated from SVG 1"]);
+                Assert.All(audit.Keys.Skip(2).Take(4), k => Assert.Equal(new[] { "image2.png" }, audit[k]));
+                Assert.Equal(new[] { "image3.png" }, audit["Broken 1"]);
             }
         }
 
@@ -229,13 +234,14 @@ namespace PowerPointAddIn.Tests
         [Fact]
         public void InspectorDescribesTheShapeSelectedInPowerPointAndShowsItInThePane()
         {
-            using (var s = new Session(d => { d.Master("Office Theme", "Title Slide"); d.Slide().Text("Hello").Picture(400, 300); d.PictureFrame(1, 1, 100, 75); }))
+            using (var s = new Session(d => { d.Master("Office Theme", "Title Slide"); d.Slide().Text("Hello").Picture(400, 300); d.PictureFrame(1, 1, 100, 75).Svg(1, 1); }))
             {
                 s.ShowPane();
                 Session.Get<DevExpress.XtraEditors.ImageComboBoxEdit>(s.Main, "tabSelectCombo").SelectedIndex = 1;
 
                 s.Host.Form.ActiveWindow.SetSelection(null, new[] { s.Presentation.Slides[1].Shapes[2] });
 
+                Assert.Equal(new[] { "image.svg", "image.png auto-generated" }, Children(s.Node("inspectorTreeList", "Pictures")));
                 var image = s.Node("inspectorTreeList", "image.png");
                 Assert.Equal(new[] { "Picture size|400×300", "Displayed size|200×150", "Scale|50%", "Bits per pixel|32" },
                     image.Nodes.Cast<TreeListNode>().Select(n => Value(n, 0) + "|" + Value(n, 1)));
