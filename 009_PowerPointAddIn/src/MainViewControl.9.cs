@@ -180,10 +180,10 @@ namespace PowerPointAddIn
         public void ResetMainTreeAfterReplaceFonts()
         {
             // BeginUpdate/EndUpdate batch the collapse, expand and focus changes into a single
-            // repaint.
+            // repaint. The fonts node is missing when the analysis failed.
             treeList1.BeginUpdate();
             treeList1.CollapseAll();
-            fontsCategoryNode.Expand();
+            fontsCategoryNode?.Expand();
             treeList1.FocusedNode = fontsCategoryNode;
             treeList1.EndUpdate();
         }

@@ -74,6 +74,11 @@ namespace PowerPointAddIn
       Analyse(animation, savedState);
     }
 
+    internal void ResetMainTreeAfterReplaceFonts()
+    {
+      PerformAction(new System.Action(() => mainViewControl.ResetMainTreeAfterReplaceFonts()));
+    }
+
     internal void OnRegistrationStatusChanged()
     {
       mainViewControl.OnRegistrationStatusChanged();

@@ -154,7 +154,8 @@ namespace PowerPointAddIn
 
     public void ShowTaskPane(PaneInitialMode mode)
     {
-      ShowTaskPane(ThinkingAnimation.Off);
+      // Files, the only mode, is asked by Replace fonts: the reopened deck's index shows the fonts.
+      taskPaneManager.ShowTaskPane(pane => { OnTaskPaneCreate(pane, ThinkingAnimation.Off); pane.ResetMainTreeAfterReplaceFonts(); }, pane => pane.OnTaskPaneShow());
     }
 
     void OnTaskPaneCreate(SlidewiseTaskPane pane, ThinkingAnimation animation)

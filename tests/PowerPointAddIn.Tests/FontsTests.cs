@@ -78,6 +78,25 @@ namespace PowerPointAddIn.Tests
         }
 
         [Fact]
+        public void PaneAfterReplaceFontsShowsTheFonts()
+        {
+            using (var s = new Session(d => d.Slide().Text("One", Serif).Picture()))
+            {
+                s.ShowPane();
+                TreeListNode Category(string tag) => s.Node("treeList1", n => n.Tag as string == tag);
+                Category("!images").Expanded = true;
+                ReplaceWith(s, Sans, Serif);
+                s.AnswerMessage("Continue");
+                s.Run<ReplaceFontsCommand>(Category("!fonts"));
+                s.WaitForAnalysis();
+
+                Assert.True(Category("!fonts").Expanded);
+                Assert.Same(Category("!fonts"), s.Tree("treeList1").FocusedNode);
+                Assert.False(Category("!images").Expanded);
+            }
+        }
+
+        [Fact]
         public void ReplacingWithAThemeFontChecksTheBulletFonts()
         {
             using (var s = new Session(d =>
