@@ -412,6 +412,23 @@ namespace PowerPointAddIn.Tests
         }
 
         [Fact]
+        public void StartGoesOnWhenTheFeedGaveAVersionOfTwoParts()
+        {
+            using (var server = new Server().Version("1.2"))
+            using (var s = new Session(Deck, Before(null, UpdateFeed(server))))
+            {
+                s.WaitFor(() => Setting("UpdateCheckLastVersion") == "1.2");
+                s.Host.Shutdown();
+                // The next start's update check in the ribbon's onLoad throws on that version: the host reports it and goes on.
+                using (var again = Host.Start(s.Path))
+                {
+                    again.ClickRibbonControl("SlidewiseTabShowHideButton");
+                    s.WaitFor(() => { again.DoEvents(); return again.TaskPanes.Cast<TaskPane>().Single().Control is SlidewiseTaskPane pane && Session.Get<AddInStatus>(Session.Get<MainViewControl>(pane, "mainViewControl"), "status") == AddInStatus.Clean; });
+                }
+            }
+        }
+
+        [Fact]
         public void PreferencesAreSavedAndApplied()
         {
             using (var server = new Server().Version("1.0.0.0"))

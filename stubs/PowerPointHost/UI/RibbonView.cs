@@ -71,12 +71,12 @@ namespace PowerPointHost
         /// <summary>Raised after a click ran an onAction callback.</summary>
         public event EventHandler ActionRun;
 
-        /// <summary>Calls the customUI onLoad callback with this ribbon, then asks every callback.</summary>
+        /// <summary>Calls the customUI onLoad callback with this ribbon (its exception is reported and the host goes on), then asks every callback.</summary>
         public void Load()
         {
             var onLoad = (string)customUI.Attribute("onLoad");
             if (onLoad != null)
-                Call(onLoad, this);
+                Report(onLoad, () => Call(onLoad, this));
             Invalidate();
         }
 
@@ -312,15 +312,18 @@ namespace PowerPointHost
             }
         }
 
-        void Act(XElement element, object context)
+        void Act(XElement element, object context) => Report((string)element.Attribute("onAction"), () => Run(element, context));
+
+        /// <summary>Runs a callback; its exception is printed to standard error and the host goes on, as PowerPoint does.</summary>
+        static void Report(string callback, Action run)
         {
             try
             {
-                Run(element, context);
+                run();
             }
             catch (Exception e)
             {
-                Console.Error.WriteLine($"PowerPointHost: ribbon callback {(string)element.Attribute("onAction")} failed: {e}");
+                Console.Error.WriteLine($"PowerPointHost: ribbon callback {callback} failed: {e}");
             }
         }
 
