@@ -44,6 +44,16 @@ namespace PowerPointHost
             {
                 doc = PresentationDocument.Open(ms, true, new OpenSettings { AutoSave = false });
                 _ = doc.PresentationPart.Presentation;
+                // PowerPoint keeps the core properties in docProps/core.xml. Lacking it, System.IO.Packaging would save them in a
+                // part of its own (/package/services/metadata/core-properties/*.psmdcp): the deck is opened again with an empty one.
+                if (doc.CoreFilePropertiesPart == null)
+                {
+                    using (var writer = new StreamWriter(doc.AddCoreFilePropertiesPart().GetStream()))
+                        writer.Write("<cp:coreProperties xmlns:cp=\"http://schemas.openxmlformats.org/package/2006/metadata/core-properties\"/>");
+                    doc.Save();
+                    doc.Dispose();
+                    doc = PresentationDocument.Open(ms, true, new OpenSettings { AutoSave = false });
+                }
             }
             catch (Exception e)
             {

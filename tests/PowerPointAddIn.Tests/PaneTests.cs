@@ -96,6 +96,9 @@ namespace PowerPointAddIn.Tests
             }))
             {
                 s.ShowPane();
+                // Saved from the host once the pane has read the document properties, which the deck lacks.
+                s.Presentation.Save();
+                s.WaitForAnalysis();
 
                 var root = Tagged(s, "treeList1", "!presentation");
                 Assert.Equal(new FileInfo(s.Path).Length, Size(root));
@@ -113,6 +116,8 @@ namespace PowerPointAddIn.Tests
                 Assert.Equal(Size(other), other.Nodes.Cast<TreeListNode>().Sum(Size));
                 Assert.True(Size(Tagged(s, "treeList1", "!customXmlData")) > 0);
                 Assert.Equal(Size(root), root.Nodes.Cast<TreeListNode>().Where(n => n.Tag as string != "!externalLinks").Sum(Size));
+                using (var saved = TestDeck.Read(s.Path))
+                    Assert.Equal("/docProps/core.xml", saved.CoreFilePropertiesPart.Uri.OriginalString);
             }
         }
 
