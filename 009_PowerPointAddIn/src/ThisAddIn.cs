@@ -174,7 +174,8 @@ namespace PowerPointAddIn
       switch (commandName)
       {
         case "ExportSlidesButton":
-          return HaveActivePresentation && Application.ActiveWindow.Selection.SlideRange.Count > 0;
+          // PowerPoint gives no slide range for an empty selection.
+          return HaveActivePresentation && Application.ActiveWindow.Selection.Type != PpSelectionType.ppSelectionNone && Application.ActiveWindow.Selection.SlideRange.Count > 0;
         case "SlidewiseTabShowHideButton":
           return HaveActivePresentation;
         case "CopyPathButton":
