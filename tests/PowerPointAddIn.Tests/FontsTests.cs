@@ -61,9 +61,11 @@ namespace PowerPointAddIn.Tests
         [Fact]
         public void ReplaceFontsRewritesTheRunsAndReopens()
         {
-            using (var s = new Session(d => { d.Slide().Text("One", Serif).Text("Two", Missing); d.Slide().Text("Three", Serif); }))
+            using (var s = new Session(d => { d.Slide().Text("One", Serif).Text("Two", Missing).Picture(); d.Slide().Text("Three", Serif); }))
             {
                 s.ShowPane();
+                TreeListNode Category(string tag) => s.Node("treeList1", n => n.Tag as string == tag);
+                Category("!images").Expanded = true;
                 ReplaceWith(s, Sans, Serif);
                 s.AnswerMessage("Continue");
                 s.Run<ReplaceFontsCommand>(s.Node("treeList1", Serif));
@@ -74,22 +76,7 @@ namespace PowerPointAddIn.Tests
                     Assert.Empty(doc.PresentationPart.SlideMasterParts.Single().SlideMaster.Descendants<P.Shape>());
                 Assert.Equal(new[] { Sans, Missing }, IndexedFonts(s));
                 Assert.Equal(1, ((PowerPointHost.Presentations)s.Host.Application.Presentations).Count);
-            }
-        }
-
-        [Fact]
-        public void PaneAfterReplaceFontsShowsTheFonts()
-        {
-            using (var s = new Session(d => d.Slide().Text("One", Serif).Picture()))
-            {
-                s.ShowPane();
-                TreeListNode Category(string tag) => s.Node("treeList1", n => n.Tag as string == tag);
-                Category("!images").Expanded = true;
-                ReplaceWith(s, Sans, Serif);
-                s.AnswerMessage("Continue");
-                s.Run<ReplaceFontsCommand>(Category("!fonts"));
-                s.WaitForAnalysis();
-
+                // The reopened pane shows the fonts.
                 Assert.True(Category("!fonts").Expanded);
                 Assert.Same(Category("!fonts"), s.Tree("treeList1").FocusedNode);
                 Assert.False(Category("!images").Expanded);
