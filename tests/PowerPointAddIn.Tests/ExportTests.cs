@@ -200,30 +200,40 @@ namespace PowerPointAddIn.Tests
         [Fact]
         public void ExportCommentsListsCommentsAndRepliesSlideBySlide()
         {
-            using (var s = new Session(d =>
+            // In a zone other than UTC (with no daylight saving), a modern comment, stored in UTC, still shows its UTC time.
+            var zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Asia/Kolkata");
+            TimeZoneInfo.ClearCachedData();
+            try
             {
-                ThreeSlides(d).Title(1, "Intro").Comment(1, "Ann", "First", When, -60).Comment(1, "Bob", "Agreed", When.AddHours(1), -60, replyTo: 1)
-                    .Comment(1, "Cy", "Second", When.AddHours(2)).ModernComment(3, "Dee", "Modern <one>", When, ("Ann", "Reply one"), ("Bob", "Reply two"));
-            }))
-            {
-                s.ShowPane();
-                var target = Path.Combine(s.Dir, "comments.html");
-                s.AnswerFile(target);
-                s.Run<ExportCommentsCommand>(s.Node("fileReviewTreeList", n => n.Tag as string == "!comments"));
-
-                // A modern comment is stored in UTC; the add-in takes today's offset off its local time, so only across a daylight-saving change is it out.
-                var utc = DateTime.SpecifyKind(When, DateTimeKind.Utc).ToLocalTime().AddMinutes(-DateTimeOffset.Now.Offset.TotalMinutes).ToString("yyyy-MM-dd HH:mm:ss");
-                var rows = Rows(target);
-                Assert.Equal(new[] { "Slide number", "Slide title", "Comment ID", "Type", "Author", "Time stamp", "Comment" }, rows[0]);
-                Assert.Equal(new[]
+                using (var s = new Session(d =>
                 {
-                    "1|Intro|#1.1|Comment|Ann|2024-03-05 13:30:00|First",
-                    "1|Intro|#1.1|Reply|Bob|2024-03-05 14:30:00|Agreed",
-                    "1|Intro|#1.2|Comment|Cy|2024-03-05 16:30:00|Second",
-                    $"3||#3.1|Comment|Dee|{utc}|Modern <one>",
-                    $"3||#3.1|Reply|Ann|{utc}|Reply one",
-                    $"3||#3.1|Reply|Bob|{utc}|Reply two"
-                }, rows.Skip(1).Select(r => string.Join("|", r)));
+                    ThreeSlides(d).Title(1, "Intro").Comment(1, "Ann", "First", When, -60).Comment(1, "Bob", "Agreed", When.AddHours(1), -60, replyTo: 1)
+                        .Comment(1, "Cy", "Second", When.AddHours(2)).ModernComment(3, "Dee", "Modern <one>", When, ("Ann", "Reply one"), ("Bob", "Reply two"));
+                }))
+                {
+                    s.ShowPane();
+                    var target = Path.Combine(s.Dir, "comments.html");
+                    s.AnswerFile(target);
+                    s.Run<ExportCommentsCommand>(s.Node("fileReviewTreeList", n => n.Tag as string == "!comments"));
+
+                    var rows = Rows(target);
+                    Assert.Equal(new[] { "Slide number", "Slide title", "Comment ID", "Type", "Author", "Time stamp", "Comment" }, rows[0]);
+                    Assert.Equal(new[]
+                    {
+                        "1|Intro|#1.1|Comment|Ann|2024-03-05 13:30:00|First",
+                        "1|Intro|#1.1|Reply|Bob|2024-03-05 14:30:00|Agreed",
+                        "1|Intro|#1.2|Comment|Cy|2024-03-05 16:30:00|Second",
+                        "3||#3.1|Comment|Dee|2024-03-05 14:30:00|Modern <one>",
+                        "3||#3.1|Reply|Ann|2024-03-05 14:30:00|Reply one",
+                        "3||#3.1|Reply|Bob|2024-03-05 14:30:00|Reply two"
+                    }, rows.Skip(1).Select(r => string.Join("|", r)));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
             }
         }
 
