@@ -174,8 +174,7 @@ namespace PowerPointAddIn
       switch (commandName)
       {
         case "ExportSlidesButton":
-          // PowerPoint gives no slide range for an empty selection.
-          return HaveActivePresentation && Application.ActiveWindow.Selection.Type != PpSelectionType.ppSelectionNone && Application.ActiveWindow.Selection.SlideRange.Count > 0;
+          return HaveActivePresentation && Application.ActiveWindow.Selection.SlideRange.Count > 0;
         case "SlidewiseTabShowHideButton":
           return HaveActivePresentation;
         case "CopyPathButton":
