@@ -82,8 +82,9 @@ namespace PowerPointAddIn.Tests
         /// <summary>Built-in properties: title and author in docProps/core.xml, company in docProps/app.xml.</summary>
         public TestDeck Properties(string title, string author, string company) => Then(doc =>
         {
-            doc.PackageProperties.Title = title;
-            doc.PackageProperties.Creator = author;
+            using (var writer = new StreamWriter(doc.AddCoreFilePropertiesPart().GetStream()))
+                writer.Write("<cp:coreProperties xmlns:cp=\"http://schemas.openxmlformats.org/package/2006/metadata/core-properties\" xmlns:dc=\"http://purl.org/dc/elements/1.1/\">"
+                    + $"<dc:title>{title}</dc:title><dc:creator>{author}</dc:creator></cp:coreProperties>");
             doc.ExtendedFilePropertiesPart.Properties.Append(new Ap.Company(company));
         });
 
