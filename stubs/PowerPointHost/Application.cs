@@ -86,6 +86,7 @@ namespace PowerPointHost
         internal void RaiseNew(Presentation p) => AfterNewPresentation?.Invoke(p);
         internal void RaiseClose(Presentation p) => PresentationClose?.Invoke(p);
         internal void RaiseSave(Presentation p) => PresentationSave?.Invoke(p);
+        internal void RaiseShapeSizeChange(Shape s) => AfterShapeSizeChange?.Invoke(s);
 
         /// <summary>Called by the host window when the user changes the selection.</summary>
         public void RaiseWindowSelectionChange(Selection sel) => WindowSelectionChange?.Invoke(sel);

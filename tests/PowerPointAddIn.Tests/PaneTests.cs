@@ -253,6 +253,11 @@ namespace PowerPointAddIn.Tests
                     image.Nodes.Cast<TreeListNode>().Select(n => Value(n, 0) + "|" + Value(n, 1)));
                 Assert.Equal("PICTURE 2", Session.Get<Control>(s.Main, "inspectorObjectName").Text);
 
+                s.Presentation.Slides[1].Shapes[2].Width = 150;
+                image = s.Node("inspectorTreeList", "image.png");
+                Assert.Equal(new[] { "Displayed size|300×150", "Scale (width / height)|75% / 50%" },
+                    image.Nodes.Cast<TreeListNode>().Skip(1).Take(2).Select(n => Value(n, 0) + "|" + Value(n, 1)));
+
                 s.Run<ShowInSlidewiseCommand>(image);
 
                 Assert.Equal("fontsAndMediaTabPage", Session.Get<DevExpress.XtraTab.XtraTabControl>(s.Main, "xtraTabControl1").SelectedTabPage.Name);
