@@ -51,7 +51,7 @@ namespace Valmeria.CloudFiles
             // text on the line, which may be empty.
             var iniRegex = new Regex("^AddedScope\\s*=\\s*[0-9]+\\s+([0-9a-fA-F]+).*\"(.*?)\"\\s*$");
             // OneDrive seems to always use 'utf-16' LE encoding .ini files, even if they don't start with a BOM
-            using (var reader = new StreamReader(stream, Encoding.Unicode)) {
+            using (var reader = new StreamReader(stream, Encoding.Unicode, true, 1024, true)) {
                 string line;
                 while ((line = reader.ReadLine()) != null)
                 {
