@@ -64,7 +64,7 @@ namespace Valmeria.SharedAddIn
 		public static Color GreenColour => Palette["Green"].Value;
 		public static Color BlueColour => Palette["Blue"].Value;
 		public static Color YellowColour => Palette["Yellow"].Value;
-		public static Color BlackColour => Palette["Black"].Value;
+		public static Color BlackColour => Color.Black;
 		public static Color GreyColour => Palette["Gray"].Value;
 		public static Color WhiteColour => Palette["White"].Value;
 		public static Color TrialTextColour => Palette["Trial Text"].Value;
