@@ -118,7 +118,11 @@ namespace Valmeria.SharedAddIn
 
             // The top row is recorded by id, not by index, so it still lines up after nodes above
             // it expand or collapse.
-            topNode = nodeIdFn(treeList.GetNodeByVisibleIndex(treeList.TopVisibleNodeIndex));
+            TreeListNode top = treeList.GetNodeByVisibleIndex(treeList.TopVisibleNodeIndex);
+            if (top != null)
+            {
+                topNode = nodeIdFn(top);
+            }
         }
 
         /// <summary>
