@@ -45,10 +45,11 @@ namespace Valmeria.SharedAddIn
             var updateInfo = await GetUpdateInfoAsync().ConfigureAwait(false);
             // The fetched version is cached even when it is not newer, so cache-only checks
             // reflect the last fetch.
+            var isNewer = isLater(updateInfo.LatestVersion, CurrentVersion);
             settings.UpdateCheckLastVersion = updateInfo.LatestVersion;
             settings.Save();
 
-            return isLater(updateInfo.LatestVersion, CurrentVersion);
+            return isNewer;
         }
 
         // Get the download URL for the file associated with the latest version

@@ -417,13 +417,14 @@ namespace PowerPointAddIn.Tests
             using (var server = new Server().Version("1.2"))
             using (var s = new Session(Deck, Before(null, UpdateFeed(server))))
             {
-                s.WaitFor(() => Setting("UpdateCheckLastVersion") == "1.2");
+                s.WaitFor(() => server.Requests == 1);
                 s.Host.Shutdown();
-                // The next start's update check in the ribbon's onLoad throws on that version: the host reports it and goes on.
+                // That version is not cached, so the next start asks the feed again and takes the later one it gives then.
+                server.Version("1.3.0.0");
                 using (var again = Host.Start(s.Path))
                 {
                     again.ClickRibbonControl("SlidewiseTabShowHideButton");
-                    s.WaitFor(() => { again.DoEvents(); return again.TaskPanes.Cast<TaskPane>().Single().Control is SlidewiseTaskPane pane && Session.Get<AddInStatus>(Session.Get<MainViewControl>(pane, "mainViewControl"), "status") == AddInStatus.Clean; });
+                    s.WaitFor(() => { again.DoEvents(); return Setting("UpdateCheckLastVersion") == "1.3.0.0" && again.TaskPanes.Cast<TaskPane>().Single().Control is SlidewiseTaskPane pane && Session.Get<AddInStatus>(Session.Get<MainViewControl>(pane, "mainViewControl"), "status") == AddInStatus.Clean; });
                 }
             }
         }
