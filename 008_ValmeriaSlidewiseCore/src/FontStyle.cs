@@ -27,12 +27,12 @@ namespace Valmeria.SlidewiseCore
 		}
 
 		/// <summary>
-		/// Enum.GetName yields null for a combined flags value that has no single name, giving
-		/// "FontStyle()".
+		/// The enum's string form names every flag of a combined value, so each combination
+		/// gives its own id.
 		/// </summary>
 		internal static string GetId(FontStyles fontStyle)
 		{
-			return "FontStyle(" + Enum.GetName(typeof(FontStyles), fontStyle) + ")";
+			return "FontStyle(" + fontStyle.ToString() + ")";
 		}
 	}
 }
