@@ -160,9 +160,9 @@ namespace Valmeria.SlidewiseCore
 		private static bool ReplaceColoursInPresentationMl( OpenXmlElement root, IEnumerable<ColourReplacement> replacementList, bool checkUsage = true )
 		{
 			bool anyReplaced = false;
-			// Descendants is enumerated while the tree may be edited: an element replaced by a
-			// scheme colour is removed after the new node is inserted before it.
-			foreach ( var colourElement in root.Descendants<RgbColorModelHex>() )
+			// Descendants is copied to a list first, since the tree may be edited: an element
+			// replaced by a scheme colour is removed after the new node is inserted before it.
+			foreach ( var colourElement in root.Descendants<RgbColorModelHex>().ToList() )
 			{
 				if ( colourElement.Val.HasValue )
 				{
