@@ -419,6 +419,7 @@ namespace Valmeria.SlidewiseCore
                                     // no break; - keep parsing so that we find the LAST item with this ID, because that's the top
                                 }
                             }
+                            fileUpdater.RegisterUpdatedPart(firstMaster);
                         }
                     }
 
