@@ -152,6 +152,7 @@ namespace PowerPointAddIn
                     //    F7A0BD2B6E6C9258!185=1
                     var settingsDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
                                                    @"Microsoft\OneDrive\settings");
+                    bool foundDatabase = false;
                     foreach (var settingsFolder in Directory.GetDirectories(settingsDir))
                     {
                         // First, search all the .ini files
@@ -184,10 +185,15 @@ namespace PowerPointAddIn
                         var dbPath = Path.Combine(settingsFolder, "SyncEngineDatabase.db");
                         if (File.Exists(dbPath))
                         {
+                            foundDatabase = true;
                             using (var db = OneDriveDatabase.Open(dbPath))
                             {
                                 // Walk the collection of folder records
                                 OneDriveDatabase.FolderRecord record = db.FindFolderById(mountedFolderId);
+                                if (record == null)
+                                {
+                                    continue;
+                                }
                                 var stack = new Stack<string>();
                                 // Walks parent links up to the root, then pops to build the path
                                 // from the root down, for example "Docs/Reports/".
@@ -206,6 +212,12 @@ namespace PowerPointAddIn
                                 return;
                             }
                         }
+                    }
+                    // A database that lacks the folder in every settings folder falls back to the
+                    // whole library.
+                    if (foundDatabase)
+                    {
+                        AddMapping(urlNamespace, mountPoint);
                     }
                 }
             }
