@@ -50,6 +50,10 @@ namespace PowerPointAddIn.Commands
 					// or the group that holds the selected shape. This search looks only one group
 					// level deep and returns null when nothing matches.
 					dynamic ppShapes = FindShapesCollection(ppRootShapes, ppShape);
+					if (ppShapes == null)
+					{
+						return;
+					}
 					List<int> toSelect = new List<int>();
 
 					// Office collections are 1-based, so the indexes run from 1 to Count, and
