@@ -131,6 +131,8 @@ namespace PowerPointAddIn
             // Suppresses SelectionChanged while the lists are rebuilt, so clearing and
             // re-selecting rows does not push selections back to the editor.
             populatingSlideSelectionViews = true;
+            try
+            {
             // Rows show slide numbers, which start at the presentation's first slide number; the
             // offset turns them back into indexes. For example, FirstSlideNumber 5 gives offset 4,
             // so row number 7 is slide index 3.
@@ -148,6 +150,8 @@ namespace PowerPointAddIn
             slideSelectTransitionsTreeList.BeginUpdate();
             slideSelectTransitionsTreeList.Nodes.Clear();
             slideSelectMastersTreeList.BeginUpdate();
+            try
+            {
             slideSelectMastersTreeList.Nodes.Clear();
 
             var selectedSlideIds = new HashSet<int>();
@@ -221,8 +225,12 @@ namespace PowerPointAddIn
                 }
             }
 
+            }
+            finally
+            {
             slideSelectTransitionsTreeList.EndUpdate();
             slideSelectMastersTreeList.EndUpdate();
+            }
 
             // Scroll position is restored after EndUpdate so the index refers to the finished
             // list.
@@ -235,8 +243,11 @@ namespace PowerPointAddIn
             {
                 slideSelectMastersTreeList.TopVisibleNodeIndex = mastersTopIndex;
             }
-
+            }
+            finally
+            {
             populatingSlideSelectionViews = false;
+            }
         }
 
         private void slideSelectModeCombo_SelectedIndexChanged(object sender, EventArgs e)
