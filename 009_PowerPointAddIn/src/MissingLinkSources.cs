@@ -80,7 +80,8 @@ namespace PowerPointAddIn
             // Allows one second per ten links, rounded down by integer division; 25 links give
             // 2000 ms. The larger of that and the configured timeout wins, so -1 only applies to
             // batches under ten.
-            var timeout = Math.Max(links.Count / 10 * 1000, this.millisecondsTimeout);
+            var batchTimeout = links.Count / 10 * 1000;
+            var timeout = batchTimeout == 0 ? this.millisecondsTimeout : Math.Max(batchTimeout, this.millisecondsTimeout);
 
             var missingExternalLinks = new List<IExternalLink>(links.Count);
             var tasks = new Task<bool>[links.Count];
@@ -174,9 +175,9 @@ namespace PowerPointAddIn
         {
             using (var client = new HttpClient())
             {
-                using (var request = CreateGetRequest(new Uri(link.SourcePath)))
+                try
                 {
-                    try
+                    using (var request = CreateGetRequest(new Uri(link.SourcePath)))
                     {
                         // Headers only are read, so the body is not downloaded.
                         using (var result = client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead).Result)
@@ -201,12 +202,12 @@ namespace PowerPointAddIn
                             return ((int)code < 200) || ((int)code > 299);
                         }
                     }
-                    catch (System.Exception)
-                    {
-                        // Any failure, including a malformed URI, DNS error or timeout, counts as
-                        // missing.
-                        return true;
-                    }
+                }
+                catch (System.Exception)
+                {
+                    // Any failure, including a malformed URI, DNS error or timeout, counts as
+                    // missing.
+                    return true;
                 }
             }
         }
