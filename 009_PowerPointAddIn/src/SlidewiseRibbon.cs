@@ -35,10 +35,10 @@ namespace PowerPointAddIn
         Func<TreeListNode, string> nodeIdFn;
 
         /// <summary>
-        /// This constructor leaves nodeIdFn null, and SaveState and LoadState call it on every
-        /// node.
+        /// This constructor identifies nodes by their Id, which SaveState and LoadState read on
+        /// every node.
         /// </summary>
-        public TreeListViewState() : this(null) { }
+        public TreeListViewState() : this(node => node.Id.ToString()) { }
 
         public TreeListViewState(Func<TreeListNode, string> nodeIdFn)
         {
