@@ -14,11 +14,10 @@ namespace Valmeria.SharedAddIn
     public class TreeListViewState
     {
         /// <summary>
-        /// This leaves the id function null. SaveState and LoadState call it for every node, so it
-        /// has to be supplied before either is used.
+        /// This identifies nodes by their Id, which SaveState and LoadState read on every node.
         /// </summary>
         public TreeListViewState()
-            : this(null)
+            : this(node => node.Id.ToString())
         {
         }
 

@@ -16,9 +16,11 @@ namespace DevExpress.XtraTreeList.Nodes
             TreeList = treeList;
             ParentNode = parent;
             Nodes = new TreeListNodes(treeList, this);
+            Id = treeList.nodesCreated++;
         }
 
         public TreeList TreeList { get; }
+        public int Id { get; }
         public TreeListNode ParentNode { get; internal set; }
         public TreeListNodes Nodes { get; }
         public object Tag { get; set; }
