@@ -177,7 +177,9 @@ namespace PowerPointAddIn
             if (treeList.FocusedNode != null)
                 focused = nodeIdFn(treeList.FocusedNode);
 
-            topNode = nodeIdFn(treeList.GetNodeByVisibleIndex(treeList.TopVisibleNodeIndex));
+            TreeListNode top = treeList.GetNodeByVisibleIndex(treeList.TopVisibleNodeIndex);
+            if (top != null)
+                topNode = nodeIdFn(top);
         }
 
     }
