@@ -68,11 +68,7 @@ namespace PowerPointAddIn.Tests
             tree.Append(group);
         });
 
-        static P.ShapeTree SlideTree(PresentationDocument doc, int slide)
-        {
-            var pp = doc.PresentationPart;
-            return ((SlidePart)pp.GetPartById(pp.Presentation.SlideIdList.Elements<P.SlideId>().ElementAt(slide - 1).RelationshipId)).Slide.CommonSlideData.ShapeTree;
-        }
+        static P.ShapeTree SlideTree(PresentationDocument doc, int slide) => SlidePartOf(doc, slide).Slide.CommonSlideData.ShapeTree;
 
         /// <summary>Adds a custom colour list (hex RRGGBB) to the theme of the first master, and sets its accent 6 if given.</summary>
         public TestDeck CustomColours(string accent6, params string[] hex) => Then(doc =>

@@ -12,14 +12,11 @@ using Vt = DocumentFormat.OpenXml.VariantTypes;
 
 namespace PowerPointAddIn.Tests
 {
-    /// <summary>Area G: titles, comments (legacy and modern with replies), speaker notes and document properties.</summary>
+    /// <summary>Titles, comments (legacy and modern with replies), speaker notes and document properties.</summary>
     public partial class TestDeck
     {
-        static SlidePart SlidePartAt(PresentationDocument doc, int slide) =>
-            (SlidePart)doc.PresentationPart.GetPartById(doc.PresentationPart.Presentation.SlideIdList.Elements<P.SlideId>().ElementAt(slide - 1).RelationshipId);
-
         /// <summary>A title placeholder on the slide (1-based).</summary>
-        public TestDeck Title(int slide, string text) => Then(doc => SlidePartAt(doc, slide).Slide.CommonSlideData.ShapeTree.Append(new P.Shape(
+        public TestDeck Title(int slide, string text) => Then(doc => SlidePartOf(doc, slide).Slide.CommonSlideData.ShapeTree.Append(new P.Shape(
             new P.NonVisualShapeProperties(new P.NonVisualDrawingProperties { Id = 100, Name = "Title 99" }, new P.NonVisualShapeDrawingProperties(),
                 new P.ApplicationNonVisualDrawingProperties(new P.PlaceholderShape { Type = P.PlaceholderValues.Title })),
             new P.ShapeProperties(), new P.TextBody(new A.BodyProperties(), new A.ListStyle(), new A.Paragraph(new A.Run(new A.Text(text)))))));
@@ -34,7 +31,7 @@ namespace PowerPointAddIn.Tests
             var entry = list.Elements<P.CommentAuthor>().FirstOrDefault(a => a.Name == author)
                 ?? list.AppendChild(new P.CommentAuthor { Id = (uint)list.Count(), Name = author, Initials = author.Substring(0, 1), LastIndex = 0, ColorIndex = 0 });
             entry.LastIndex = entry.LastIndex + 1;
-            var part = SlidePartAt(doc, slide);
+            var part = SlidePartOf(doc, slide);
             var comments = part.SlideCommentsPart ?? part.AddNewPart<SlideCommentsPart>();
             var cms = comments.CommentList ?? (comments.CommentList = new P.CommentList());
             var threading = new P15.ThreadingInfo { TimeZoneBias = timeZoneBias };
@@ -65,7 +62,7 @@ namespace PowerPointAddIn.Tests
                 .Append($"<p188:cm id=\"{{{Guid.NewGuid()}}}\" authorId=\"{Id(author)}\" created=\"{created}\"><p188:replyLst>")
                 .Append(string.Concat(replies.Select(r => $"<p188:reply id=\"{{{Guid.NewGuid()}}}\" authorId=\"{Id(r.Author)}\" created=\"{created}\">{Body(r.Text)}</p188:reply>")))
                 .Append($"</p188:replyLst>{Body(text)}</p188:cm></p188:cmLst>");
-            Feed(SlidePartAt(doc, slide).AddNewPart<PowerPointCommentPart>(), xml.ToString());
+            Feed(SlidePartOf(doc, slide).AddNewPart<PowerPointCommentPart>(), xml.ToString());
         });
 
         static void Feed(OpenXmlPart part, string xml)
@@ -76,7 +73,7 @@ namespace PowerPointAddIn.Tests
 
         /// <summary>Speaker notes of several paragraphs, a line each, in the notes page that <see cref="Notes"/> makes.</summary>
         public TestDeck NotesLines(int slide, params string[] lines) => Notes(slide, lines[0]).Then(doc =>
-            SlidePartAt(doc, slide).NotesSlidePart.NotesSlide.Descendants<P.TextBody>().Last()
+            SlidePartOf(doc, slide).NotesSlidePart.NotesSlide.Descendants<P.TextBody>().Last()
                 .Append(lines.Skip(1).Select(line => new A.Paragraph(new A.Run(new A.Text(line))))));
 
         /// <summary>Built-in properties: title and author in docProps/core.xml, company in docProps/app.xml.</summary>

@@ -10,32 +10,26 @@ namespace PowerPointAddIn.Tests
     /// <summary>Deck parts for the task pane tests: transitions, coloured text, picture transforms, links, a thumbnail, custom XML, another saving program.</summary>
     public partial class TestDeck
     {
-        public static SlidePart SlideAt(PresentationDocument doc, int index)
-        {
-            var pp = doc.PresentationPart;
-            return (SlidePart)pp.GetPartById(pp.Presentation.SlideIdList.Elements<P.SlideId>().ElementAt(index - 1).RelationshipId);
-        }
-
         /// <summary>A fade transition on the slide (1-based), advancing after the time when given.</summary>
         public TestDeck Transition(int slide, int? advanceMilliseconds = null) => Then(doc =>
         {
             var transition = new P.Transition(new P.FadeTransition());
             if (advanceMilliseconds != null)
                 transition.AdvanceAfterTime = advanceMilliseconds.ToString();
-            SlideAt(doc, slide).Slide.Append(transition);
+            SlidePartOf(doc, slide).Slide.Append(transition);
         });
 
         /// <summary>Fills the text runs of the slide's text box (1-based) with the colour.</summary>
         public TestDeck TextColour(int slide, int textBox, string rgb) => Then(doc =>
         {
-            foreach (var run in SlideAt(doc, slide).Slide.Descendants<P.Shape>().ElementAt(textBox - 1).Descendants<A.RunProperties>())
+            foreach (var run in SlidePartOf(doc, slide).Slide.Descendants<P.Shape>().ElementAt(textBox - 1).Descendants<A.RunProperties>())
                 run.PrependChild(new A.SolidFill(new A.RgbColorModelHex { Val = rgb }));
         });
 
         /// <summary>Sets the frame of the slide's picture (1-based): size in points, rotation in degrees, horizontal flip.</summary>
         public TestDeck PictureFrame(int slide, int picture, int widthPt, int heightPt, int rotation = 0, bool flip = false) => Then(doc =>
         {
-            var xfrm = SlideAt(doc, slide).Slide.Descendants<P.Picture>().ElementAt(picture - 1).ShapeProperties.Transform2D;
+            var xfrm = SlidePartOf(doc, slide).Slide.Descendants<P.Picture>().ElementAt(picture - 1).ShapeProperties.Transform2D;
             xfrm.Extents = new A.Extents { Cx = widthPt * 12700L, Cy = heightPt * 12700L };
             xfrm.Rotation = rotation == 0 ? null : (Int32Value)(rotation * 60000);
             xfrm.HorizontalFlip = flip ? (BooleanValue)true : null;
@@ -43,12 +37,12 @@ namespace PowerPointAddIn.Tests
 
         /// <summary>Hides the slide's shape (1-based, in shape tree order).</summary>
         public TestDeck HideShape(int slide, int shape) => Then(doc =>
-            SlideAt(doc, slide).Slide.CommonSlideData.ShapeTree.Descendants<P.NonVisualDrawingProperties>().ElementAt(shape).Hidden = true);
+            SlidePartOf(doc, slide).Slide.CommonSlideData.ShapeTree.Descendants<P.NonVisualDrawingProperties>().ElementAt(shape).Hidden = true);
 
         /// <summary>A hyperlink to the address on the first run of the slide's first text box.</summary>
         public TestDeck LinkText(int slide, string address) => Then(doc =>
         {
-            var part = SlideAt(doc, slide);
+            var part = SlidePartOf(doc, slide);
             var rel = part.AddHyperlinkRelationship(new System.Uri(address), true);
             part.Slide.Descendants<A.RunProperties>().First().Append(new A.HyperlinkOnClick { Id = rel.Id });
         });

@@ -13,12 +13,9 @@ namespace PowerPointAddIn.Tests
     {
         const string PNs = "http://schemas.openxmlformats.org/presentationml/2006/main";
 
-        static SlidePart SlideN(PresentationDocument doc, int slide) =>
-            (SlidePart)doc.PresentationPart.GetPartById(doc.PresentationPart.Presentation.SlideIdList.Elements<P.SlideId>().ElementAt(slide - 1).RelationshipId);
-
         /// <summary>The text boxes of a slide (1-based) in order.</summary>
-        static P.Shape TextBoxN(PresentationDocument doc, int slide, int box) =>
-            SlideN(doc, slide).Slide.CommonSlideData.ShapeTree.Elements<P.Shape>().Where(s => s.NonVisualShapeProperties.ApplicationNonVisualDrawingProperties.PlaceholderShape == null).ElementAt(box - 1);
+        static P.Shape TextBoxOf(PresentationDocument doc, int slide, int box) =>
+            SlidePartOf(doc, slide).Slide.CommonSlideData.ShapeTree.Elements<P.Shape>().Where(s => s.NonVisualShapeProperties.ApplicationNonVisualDrawingProperties.PlaceholderShape == null).ElementAt(box - 1);
 
         /// <summary>Sections by name with their number of slides, taken in slide order.</summary>
         public TestDeck Sections(params (string Name, int Slides)[] sections) => Then(doc =>
@@ -35,15 +32,15 @@ namespace PowerPointAddIn.Tests
             doc.PresentationPart.Presentation.Append(new P.PresentationExtensionList(new P.PresentationExtension(list) { Uri = "{521415D9-36F7-43E2-AB2F-B90AF26B5E84}" }));
         });
 
-        static SlideMasterPart MasterN(PresentationDocument doc, int master) =>
+        static SlideMasterPart MasterPartOf(PresentationDocument doc, int master) =>
             (SlideMasterPart)doc.PresentationPart.GetPartById(doc.PresentationPart.Presentation.SlideMasterIdList.Elements<P.SlideMasterId>().ElementAt(master - 1).RelationshipId);
 
         /// <summary>An entrance effect on shape 2 of a slide (1-based).</summary>
-        public TestDeck Animate(int slide) => Then(doc => Animate(SlideN(doc, slide).RootElement));
+        public TestDeck Animate(int slide) => Then(doc => Animate(SlidePartOf(doc, slide).RootElement));
 
         /// <summary>An entrance effect on shape 2 of a layout (1-based) of a master, or of the master itself when the layout is 0.</summary>
         public TestDeck AnimateDesign(int master, int layout) => Then(doc =>
-            Animate(layout == 0 ? MasterN(doc, master).RootElement : MasterN(doc, master).GetPartById(MasterN(doc, master).SlideMaster.SlideLayoutIdList.Elements<P.SlideLayoutId>().ElementAt(layout - 1).RelationshipId).RootElement));
+            Animate(layout == 0 ? MasterPartOf(doc, master).RootElement : MasterPartOf(doc, master).GetPartById(MasterPartOf(doc, master).SlideMaster.SlideLayoutIdList.Elements<P.SlideLayoutId>().ElementAt(layout - 1).RelationshipId).RootElement));
 
         static void Animate(OpenXmlPartRootElement root)
         {
@@ -59,35 +56,35 @@ namespace PowerPointAddIn.Tests
 
         /// <summary>A fade transition on a slide (1-based).</summary>
         public TestDeck Fade(int slide) => Then(doc =>
-            SlideN(doc, slide).Slide.ColorMapOverride.InsertAfterSelf(new P.Transition(new P.FadeTransition()) { Speed = P.TransitionSpeedValues.Medium }));
+            SlidePartOf(doc, slide).Slide.ColorMapOverride.InsertAfterSelf(new P.Transition(new P.FadeTransition()) { Speed = P.TransitionSpeedValues.Medium }));
 
         /// <summary>Sets the autofit of a text box (1-based): a:noAutofit, a:normAutofit or a:spAutoFit.</summary>
         public TestDeck Autofit(int slide, int box, Func<OpenXmlElement> fit) => Then(doc =>
-            TextBoxN(doc, slide, box).TextBody.BodyProperties.Append(fit()));
+            TextBoxOf(doc, slide, box).TextBody.BodyProperties.Append(fit()));
 
         /// <summary>Gives a text box (1-based) a list style of its own, which PowerPoint hides.</summary>
         public TestDeck ListStyle(int slide, int box) => Then(doc =>
-            TextBoxN(doc, slide, box).TextBody.ListStyle.Append(new A.Level1ParagraphProperties { LeftMargin = 0 }));
+            TextBoxOf(doc, slide, box).TextBody.ListStyle.Append(new A.Level1ParagraphProperties { LeftMargin = 0 }));
 
         /// <summary>Highlights the text of a text box (1-based) in a colour (hex RRGGBB).</summary>
         public TestDeck Highlight(int slide, int box, string colour) => Then(doc =>
         {
-            var rpr = TextBoxN(doc, slide, box).TextBody.Descendants<A.RunProperties>().First();
+            var rpr = TextBoxOf(doc, slide, box).TextBody.Descendants<A.RunProperties>().First();
             rpr.InsertBefore(new A.Highlight(new A.RgbColorModelHex { Val = colour }), rpr.GetFirstChild<A.LatinFont>());
         });
 
         /// <summary>An empty placeholder (type body, ctrTitle, ...) on a slide (1-based).</summary>
         public TestDeck EmptyPlaceholder(int slide, string type, uint index = 0) => Then(doc =>
         {
-            var tree = SlideN(doc, slide).Slide.CommonSlideData.ShapeTree;
+            var tree = SlidePartOf(doc, slide).Slide.CommonSlideData.ShapeTree;
             uint id = tree.Descendants<P.NonVisualDrawingProperties>().Max(p => p.Id.Value) + 1;
             var ph = new P.PlaceholderShape { Type = new EnumValue<P.PlaceholderValues> { InnerText = type } };
             if (index != 0)
                 ph.Index = index;
-            tree.Append(PlaceholderB(id, "Placeholder " + (id - 1), ph));
+            tree.Append(Placeholder(id, "Placeholder " + (id - 1), ph));
         });
 
-        static P.Shape PlaceholderB(uint id, string name, P.PlaceholderShape ph, params OpenXmlElement[] runs) => new P.Shape(
+        static P.Shape Placeholder(uint id, string name, P.PlaceholderShape ph, params OpenXmlElement[] runs) => new P.Shape(
             new P.NonVisualShapeProperties(new P.NonVisualDrawingProperties { Id = id, Name = name }, new P.NonVisualShapeDrawingProperties(), new P.ApplicationNonVisualDrawingProperties(ph)),
             new P.ShapeProperties(), new P.TextBody(new A.BodyProperties(), new A.ListStyle(), new A.Paragraph(runs)));
 
@@ -103,17 +100,17 @@ namespace PowerPointAddIn.Tests
                 master.NotesMaster = new P.NotesMaster(new P.CommonSlideData(ShapeTree()), ColorMap());
                 pp.Presentation.NotesMasterIdList = new P.NotesMasterIdList(new P.NotesMasterId { Id = pp.GetIdOfPart(master) });
             }
-            var sp = SlideN(doc, slide);
+            var sp = SlidePartOf(doc, slide);
             var notes = sp.AddNewPart<NotesSlidePart>();
             notes.AddPart(sp);
             notes.AddPart(master);
             var tree = ShapeTree();
-            tree.Append(PlaceholderB(2, "Slide Image Placeholder 1", new P.PlaceholderShape { Type = P.PlaceholderValues.SlideImage }),
-                PlaceholderB(3, "Notes Placeholder 2", new P.PlaceholderShape { Type = P.PlaceholderValues.Body, Index = 1 }, text == null ? new OpenXmlElement[0] : new[] { new A.Run(new A.Text(text)) }));
+            tree.Append(Placeholder(2, "Slide Image Placeholder 1", new P.PlaceholderShape { Type = P.PlaceholderValues.SlideImage }),
+                Placeholder(3, "Notes Placeholder 2", new P.PlaceholderShape { Type = P.PlaceholderValues.Body, Index = 1 }, text == null ? new OpenXmlElement[0] : new[] { new A.Run(new A.Text(text)) }));
             notes.NotesSlide = new P.NotesSlide(new P.CommonSlideData(tree), new P.ColorMapOverride(new A.MasterColorMapping()));
         });
 
         /// <summary>Marks a master (1-based) preserved, so PowerPoint keeps it when unused.</summary>
-        public TestDeck Preserve(int master) => Then(doc => MasterN(doc, master).SlideMaster.Preserve = true);
+        public TestDeck Preserve(int master) => Then(doc => MasterPartOf(doc, master).SlideMaster.Preserve = true);
     }
 }
