@@ -206,9 +206,9 @@ namespace PowerPointAddIn.Commands
             bool tagWithComments,
             bool copyUnmatchedLayouts)
         {
-            var usedDesignIndices = new HashSet<int>();
+            var vacatedDesignIndices = new HashSet<int>();
             var presentation = context.Presentation;
-            var hasShownCommentMessage = false;
+            var addCommentsFailed = false;
 
             // These stay null unless unmatched layouts are copied; the loop below reads the layout
             // map only in that case.
@@ -257,17 +257,17 @@ namespace PowerPointAddIn.Commands
                 var layoutMapping = pair.Value;
 
                 // Unless unmatched layouts were copied, their slides keep their current layout and
-                // their design is not marked as in use.
+                // their design is not a candidate for removal.
                 if (!copyUnmatchedLayouts && !layoutMapping.IsMatched) continue;
 
                 var slide = presentation.Slides[slideIndex];
 
-                // Add to list of designs that are now in use
-                usedDesignIndices.Add(slide.Design.Index);
+                // The design that this slide leaves may be unused once every slide is reassigned
+                vacatedDesignIndices.Add(slide.Design.Index);
 
                 // A failed Add is caught below; that sets the flag, after which no further
                 // comments are tried.
-                if (tagWithComments && !hasShownCommentMessage)
+                if (tagWithComments && !addCommentsFailed)
                 {
                     try
                     {
@@ -280,7 +280,7 @@ namespace PowerPointAddIn.Commands
                     }
                     catch (COMException ex) when (unchecked(ex.HResult == (int)0x80004005))
                     {
-                        hasShownCommentMessage = true;
+                        addCommentsFailed = true;
                     }
                 }
 
@@ -303,7 +303,7 @@ namespace PowerPointAddIn.Commands
 
             // Runs only after every slide is reassigned, so designs that slides no longer use can
             // be removed.
-            RemoveUnusedDesignsIfNotPreserved(presentation, usedDesignIndices);
+            RemoveUnusedDesignsIfNotPreserved(presentation, vacatedDesignIndices);
 
             presentation.Save();
 
@@ -318,7 +318,7 @@ namespace PowerPointAddIn.Commands
                 targetMaster,
                 context.SlideNumberOffset,
                 tagWithComments,
-                hasShownCommentMessage))
+                addCommentsFailed))
             {
                 reportDlg.ShowDialog(context.Window);
             }
