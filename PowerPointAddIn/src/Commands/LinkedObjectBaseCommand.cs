@@ -46,14 +46,14 @@ namespace PowerPointAddIn.Commands
         node.TreeList.RefreshNode(node);
         if (sourceIsMissing)
         {
-          var breakAllowed = true;
+          var reportMissing = true;
           // When a link is being broken, the error is shown only if at least one reference's shape
           // cannot have its link broken while the source is missing (references that are not
           // shapes, such as backgrounds, are skipped). Otherwise the object is still returned so
           // that breaking can go ahead.
-          if (breakingLink) breakAllowed = result.References.Where(
+          if (breakingLink) reportMissing = result.References.Where(
             obj => Adapter.GetAdapter(context.Presentation, obj)?.IsBreakableLinkWhenSourceMissing == false).Any();
-          if (breakAllowed)
+          if (reportMissing)
           {
             // After the error the result is cleared, so callers must treat null as "do not
             // proceed".
