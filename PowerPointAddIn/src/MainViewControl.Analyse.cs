@@ -177,25 +177,23 @@ namespace PowerPointAddIn
                 DevExpress.XtraTreeList.Nodes.TreeListNode presentationNode = treeList1.Nodes.Add(new object[] { FormatHeading(PowerPointAddIn.Properties.Resources.NodeNamePresentation), doc.Size });
                 presentationNode.Tag = "!presentation";
 
-                // Sizes are cast to long before summing so that totals for large media collections
-                // cannot overflow an int.
-                long fontsSize = doc.Fonts.Sum(x => (long)x.Size);
-                long imagesSize = doc.Images.Sum(x => (long)x.Size);
-                long embeddedObjectsSize = doc.EmbeddedObjects.Sum(x => (long)x.Size);
-                long audioClipsSize = doc.AudioClips.Sum(x => (long)x.Size);
-                long embeddedChartDataSize = doc.EmbeddedCharts.Sum(x => (long)x.Size);
-                long videosSize = doc.Videos.Sum(x => (long)x.Size);
+                long fontsSize = doc.Fonts.Sum(x => x.Size);
+                long imagesSize = doc.Images.Sum(x => x.Size);
+                long embeddedObjectsSize = doc.EmbeddedObjects.Sum(x => x.Size);
+                long audioClipsSize = doc.AudioClips.Sum(x => x.Size);
+                long embeddedChartDataSize = doc.EmbeddedCharts.Sum(x => x.Size);
+                long videosSize = doc.Videos.Sum(x => x.Size);
                 long thumbnailSize = doc.ThumbnailSize;
-                long unidentifiedParts = doc.UnidentifiedParts.Sum(x => (long)x.Size);
+                long unidentifiedPartsSize = doc.UnidentifiedParts.Sum(x => x.Size);
                 // Hidden data is custom XML plus revision tracking plus tags; the child nodes
                 // below appear only for the parts whose size is above zero.
                 long hiddenDataSize = doc.CustomXmlSize + doc.RevisionTrackingSize + doc.TagsSize;
-                long inkSize = doc.InkMarks.Sum(x => (long)x.Size);
-                long threeDModelsSize = doc.ThreeDModels.Sum(x => (long)x.Size);
+                long inkSize = doc.InkMarks.Sum(x => x.Size);
+                long threeDModelsSize = doc.ThreeDModels.Sum(x => x.Size);
                 // The Other node adds unidentified parts, hidden data, document structure and zip
                 // overhead, so its size matches the sum of its child nodes. For example, 10 + 20 +
                 // 300 + 50 gives 380.
-                long otherSize = unidentifiedParts + hiddenDataSize + doc.DocumentStructureSize + doc.ZipOverheadSize;
+                long otherSize = unidentifiedPartsSize + hiddenDataSize + doc.DocumentStructureSize + doc.ZipOverheadSize;
 
                 int imageCount = doc.Images.Count;
                 int chartCount = doc.EmbeddedCharts.Count;
@@ -206,10 +204,10 @@ namespace PowerPointAddIn
                 int intLinkCount = doc.InternalLinks.Count;
                 int inkCount = doc.InkMarks.Count;
                 int model3DCount = doc.ThreeDModels.Count;
-                int missingImgCount = doc.LinkedImages.Count;
-                int missingObjCount = doc.LinkedObjects.Count;
-                int missingAudioCount = doc.LinkedAudioClips.Count;
-                int missingVideoCount = doc.LinkedVideos.Count;
+                int linkedImageCount = doc.LinkedImages.Count;
+                int linkedObjectCount = doc.LinkedObjects.Count;
+                int linkedAudioCount = doc.LinkedAudioClips.Count;
+                int linkedVideoCount = doc.LinkedVideos.Count;
 
                 fontsCategoryNode = presentationNode.Nodes.Add(new object[] {
                     FormatLabelWithCount(typeof(Valmeria.SlidewiseCore.Font), doc.Fonts.Count)
@@ -240,7 +238,7 @@ namespace PowerPointAddIn
                 if (doc.LinkedImages.Any())
                 {
                     DevExpress.XtraTreeList.Nodes.TreeListNode n = presentationNode.Nodes.Add(new object[] {
-                        FormatLabelWithCount( typeof (Valmeria.SlidewiseCore.LinkedImage), missingImgCount) });
+                        FormatLabelWithCount( typeof (Valmeria.SlidewiseCore.LinkedImage), linkedImageCount) });
                     n.Tag = "!linkedImages";
                     referenceTreeBuilder.AddObjectsToTree(doc.LinkedImages, n, false);
                 }
@@ -291,7 +289,7 @@ namespace PowerPointAddIn
                 if (doc.LinkedObjects.Any())
                 {
                     DevExpress.XtraTreeList.Nodes.TreeListNode n = presentationNode.Nodes.Add(new object[] {
-                        FormatLabelWithCount( typeof (Valmeria.SlidewiseCore.LinkedObject), missingObjCount) });
+                        FormatLabelWithCount( typeof (Valmeria.SlidewiseCore.LinkedObject), linkedObjectCount) });
                     n.Tag = "!linkedObjects";
                     AddLinkedObjectsToTree(doc.LinkedObjects, n);
                 }
@@ -309,7 +307,7 @@ namespace PowerPointAddIn
                 if (doc.LinkedAudioClips.Any())
                 {
                     DevExpress.XtraTreeList.Nodes.TreeListNode n = presentationNode.Nodes.Add(new object[] {
-                        FormatLabelWithCount( typeof (Valmeria.SlidewiseCore.LinkedAudioClip), missingAudioCount) });
+                        FormatLabelWithCount( typeof (Valmeria.SlidewiseCore.LinkedAudioClip), linkedAudioCount) });
                     n.Tag = "!linkedAudio";
                     referenceTreeBuilder.AddObjectsToTree(doc.LinkedAudioClips, n, false);
                 }
@@ -328,7 +326,7 @@ namespace PowerPointAddIn
                 if (doc.LinkedVideos.Any())
                 {
                     DevExpress.XtraTreeList.Nodes.TreeListNode n = presentationNode.Nodes.Add(new object[] {
-                        FormatLabelWithCount( typeof (Valmeria.SlidewiseCore.LinkedVideo), missingVideoCount) });
+                        FormatLabelWithCount( typeof (Valmeria.SlidewiseCore.LinkedVideo), linkedVideoCount) });
                     n.Tag = "!linkedVideo";
                     referenceTreeBuilder.AddObjectsToTree(doc.LinkedVideos, n, false);
                 }
@@ -404,7 +402,7 @@ namespace PowerPointAddIn
                 {
                     unidentifiedPartsNode = node2.Nodes.Add(new object[] {
                         Valmeria.SharedAddIn.FormatLabel.WithCount(PowerPointAddIn.Properties.Resources.OtherCategoryUnidentified, doc.UnidentifiedParts.Count),
-                        unidentifiedParts });
+                        unidentifiedPartsSize });
                     unidentifiedPartsNode.Tag = "!unidentified";
                 }
 
