@@ -229,11 +229,11 @@ namespace PowerPointAddIn
                 // The path is expanded and then stripped of the long-path prefix to get its real
                 // length. It is rejected only when expansion changed the length and the result
                 // exceeds 259 characters; for example, 300 characters reports 41 over.
-                string str = ZlpPathHelper.GetLongPath(fullName);
-                string str1 = ZlpIOHelper.ForceRemoveLongPathPrefix(str);
-                if (fullName.Length != str1.Length && str1.Length > 259)
+                string longPath = ZlpPathHelper.GetLongPath(fullName);
+                string expandedPath = ZlpIOHelper.ForceRemoveLongPathPrefix(longPath);
+                if (fullName.Length != expandedPath.Length && expandedPath.Length > 259)
                 {
-                    OwnerWindow.ShowError(string.Format(System.Globalization.CultureInfo.CurrentCulture, Resources.DisabledFeaturePathTooLong, str1.Length - 259));
+                    OwnerWindow.ShowError(string.Format(System.Globalization.CultureInfo.CurrentCulture, Resources.DisabledFeaturePathTooLong, expandedPath.Length - 259));
                     return false;
                 }
             }
@@ -320,15 +320,15 @@ namespace PowerPointAddIn
 
         /// <summary>
         /// The presentation is saved, optionally re-saved with or without embedded fonts, and
-        /// closed. fn then receives the local file path while no handle is open, and the file is
-        /// reopened at the same full name. The returned object replaces the current Presentation,
-        /// which is invalid after Close.
+        /// closed. editClosedFile then receives the local file path while no handle is open, and the
+        /// file is reopened at the same full name. The returned object replaces the current
+        /// Presentation, which is invalid after Close.
         /// </summary>
-        public Presentation SaveDoActionAndReopen(Action<string> fn, Action<Presentation> fn2 = null, bool? embedFonts = null)
+        public Presentation SaveDoActionAndReopen(Action<string> editClosedFile, Action<Presentation> afterReopen = null, bool? embedFonts = null)
         {
             Microsoft.Office.Interop.PowerPoint.Application app = Presentation.Application;
             string path = Presentation.FullName;
-            string str = CloudFileMapper.GetLocalPath(path);
+            string localPath = CloudFileMapper.GetLocalPath(path);
 
             // View state is captured before closing, because the closed presentation cannot be
             // read afterwards.
@@ -348,9 +348,9 @@ namespace PowerPointAddIn
                 }
 
                 Presentation.Close();
-                // fn gets the local mapping of a cloud path, whereas Open below uses the original
-                // path so PowerPoint reopens the same cloud document.
-                fn(str);
+                // editClosedFile gets the local mapping of a cloud path, whereas Open below uses the
+                // original path so PowerPoint reopens the same cloud document.
+                editClosedFile(localPath);
                 SaveState();
 
                 // The reopen is this add-in's own, so the next open event is suppressed rather
@@ -360,7 +360,7 @@ namespace PowerPointAddIn
 
                 viewState?.Restore(presentation);
 
-                fn2?.Invoke(presentation);
+                afterReopen?.Invoke(presentation);
 
                 AddIn.ShowTaskPane(ThinkingAnimation.Off);
             });
@@ -545,7 +545,7 @@ namespace PowerPointAddIn
 
         bool NodeReferencesPpObject(TreeListNode node, object ppObject)
         {
-            if (node.Tag is object tag && tag is NodeTag nodeTag && null != nodeTag.ObjectRef)
+            if (node.Tag is NodeTag nodeTag && null != nodeTag.ObjectRef)
             {
                 return ObjectRefMatchesPpObject(nodeTag.ObjectRef, ppObject);
             }

@@ -28,7 +28,7 @@ namespace PowerPointAddIn.Commands {
         /// The deck is replaced by a reopened instance, so callers must use the returned
         /// Presentation and not keep the old reference.
         /// </summary>
-        Presentation SaveDoActionAndReopen(Action<string> fn, Action<Presentation> fn2 = null, bool? embedFonts = null);
+        Presentation SaveDoActionAndReopen(Action<string> editClosedFile, Action<Presentation> afterReopen = null, bool? embedFonts = null);
 
         void ShowInPowerPoint(TreeListNode node = null, ObjectRef objectRef = null);
 
