@@ -490,10 +490,10 @@ namespace PowerPointAddIn
             }
             if (tagName == null)
             {
-                string tag2 = node.Tag as string;
-                if (tag2 != null)
+                string stringTag = node.Tag as string;
+                if (stringTag != null)
                 {
-                    tagName = tag2;
+                    tagName = stringTag;
                 }
                 else
                 {

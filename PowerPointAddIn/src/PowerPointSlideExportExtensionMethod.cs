@@ -2,7 +2,7 @@ using System.IO;
 using SixLabors.ImageSharp;
 using SixLabors.ImageSharp.Formats.Jpeg;
 using SixLabors.ImageSharp.Metadata;
-using Microp = Microsoft.Office.Interop.PowerPoint;
+using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 using SixLabors.ImageSharp.Formats.Png;
 
 
@@ -22,7 +22,7 @@ namespace PowerPointAddIn
         /// <param name="width">width of output image in pixels</param>
         /// <param name="height">height of output image in pixels</param>
         /// <param name="dpi">target dots per inch setting for the image after processing; optional without a resample</param>
-        public static void ExportEx(this Microp.Slide ppSlide, string fileName, SlideImageExportFormat format, int width, int height, double? dpi = null)
+        public static void ExportEx(this PowerPoint.Slide ppSlide, string fileName, SlideImageExportFormat format, int width, int height, double? dpi = null)
         {
             // Use a temp file for processing
             string temp = null;

@@ -1,9 +1,9 @@
-using Ng = Valmeria.SharedAddIn;
-using Nsc = Valmeria.SharedCore;
-using Nsl = Valmeria.SlidewiseCore;
+using SharedAddIn = Valmeria.SharedAddIn;
+using SharedCore = Valmeria.SharedCore;
+using SlidewiseCore = Valmeria.SlidewiseCore;
 
 namespace PowerPointAddIn {
-    internal sealed class PptMediaNodeLabeller : Ng.IMediaNodeLabeller<Nsl.MediaObject> {
+    internal sealed class PptMediaNodeLabeller : SharedAddIn.IMediaNodeLabeller<SlidewiseCore.MediaObject> {
         private readonly int slideNumberOffset;
 
         /// <summary>
@@ -16,19 +16,19 @@ namespace PowerPointAddIn {
         }
 
         // Labels for nodes come from the media source name
-        public string GetReferenceLabel(Nsc.IMediaRef mediaRef)
+        public string GetReferenceLabel(SharedCore.IMediaRef mediaRef)
         {
             // Full name for tree nodes; a non-MediaRef reference throws InvalidCastException.
-            return ((Nsl.MediaRef)mediaRef).GetFullDisplayName(slideNumberOffset);
+            return ((SlidewiseCore.MediaRef)mediaRef).GetFullDisplayName(slideNumberOffset);
         }
 
-        public string GetReferenceFlatLabel(Nsc.IMediaRef mediaRef)
+        public string GetReferenceFlatLabel(SharedCore.IMediaRef mediaRef)
         {
             // The flat label uses the shorter display name with the same slide offset.
-            return ((Nsl.MediaRef)mediaRef).GetDisplayName(slideNumberOffset);
+            return ((SlidewiseCore.MediaRef)mediaRef).GetDisplayName(slideNumberOffset);
         }
 
-        public string GetObjectLabel(Nsl.MediaObject mediaObject)
+        public string GetObjectLabel(SlidewiseCore.MediaObject mediaObject)
         {
             return MainViewControl.GetDisplayName(mediaObject);
         }

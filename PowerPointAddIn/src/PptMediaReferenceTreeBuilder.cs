@@ -1,24 +1,24 @@
-using Ng = Valmeria.SharedAddIn;
-using Nsc = Valmeria.SharedCore;
-using Nsl = Valmeria.SlidewiseCore;
+using SharedAddIn = Valmeria.SharedAddIn;
+using SharedCore = Valmeria.SharedCore;
+using SlidewiseCore = Valmeria.SlidewiseCore;
 
 namespace PowerPointAddIn {
-    internal class PptMediaReferenceTreeBuilder : Ng.MediaReferenceTreeBuilder<Nsl.MediaObject> {
-        public PptMediaReferenceTreeBuilder (Ng.IMediaNodeLabeller<Nsl.MediaObject> labeller) : base(labeller) { }
+    internal class PptMediaReferenceTreeBuilder : SharedAddIn.MediaReferenceTreeBuilder<SlidewiseCore.MediaObject> {
+        public PptMediaReferenceTreeBuilder (SharedAddIn.IMediaNodeLabeller<SlidewiseCore.MediaObject> labeller) : base(labeller) { }
 
-        protected override Ng.NodeTag MakeTag(Nsl.MediaObject mediaObject, Nsc.IMediaRef mediaRef)
+        protected override SharedAddIn.NodeTag MakeTag(SlidewiseCore.MediaObject mediaObject, SharedCore.IMediaRef mediaRef)
         {
             // The reference must be a MediaRef that is also an ObjectRef; any other IMediaRef
             // throws InvalidCastException.
-            return new NodeTag(mediaObject, (Nsl.ObjectRef)(Nsl.MediaRef)mediaRef);
+            return new NodeTag(mediaObject, (SlidewiseCore.ObjectRef)(SlidewiseCore.MediaRef)mediaRef);
         }
 
-        protected override Ng.NodeTag MakeTag(Nsc.IMediaRef mediaRef)
+        protected override SharedAddIn.NodeTag MakeTag(SharedCore.IMediaRef mediaRef)
         {
-            return new NodeTag((Nsl.ObjectRef)(Nsl.MediaRef)mediaRef);
+            return new NodeTag((SlidewiseCore.ObjectRef)(SlidewiseCore.MediaRef)mediaRef);
         }
 
-        protected override Ng.NodeTag MakeTag(Nsl.MediaObject mediaObject)
+        protected override SharedAddIn.NodeTag MakeTag(SlidewiseCore.MediaObject mediaObject)
         {
             // A tag from the object alone has no reference attached.
             return new NodeTag(mediaObject);
