@@ -31,7 +31,7 @@ namespace PowerPointAddIn {
                 languageList.Items.Add(culture);
             }
 
-            // Separator between #1 and #2
+            // Separator between the used and the other languages
             languageList.Items.Add(new ValueTuple<int, string>(0, string.Empty));
 
             foreach (var culture in otherCultures) {

@@ -163,7 +163,7 @@ namespace PowerPointAddIn
                             // If a ref isn't explicitly set as an Custom Colour then it's a Theme Colour
                             if (!isCustomColour)
                             {
-                                // In DevXpress, you can't ask how deep children are nested without iterating all their children
+                                // In DevExpress, you can't ask how deep children are nested without iterating all their children
                                 //  (https://supportcenter.devexpress.com/ticket/details/t191805/trying-to-determine-depth-of-nodes-in-a-large-treelist)
                                 // so we just pre-count here instead - this saves us iterating multiple times as we do move the data across later on,
                                 // but also doesn't rely on data we expose outside of the control

@@ -61,9 +61,9 @@ namespace PowerPointAddIn
                 {
                     foreach (MediaShapeRef currentShapeRef in image.References.OfType<MediaShapeRef>())
                     {
-                        // Each shape is inspected only once across all images, so the Add on line
-                        // 95 never receives a duplicate key and a shape that several images
-                        // reference counts only toward the first of them.
+                        // Each shape is inspected only once across all images, so the Add to
+                        // shapeScaleFactors below never receives a duplicate key and a shape that
+                        // several images reference counts only toward the first of them.
                         if (shapeIDs.Contains(currentShapeRef.UniqueName)) { continue; }
                         shapeIDs.Add(currentShapeRef.UniqueName);
 
@@ -136,7 +136,7 @@ namespace PowerPointAddIn
                     if (shapeScaleFactors.TryGetValue(shape.UniqueName, out var factors))
                     {
                         // Ratio of the larger axis factor to the smaller one. Example: factors 110
-                        // and 100 give 1.1, which just meets the threshold on line 134.
+                        // and 100 give 1.1, which just meets the threshold below.
                         double relativeDifference = Math.Max(factors.Item1, factors.Item2) / Math.Min(factors.Item1, factors.Item2);
                         if (relativeDifference > maxRelativeDifference)
                         {
