@@ -30,7 +30,7 @@ namespace PowerPointAddIn
             // reference's parent adapts to the same Shapes collection as the PowerPoint shape's
             // parent.
             return mediaObj.References.FirstOrDefault(r => r is ShapeRef shapeRef
-                && (PPAdapters.Adapter.GetAdapter(Presentation, r.Parent) as SlideLike).PPShapes == ppShapesCollection
+                && PPAdapters.Adapter.GetAdapter(Presentation, r.Parent).PPShapes == ppShapesCollection
                 && shapeRef.Id == ppShape.Id) as ShapeRef;
         }
 

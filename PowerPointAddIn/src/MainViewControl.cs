@@ -329,7 +329,7 @@ namespace PowerPointAddIn {
                         // resolved through the theme name of its slide-like parent.
                         if (!objectRefToCachedSchemeName.TryGetValue(parentRef.UniqueName, out var themeName)) {
                             var parentSlideLike =
-                                Adapter.GetAdapter(Presentation, parentRef) as SlideLike;
+                                Adapter.GetAdapter(Presentation, parentRef);
                             themeName = parentSlideLike.ThemeName;
                             objectRefToCachedSchemeName[parentRef.UniqueName] = themeName;
                         }

@@ -88,7 +88,7 @@ namespace PowerPointAddIn
 
             // Blocks replacing a single font with itself. The match is on display text, so a theme
             // entry never counts as the same font.
-            bool destinationInList = currentlyChosenFonts.Count() == 1 && selectedDestinationFontIndex != -1 && currentlyChosenFonts.First() as string == targetFontDropdown.SelectedItem.ToString();
+            bool destinationInList = currentlyChosenFonts.Count() == 1 && selectedDestinationFontIndex != -1 && currentlyChosenFonts.First() == targetFontDropdown.SelectedItem.ToString();
 
             // OK needs a target chosen and at least one source font ticked. With an empty source
             // list it stays disabled.

@@ -107,7 +107,7 @@ namespace PowerPointAddIn.Commands
         {
           // Determine the slide-like AddIn object that contains the reference.
           var adapter =
-            (SlideLike)Adapter.GetAdapter(pres, reference.Parent);
+            Adapter.GetAdapter(pres, reference.Parent);
           // Find the matching hyperlink(s).
           foreach (var ppHyperlink in adapter.PPHyperlinks)
           {

@@ -41,7 +41,7 @@ namespace PowerPointAddIn.Commands
 					// slide as the selected shape are kept, and their ids go into a set.
 					var mostlyLikeIds = context.PresentationFile.NonThemeColours.Where(c => c.Value == colour.Value)
 					.SelectMany(c => c.References.Where(r => r.ColourUsages.HasFlag(usages)))
-					.Where(r => (context.Presentation.GetAdapter(r.Parent) as SlideLike).PPShapes == ppRootShapes)
+					.Where(r => context.Presentation.GetAdapter(r.Parent).PPShapes == ppRootShapes)
 					.OfType<ShapeRef>().Select(s => (int)s.Id).ToHashSet();
 
 					// Go through the shape ids that are likely

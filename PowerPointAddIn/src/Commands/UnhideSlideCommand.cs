@@ -30,7 +30,7 @@ namespace PowerPointAddIn.Commands
 			{
 				Presentation presentation = context.Presentation;
 				// SlideIndex is used directly as the 1-based index into Slides.
-				var slide = presentation.Slides[slideRef.SlideIndex] as Slide;
+				var slide = presentation.Slides[slideRef.SlideIndex];
 
 				// A slide counts as hidden through its slide-show transition, so clearing that
 				// flag shows it in slide shows again.
