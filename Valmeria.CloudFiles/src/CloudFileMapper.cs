@@ -122,19 +122,19 @@ namespace Valmeria.CloudFiles
             {
                 // Only subkey names of 32 letters or digits with an optional "+n" suffix are
                 // looked up; others add no mapping.
-                var iniRegex = new Regex(@"^([A-Za-z0-9]{32}(\+[0-9]+)?)$");
-                var dbRegex = new Regex(@"^[a-z0-9]{8}-[a-z0-9]{4}-[a-z0-9]{4}-[a-z0-9]{4}-[a-z0-9]{12}\.ini", RegexOptions.IgnoreCase);
-                var iniMatch = iniRegex.Match(subKeyName);
-                if (iniMatch.Success)
+                var subKeyNameRegex = new Regex(@"^([A-Za-z0-9]{32}(\+[0-9]+)?)$");
+                var settingsFileRegex = new Regex(@"^[a-z0-9]{8}-[a-z0-9]{4}-[a-z0-9]{4}-[a-z0-9]{4}-[a-z0-9]{12}\.ini", RegexOptions.IgnoreCase);
+                var subKeyNameMatch = subKeyNameRegex.Match(subKeyName);
+                if (subKeyNameMatch.Success)
                 {
-                    var folderId = iniMatch.Groups[1].Value;
+                    var folderId = subKeyNameMatch.Groups[1].Value;
                     var accountsRelPath = Path.Combine("Microsoft", "OneDrive", "settings");
                     var accountsPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), accountsRelPath);
                     bool foundDatabase = false;
                     foreach (var accountDir in Directory.GetDirectories(accountsPath))
                     {
                         foreach (var iniPath in Directory.GetFiles(accountDir, "*.ini"))
-                            if (dbRegex.IsMatch(Path.GetFileName(iniPath)))
+                            if (settingsFileRegex.IsMatch(Path.GetFileName(iniPath)))
                             {
                                 string addedScopePath;
                                 // Settings files are tried before the database; the first one
