@@ -18,16 +18,16 @@ namespace Valmeria.SharedAddIn
     public interface IPersistSettings
     {
         bool? ReadBool(string name,
-                       SettingScope global = SettingScope.PerUser);
+                       SettingScope scope = SettingScope.PerUser);
 
         int? ReadInt(string name,
-                     SettingScope global = SettingScope.PerUser);
+                     SettingScope scope = SettingScope.PerUser);
 
         long? ReadLong(string name,
-                       SettingScope global = SettingScope.PerUser);
+                       SettingScope scope = SettingScope.PerUser);
 
         string ReadString(string name,
-                          SettingScope global = SettingScope.PerUser);
+                          SettingScope scope = SettingScope.PerUser);
 
         /// <summary>
         /// Writes take no scope, so they can only go to the implementation's own store. Per-machine

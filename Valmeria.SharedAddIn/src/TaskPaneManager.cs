@@ -89,7 +89,7 @@ namespace Valmeria.SharedAddIn
 
             if (document != null)
             {
-                if (taskPanes.TryGetValue(document, out var tpi))
+                if (taskPanes.TryGetValue(document, out var paneInfo))
                 {
                     // Both delegates call into the host. A COMException, e.g. while a window is
                     // closing, is treated as "no pane".
@@ -97,13 +97,13 @@ namespace Valmeria.SharedAddIn
                     {
                         // If the current window does not match the user control, hide the task pane
 
-                        if (getActiveWindowHwnd() != tpi.WindowHwnd)
+                        if (getActiveWindowHwnd() != paneInfo.WindowHwnd)
                         {
                             // The pane's window has closed without OnDocumentClose, so the stale
                             // entry is dropped and the next show creates a fresh pane.
-                            if (!isWindowOpen(tpi.WindowHwnd))
+                            if (!isWindowOpen(paneInfo.WindowHwnd))
                             {
-                                CleanUpTaskPane(document, tpi);
+                                CleanUpTaskPane(document, paneInfo);
                             }
 
                             // The pane belongs to another window of the same document, so the
@@ -117,9 +117,9 @@ namespace Valmeria.SharedAddIn
                     }
 
                     // With onlyIfVisible false, the control of a hidden pane is returned as well.
-                    if (!onlyIfVisible || tpi.TaskPane.Visible)
+                    if (!onlyIfVisible || paneInfo.TaskPane.Visible)
                     {
-                        control = tpi.TaskPane.Control as TControl;
+                        control = paneInfo.TaskPane.Control as TControl;
                         return control != null;
                     }
                 }
@@ -141,9 +141,9 @@ namespace Valmeria.SharedAddIn
 
             // No window check is made here, so the control may belong to another window of the
             // same document.
-            if (document != null && taskPanes.TryGetValue(document, out var tpi) && tpi.TaskPane.Visible)
+            if (document != null && taskPanes.TryGetValue(document, out var paneInfo) && paneInfo.TaskPane.Visible)
             {
-                control = tpi.TaskPane.Control as TControl;
+                control = paneInfo.TaskPane.Control as TControl;
                 return control != null;
             }
 
@@ -159,9 +159,9 @@ namespace Valmeria.SharedAddIn
 
             // Only the active document's pane is hidden. It does nothing when that document has no
             // pane.
-            if (document != null && taskPanes.TryGetValue(document, out var tpi))
+            if (document != null && taskPanes.TryGetValue(document, out var paneInfo))
             {
-                tpi.TaskPane.Visible = false;
+                paneInfo.TaskPane.Visible = false;
             }
         }
 
@@ -179,7 +179,7 @@ namespace Valmeria.SharedAddIn
 
             // The toggle is delegated only when the pane is absent or hidden, so it shows the
             // pane. If the pane is on another open window, onBlocked runs instead.
-            if (!taskPanes.TryGetValue(document, out var tpi) || !tpi.TaskPane.Visible)
+            if (!taskPanes.TryGetValue(document, out var paneInfo) || !paneInfo.TaskPane.Visible)
             {
                 ShowOrHideTaskPane(onCreated, onShown);
             }
@@ -196,7 +196,7 @@ namespace Valmeria.SharedAddIn
 
                 // If it has been opened on another document, it won't be visible here
 
-                if (document == null || !taskPanes.TryGetValue(document, out var tpi))
+                if (document == null || !taskPanes.TryGetValue(document, out var paneInfo))
                 {
                     return false;
                 }
@@ -204,7 +204,7 @@ namespace Valmeria.SharedAddIn
                 try
                 {
                     // True only when the active window is the one the pane was created on.
-                    return getActiveWindowHwnd() == tpi.WindowHwnd && tpi.TaskPane.Visible;
+                    return getActiveWindowHwnd() == paneInfo.WindowHwnd && paneInfo.TaskPane.Visible;
                 }
                 catch (COMException)
                 {
@@ -237,16 +237,16 @@ namespace Valmeria.SharedAddIn
 
             // If it has been opened on another document, hide it 
 
-            if (taskPanes.TryGetValue(document, out var panesInfo))
+            if (taskPanes.TryGetValue(document, out var paneInfo))
             {
                 // Each document has at most one pane, tied to one window.
-                if (windowHwnd != panesInfo.WindowHwnd)
+                if (windowHwnd != paneInfo.WindowHwnd)
                 {
-                    if (!isWindowOpen(panesInfo.WindowHwnd))
+                    if (!isWindowOpen(paneInfo.WindowHwnd))
                     {
                         // The recorded window has closed without a close event, so the entry is
                         // removed and a new pane is created below for this window.
-                        CleanUpTaskPane(document, panesInfo);
+                        CleanUpTaskPane(document, paneInfo);
                     }
                     else
                     {
@@ -307,12 +307,12 @@ namespace Valmeria.SharedAddIn
         {
             // When a document is closed, remove the child windows
 
-            if (document != null && taskPanes.TryGetValue(document, out var tpi))
+            if (document != null && taskPanes.TryGetValue(document, out var paneInfo))
             {
                 // The control is captured before the pane is removed and disposed only after both
                 // removals. Unknown or null documents are ignored.
-                var control = tpi.TaskPane.Control;
-                customTaskPanes.Remove(tpi.TaskPane);
+                var control = paneInfo.TaskPane.Control;
+                customTaskPanes.Remove(paneInfo.TaskPane);
                 taskPanes.Remove(document);
                 control.Dispose();
             }
@@ -321,12 +321,12 @@ namespace Valmeria.SharedAddIn
         /// <summary>
         /// Removes the panels and dictionary entries for the task pane on this dictionary. This is called if a document is closed without the close event being reported, e.g. it hse been closed programmatically
         /// </summary>
-        private void CleanUpTaskPane(TDocument document, TaskPaneInfo tpi)
+        private void CleanUpTaskPane(TDocument document, TaskPaneInfo paneInfo)
         {
             // This is used when the pane's window is no longer open. It drops the dictionary entry
             // and disposes the content control.
             taskPanes.Remove(document);
-            tpi.TaskPane.Control.Dispose();
+            paneInfo.TaskPane.Control.Dispose();
         }
 
         /// <summary>

@@ -40,8 +40,8 @@ namespace Valmeria.SharedAddIn
         {
             expanded.Clear();
             selected.Clear();
-            focused = null;
-            topNode = null;
+            focusedNodeId = null;
+            topNodeId = null;
         }
 
         private HashSet<string> GetExpanded(TreeList treeList)
@@ -85,8 +85,8 @@ namespace Valmeria.SharedAddIn
                 operation = new OperationLoadState(nodeIdFn,
                                                    expanded,
                                                    selected,
-                                                   focused,
-                                                   topNode);
+                                                   focusedNodeId,
+                                                   topNodeId);
                 treeList.NodesIterator.DoOperation(operation);
             }
             finally {
@@ -112,7 +112,7 @@ namespace Valmeria.SharedAddIn
 
             if (treeList.FocusedNode != null)
             {
-                focused = nodeIdFn(treeList.FocusedNode);
+                focusedNodeId = nodeIdFn(treeList.FocusedNode);
             }
 
             // The top row is recorded by id, not by index, so it still lines up after nodes above
@@ -120,7 +120,7 @@ namespace Valmeria.SharedAddIn
             TreeListNode top = treeList.GetNodeByVisibleIndex(treeList.TopVisibleNodeIndex);
             if (top != null)
             {
-                topNode = nodeIdFn(top);
+                topNodeId = nodeIdFn(top);
             }
         }
 
@@ -207,8 +207,8 @@ namespace Valmeria.SharedAddIn
 
         private HashSet<string> expanded;
         private HashSet<string> selected;
-        private string focused;
-        private string topNode;
+        private string focusedNodeId;
+        private string topNodeId;
         private Func<TreeListNode, string> nodeIdFn;
     }
 }

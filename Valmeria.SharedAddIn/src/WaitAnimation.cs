@@ -36,21 +36,21 @@ namespace Valmeria.SharedAddIn
 
             Point center = rect.GetCenterPoint();
 
-            // The dot size limit is R. A 100-pixel-wide rectangle gives 100*0.8/3*0.9 = 24, so the
-            // outer dot centres sit 36 pixels either side of the middle.
-            float R = rect.Width * 0.8f / 3 * 0.9f; // radius
+            // The dot size limit is maxDiameter. A 100-pixel-wide rectangle gives
+            // 100*0.8/3*0.9 = 24, so the outer dot centres sit 36 pixels either side of the middle.
+            float maxDiameter = rect.Width * 0.8f / 3 * 0.9f;
 
-            // Each diameter is |sin| times R, so it stays within 0..R. The ±120 step offsets are
-            // ±15 radians of phase, which keeps the three dots pulsing out of step.
-            float d1 = Math.Abs((float)Math.Sin((step - 120) / 8f) * R);
-            float d2 = Math.Abs((float)Math.Sin((step) / 8f) * R);
-            float d3 = Math.Abs((float)Math.Sin((step + 120) / 8f) * R);
+            // Each diameter is |sin| times maxDiameter, so it stays within 0..maxDiameter. The ±120
+            // step offsets are ±15 radians of phase, which keeps the three dots pulsing out of step.
+            float d1 = Math.Abs((float)Math.Sin((step - 120) / 8f) * maxDiameter);
+            float d2 = Math.Abs((float)Math.Sin((step) / 8f) * maxDiameter);
+            float d3 = Math.Abs((float)Math.Sin((step + 120) / 8f) * maxDiameter);
 
-            // d/R runs from 0 to 1, so a small dot takes startColor and a full-size dot takes
-            // endColor.
-            DrawEllipse(g, center.X - R * 1.5f, center.Y, d1, InterpolateColor(startColor, endColor, d1 / R));
-            DrawEllipse(g, center.X, center.Y, d2, InterpolateColor(startColor, endColor, d2 / R));
-            DrawEllipse(g, center.X + R * 1.5f, center.Y, d3, InterpolateColor(startColor, endColor, d3 / R));
+            // d/maxDiameter runs from 0 to 1, so a small dot takes startColor and a full-size dot
+            // takes endColor.
+            DrawEllipse(g, center.X - maxDiameter * 1.5f, center.Y, d1, InterpolateColor(startColor, endColor, d1 / maxDiameter));
+            DrawEllipse(g, center.X, center.Y, d2, InterpolateColor(startColor, endColor, d2 / maxDiameter));
+            DrawEllipse(g, center.X + maxDiameter * 1.5f, center.Y, d3, InterpolateColor(startColor, endColor, d3 / maxDiameter));
         }
 
         public void Step()
