@@ -69,7 +69,7 @@ namespace Valmeria.SharedAddIn
 				// Both ends are inclusive, so an ad is shown at exactly its start and end
 				// instants.
 				if ((utcNow >= advertisement.StartTime) && (utcNow <= advertisement.EndTime))
-					collection.ads.Add(new Ad(id, title, body, startTime, endTime));
+					collection.ads.Add(advertisement);
 			}
 
 			return collection;

@@ -111,8 +111,7 @@ namespace Valmeria.SharedAddIn
 				return xmlLanguage;
 
 			// Culture 1034 gets its own resource label for the traditional-sort variant.
-			const int spainSortOrder = 1034;
-			return (spainSortOrder == culture.LCID)
+			return ((int)MsoLanguageID.msoLanguageIDSpanish == culture.LCID)
 				? Resources.CultureNameSpanishTraditionalSort
 				: culture.DisplayName;
 		}

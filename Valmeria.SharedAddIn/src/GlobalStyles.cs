@@ -226,20 +226,11 @@ namespace Valmeria.SharedAddIn
 
 		private static void RegisterCustomSkin()
 		{
-			var assembly = typeof(NPCustomSkin).Assembly;
-			SkinManager.Default.RegisterAssembly( assembly );
-
-			var assembly2 = typeof(ZalroLio).Assembly;
-            SkinManager.Default.RegisterAssembly( assembly2 );
-
-            var assembly3 = typeof( NPRefreshButtonSkin ).Assembly;
-            SkinManager.Default.RegisterAssembly( assembly3 );
-
-            var assembly4 = typeof(TabComboSkin).Assembly;
-			SkinManager.Default.RegisterAssembly( assembly4 );
-
-            var assembly5 = typeof( NPReplaceColourSkin ).Assembly;
-			SkinManager.Default.RegisterAssembly( assembly5 );
+			SkinManager.Default.RegisterAssembly( typeof(NPCustomSkin).Assembly );
+			SkinManager.Default.RegisterAssembly( typeof(ZalroLio).Assembly );
+			SkinManager.Default.RegisterAssembly( typeof(NPRefreshButtonSkin).Assembly );
+			SkinManager.Default.RegisterAssembly( typeof(TabComboSkin).Assembly );
+			SkinManager.Default.RegisterAssembly( typeof(NPReplaceColourSkin).Assembly );
         }
 
 		/// <summary>
