@@ -267,9 +267,9 @@ namespace Valmeria.SlidewiseCore
 				{
 					AddUserDefinedTagsParts(handoutMasterPart.UserDefinedTagsParts);
 
-					var notesMasterRef = new HandoutMasterRef(assignedHandoutMasterNum, handoutMasterPart.ThemePart.Theme.Name);
-					var notesMasterAdapter = new HandoutMasterAdapter(handoutMasterPart);
-					FindMediaInSlideLike(notesMasterAdapter, notesMasterRef);
+					var handoutMasterRef = new HandoutMasterRef(assignedHandoutMasterNum, handoutMasterPart.ThemePart.Theme.Name);
+					var handoutMasterAdapter = new HandoutMasterAdapter(handoutMasterPart);
+					FindMediaInSlideLike(handoutMasterAdapter, handoutMasterRef);
 
 					themeParts.Add(handoutMasterPart.ThemePart);
 					assignedHandoutMasterNum++;

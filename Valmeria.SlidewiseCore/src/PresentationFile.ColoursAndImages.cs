@@ -115,7 +115,7 @@ namespace Valmeria.SlidewiseCore
 				var fastDocUpdater = new FastDocUpdater(zip);
 				// Chart parts are visited only when at least one replacement targets chart usage;
 				// other replacements never touch charts.
-				var chartLoggingEnabled = replacements.Any( x => ColourUsages.Chart == x.ColourUsages );
+				var anyChartReplacements = replacements.Any( x => ColourUsages.Chart == x.ColourUsages );
 
 				foreach ( SlideLikeAdapter slideLike in slideLikes )
 				{
@@ -124,7 +124,7 @@ namespace Valmeria.SlidewiseCore
 						fastDocUpdater.RegisterUpdatedPart( slideLike.ThemePart );
 					}
 
-					if ( chartLoggingEnabled )
+					if ( anyChartReplacements )
 					{
 						foreach ( var chartPart in slideLike.ChartParts )
 						{

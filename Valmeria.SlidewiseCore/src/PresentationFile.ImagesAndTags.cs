@@ -92,8 +92,8 @@ namespace Valmeria.SlidewiseCore
                             // An SVG picture keeps its SVG copy in an svgBlip extension under the
                             // blip. Its embed and link are matched by local name only, whether the
                             // SDK reads the svgBlip as a typed element or an unknown one.
-                            XNamespace a14ns = XNamespace.Get("http://schemas.microsoft.com/office/drawing/2016/SVG/main");
-                            XName svgBlipName = a14ns + "svgBlip";
+                            XNamespace svgNamespace = XNamespace.Get("http://schemas.microsoft.com/office/drawing/2016/SVG/main");
+                            XName svgBlipName = svgNamespace + "svgBlip";
                             var extList = blipFill.Blip.Descendants().Where(x => svgBlipName == x.XName);
 
                             foreach (var ext in extList)

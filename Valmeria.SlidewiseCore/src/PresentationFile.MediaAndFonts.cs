@@ -65,7 +65,7 @@ namespace Valmeria.SlidewiseCore {
                 // An item can end up with both an embedded part and a linked URI, and then it is
                 // recorded as both media objects against the same shape.
                 if (dataPart != null) {
-                    var uri = (string) dataPart.Uri.ToString();
+                    var uri = dataPart.Uri.ToString();
                     this.GetMediaObject(uri,
                         () => createEmbeddedFn(uri, this.SizeOfPart(uri), dataPart.ContentType))
                        .AddMediaRef(shape);
@@ -282,10 +282,10 @@ namespace Valmeria.SlidewiseCore {
         private void FindColoursInPresentationMl(OpenXmlElement elem, Func<MediaRef> createFn) {
             foreach (var rgbColorModelHex in elem.Descendants<RgbColorModelHex>()) {
                 if (rgbColorModelHex.Val.HasValue) {
-                    // Colours that GetColourUsages reports as theme colours are left out for
-                    // object defaults, so only explicit colours are listed.
-                    var usage = GetColourUsages(rgbColorModelHex, out var isThemeColour);
-                    if (isThemeColour == false) {
+                    // Colours that GetColourUsages says to skip are left out for object
+                    // defaults, so only explicit colours are listed.
+                    var usage = GetColourUsages(rgbColorModelHex, out var skip);
+                    if (skip == false) {
                         var colourValue = "#" + rgbColorModelHex.Val.Value;
                         this.GetMediaObject(colourValue, () => new Colour(colourValue))
                             .GetOrAddMediaRef(createFn()).AddColourUsages(usage);

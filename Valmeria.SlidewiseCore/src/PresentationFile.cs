@@ -10,7 +10,7 @@ using System.Xml.Linq;
 using System.Xml;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
-using C = DocumentFormat.OpenXml.Drawing;
+using A = DocumentFormat.OpenXml.Drawing;
 using P = DocumentFormat.OpenXml.Presentation;
 
 namespace Valmeria.SlidewiseCore
@@ -98,7 +98,7 @@ namespace Valmeria.SlidewiseCore
                     var elem = part.RootElement;
 
                     var updated = false;
-                    foreach (var tcpt in elem.Descendants<C.TextCharacterPropertiesType>())
+                    foreach (var tcpt in elem.Descendants<A.TextCharacterPropertiesType>())
                     {
                         // don't switch languages when the language is the same
                         if (tcpt.Language != null && tcpt.Language.HasValue && tcpt.Language.Value != langId)
@@ -163,7 +163,7 @@ namespace Valmeria.SlidewiseCore
             var chartDataPartUriSet = new HashSet<string>(chartDataPartUris);
             // The tuple holds the .rels path of the owning chart part and the relationship Id
             // inside it, because one Id is only unique within the part that holds it.
-            var relsToUpdate = new List<(string extRelId, string relId)>(); // relationships are also from a particular part
+            var relsToUpdate = new List<(string relsPath, string relId)>(); // relationships are also from a particular part
             // The relationships are collected in a read-only pass first; the archive is reopened
             // for update only after this package is closed.
             WithFileOpenRead(path, opener, (doc, strm) =>
@@ -200,7 +200,7 @@ namespace Valmeria.SlidewiseCore
                     // Every .rels file and every data part is checked before anything is written,
                     // so a missing entry throws FileFormatException while the archive is still
                     // unchanged.
-                    var allPartUris = relsToUpdate.Select(pair => pair.extRelId).Concat(chartDataPartUris);
+                    var allPartUris = relsToUpdate.Select(pair => pair.relsPath).Concat(chartDataPartUris);
                     foreach (var partUri in allPartUris)
                     {
                         // the references may or may not have leading slashes, so normalise for the check
@@ -218,7 +218,7 @@ namespace Valmeria.SlidewiseCore
                         var idName = XNamespace.Get(relationshipNamespace) + @"Id";
 
                         // have to normalise again because the .rels file doesn't specify a leading slash
-                        using (var relStrm = zipArc.GetEntry(rel.extRelId.TrimStart('/')).Open())
+                        using (var relStrm = zipArc.GetEntry(rel.relsPath.TrimStart('/')).Open())
                         {
                             var doc = XDocument.Load(relStrm);
 
@@ -304,9 +304,9 @@ namespace Valmeria.SlidewiseCore
                     // A named target replaces only the Latin typeface; a theme target ("+mj" or
                     // "+mn") replaces the East Asian and complex script ones too, each with its own
                     // script's token.
-                    void redirectFonts(C.TextCharacterPropertiesType props)
+                    void redirectFonts(A.TextCharacterPropertiesType props)
                     {
-                        foreach (var font in props?.Elements<C.TextFontType>() ?? Enumerable.Empty<C.TextFontType>())
+                        foreach (var font in props?.Elements<A.TextFontType>() ?? Enumerable.Empty<A.TextFontType>())
                         {
                             // null values mean "inherit" which means "do not update"
                             if (font.Typeface == null || !font.Typeface.HasValue)
@@ -321,7 +321,7 @@ namespace Valmeria.SlidewiseCore
                                 {
                                     updated |= ReplaceTextFontType(font, new TargetFont(targetFontName));
                                 }
-                                else if (font is C.LatinFont)
+                                else if (font is A.LatinFont)
                                 {
                                     font.Typeface.Value = targetFontName;
                                     updated = true;
@@ -335,25 +335,25 @@ namespace Valmeria.SlidewiseCore
                     // paragraph.
                     foreach (var elChild in elem.Descendants())
                     {
-                        if (elChild is C.DefaultRunProperties drprop)
+                        if (elChild is A.DefaultRunProperties drprop)
                         {
                             redirectFonts(drprop);
                         }
-                        else if (elChild is C.Paragraph ptype)
+                        else if (elChild is A.Paragraph ptype)
                         {
                             redirectFonts(
-                                ptype.ParagraphProperties?.GetFirstChild<C.DefaultRunProperties>());
+                                ptype.ParagraphProperties?.GetFirstChild<A.DefaultRunProperties>());
 
                             // run properties are levels 1-9
                             // end paragraph run properties are for text at the end of a run (invisible text)
                             foreach (var sublevelElem in ptype.ChildElements)
                             {
-                                if (sublevelElem is C.Run run)
+                                if (sublevelElem is A.Run run)
                                 {
                                     redirectFonts(
                                         run.RunProperties);
                                 }
-                                else if (sublevelElem is C.EndParagraphRunProperties erun)
+                                else if (sublevelElem is A.EndParagraphRunProperties erun)
                                 {
                                     redirectFonts(
                                         erun);
@@ -373,18 +373,18 @@ namespace Valmeria.SlidewiseCore
                 if (targetIsThemeFont)
                 {
                     // Anything that does not start with "+mn" is taken as a major theme font.
-                    var targetMaster = targetFontName.StartsWith(@"+mn", StringComparison.Ordinal) // theme fonts are +mn-xx (minor) or +mj-xx (major)
+                    var targetCollection = targetFontName.StartsWith(@"+mn", StringComparison.Ordinal) // theme fonts are +mn-xx (minor) or +mj-xx (major)
                                             ? FontCollectionIndex.Minor
                                             : FontCollectionIndex.Major;
-                    var targetString = targetMaster == FontCollectionIndex.Minor ? @"minor" : @"major";
+                    var targetString = targetCollection == FontCollectionIndex.Minor ? @"minor" : @"major";
 
                     // Only the Latin font of the chosen collection in each master's theme is
                     // replaced, and only when it is one of the source fonts.
                     foreach (var slideMasterPart in GetSlideMasterPartsInOrder(presentationPart))
                     {
                         var font = slideMasterPart?.ThemePart?.Theme?.ThemeElements?.FontScheme
-                                                    ?.GetFontCollection(targetMaster)
-                                                    ?.GetFirstChild<C.LatinFont>();
+                                                    ?.GetFontCollection(targetCollection)
+                                                    ?.GetFirstChild<A.LatinFont>();
                         if (font != null && sourceFontNamesSet.Contains(font.Typeface))
                         {
                             ReplaceTextFontType(font, new TargetFont(targetFontName));
@@ -431,17 +431,17 @@ namespace Valmeria.SlidewiseCore
                     }
                     // Only a plain rectangle is accepted, either as a preset or as a custom
                     // geometry whose first path is empty.
-                    if (existingShapeWithId.ShapeProperties.GetFirstChild<C.PresetGeometry>() != null)
+                    if (existingShapeWithId.ShapeProperties.GetFirstChild<A.PresetGeometry>() != null)
                     {
-                        var p = existingShapeWithId.ShapeProperties.GetFirstChild<C.PresetGeometry>().Preset;
-                        if (p == null || p.HasValue == false || C.ShapeTypeValues.Rectangle != p.Value)
+                        var p = existingShapeWithId.ShapeProperties.GetFirstChild<A.PresetGeometry>().Preset;
+                        if (p == null || p.HasValue == false || A.ShapeTypeValues.Rectangle != p.Value)
                         {
                             throw new FileOpenException($@"Shape with ID {dummyTextBoxShapeId.Value} does not appear to be an invisible textbox");
                         }
                     }
                     else
                     {
-                        var c = existingShapeWithId.ShapeProperties.GetFirstChild<C.CustomGeometry>();
+                        var c = existingShapeWithId.ShapeProperties.GetFirstChild<A.CustomGeometry>();
                         if (c == null)
                         {
                             throw new FileOpenException($@"Shape with ID {dummyTextBoxShapeId.Value} does not appear to be an invisible textbox");
@@ -455,10 +455,10 @@ namespace Valmeria.SlidewiseCore
                         }
                     }
                     // use the shape for font instancing, then delete the shape
-                    var targetFont = new C.LatinFont() { Typeface = targetFontName };
-                    var rPr = new C.RunProperties(targetFont) { Language = @"en-US" };
-                    var tRun = new C.Run(rPr, new C.Text(""));
-                    var para = new C.Paragraph(tRun);
+                    var targetFont = new A.LatinFont() { Typeface = targetFontName };
+                    var rPr = new A.RunProperties(targetFont) { Language = @"en-US" };
+                    var tRun = new A.Run(rPr, new A.Text(""));
+                    var para = new A.Paragraph(tRun);
                     existingShapeWithId.TextBody.PrependChild(para);
                     var spTree = existingShapeWithId.Parent;
                     spTree.RemoveChild(existingShapeWithId);
@@ -518,13 +518,13 @@ namespace Valmeria.SlidewiseCore
                                     switch (toType)
                                     {
                                         case AutofitTypes.DoNotAutofit:
-                                            newElem = new C.NoAutoFit();
+                                            newElem = new A.NoAutoFit();
                                             break;
                                         case AutofitTypes.ResizeToFit:
-                                            newElem = new C.ShapeAutoFit();
+                                            newElem = new A.ShapeAutoFit();
                                             break;
                                         case AutofitTypes.ShrinkText:
-                                            newElem = new C.NormalAutoFit();
+                                            newElem = new A.NormalAutoFit();
                                             break;
                                         default:
                                             break;
@@ -611,7 +611,7 @@ namespace Valmeria.SlidewiseCore
             var updated = false;
             foreach (var propsElem in GetFontStyleElements(elem))
             {
-                void ProcessFlag(FontStyles flag, Func<C.TextCharacterPropertiesType, bool> test, Action<C.TextCharacterPropertiesType> reset)
+                void ProcessFlag(FontStyles flag, Func<A.TextCharacterPropertiesType, bool> test, Action<A.TextCharacterPropertiesType> reset)
                 {
                     if (fontStyles.HasFlag(flag) && test(propsElem))
                     {
@@ -627,14 +627,14 @@ namespace Valmeria.SlidewiseCore
                     // show it through a master or layout.
                     ProcessFlag(FontStyles.Bold, e => e.Bold.IsTrue(), e => e.Bold = null);
                     ProcessFlag(FontStyles.Italic, e => e.Italic.IsTrue(), e => e.Italic = null);
-                    ProcessFlag(FontStyles.SmallCaps, e => e.Capital != null && e.Capital.HasValue && C.TextCapsValues.Small == e.Capital.Value, e => e.Capital = null);
+                    ProcessFlag(FontStyles.SmallCaps, e => e.Capital != null && e.Capital.HasValue && A.TextCapsValues.Small == e.Capital.Value, e => e.Capital = null);
                     // Small caps and all caps share one attribute, so each test matches its own
                     // value before clearing.
-                    ProcessFlag(FontStyles.AllCaps, e => e.Capital != null && e.Capital.HasValue && C.TextCapsValues.All == e.Capital.Value, e => e.Capital = null);
-                    ProcessFlag(FontStyles.SngStrike, e => e.Strike != null && e.Strike.HasValue && C.TextStrikeValues.SingleStrike == e.Strike.Value, e => e.Strike = null);
-                    ProcessFlag(FontStyles.DblStrike, e => e.Strike != null && e.Strike.HasValue && C.TextStrikeValues.DoubleStrike == e.Strike.Value, e => e.Strike = null);
+                    ProcessFlag(FontStyles.AllCaps, e => e.Capital != null && e.Capital.HasValue && A.TextCapsValues.All == e.Capital.Value, e => e.Capital = null);
+                    ProcessFlag(FontStyles.SngStrike, e => e.Strike != null && e.Strike.HasValue && A.TextStrikeValues.SingleStrike == e.Strike.Value, e => e.Strike = null);
+                    ProcessFlag(FontStyles.DblStrike, e => e.Strike != null && e.Strike.HasValue && A.TextStrikeValues.DoubleStrike == e.Strike.Value, e => e.Strike = null);
                     // Any underline kind other than None counts as underlined.
-                    ProcessFlag(FontStyles.Underline, e => e.Underline != null && e.Underline.HasValue && C.TextUnderlineValues.None != e.Underline.Value, e => e.Underline = null);
+                    ProcessFlag(FontStyles.Underline, e => e.Underline != null && e.Underline.HasValue && A.TextUnderlineValues.None != e.Underline.Value, e => e.Underline = null);
                 }
             }
 
@@ -670,11 +670,11 @@ namespace Valmeria.SlidewiseCore
                     if (sref != null)
                     {
                         // References whose container has no part here are dropped with no error.
-                        if (GetPartForContainer(pp, sref.Parent) is OpenXmlPart project)
+                        if (GetPartForContainer(pp, sref.Parent) is OpenXmlPart containerPart)
                         {
-                            if (!perPartRefsToUpdate.TryGetValue(project, out var parentAndShapeIds))
+                            if (!perPartRefsToUpdate.TryGetValue(containerPart, out var parentAndShapeIds))
                             {
-                                parentAndShapeIds = perPartRefsToUpdate[project] = (sref.Parent, new HashSet<uint>());
+                                parentAndShapeIds = perPartRefsToUpdate[containerPart] = (sref.Parent, new HashSet<uint>());
                             }
                             parentAndShapeIds.shapeIds.Add(sref.Id);
                         }
@@ -732,7 +732,7 @@ namespace Valmeria.SlidewiseCore
                     var updated = false;
                     // The highlights are copied to a list first, because removing elements while
                     // walking the live descendants would break the loop.
-                    foreach (var highlightElem in elem.Descendants<C.Highlight>().ToList())
+                    foreach (var highlightElem in elem.Descendants<A.Highlight>().ToList())
                     {
                         // With no colour given every highlight is removed; with one, only
                         // highlights with a hex child equal to it.
@@ -740,7 +740,7 @@ namespace Valmeria.SlidewiseCore
                         {
                             Func<OpenXmlElement, bool> filter = (OpenXmlElement child) =>
                             {
-                                if (child is C.RgbColorModelHex hexColour)
+                                if (child is A.RgbColorModelHex hexColour)
                                 {
                                     // Highlights with scheme or preset colours never match a given
                                     // colour.
