@@ -279,11 +279,11 @@ namespace PowerPointAddIn
 
                 if (doc.EmbeddedObjects.Any())
                 {
-                    DevExpress.XtraTreeList.Nodes.TreeListNode b = presentationNode.Nodes.Add(new object[] {
+                    DevExpress.XtraTreeList.Nodes.TreeListNode embeddedObjectsNode = presentationNode.Nodes.Add(new object[] {
                         FormatLabelWithCount( typeof (Valmeria.SlidewiseCore.EmbeddedObject), objectCount),
                         embeddedObjectsSize });
-                    b.Tag = "!embeddedObjects";
-                    AddEmbeddedObjectsToTree(doc.EmbeddedObjects, b);
+                    embeddedObjectsNode.Tag = "!embeddedObjects";
+                    AddEmbeddedObjectsToTree(doc.EmbeddedObjects, embeddedObjectsNode);
                 }
 
                 if (doc.LinkedObjects.Any())
@@ -367,15 +367,15 @@ namespace PowerPointAddIn
                     referenceTreeBuilder.AddObjectsToTree(doc.InternalLinks, n, x => GetInternalLinkName(x));
                 }
 
-                DevExpress.XtraTreeList.Nodes.TreeListNode node1 = presentationNode.Nodes.Add(new object[] { PowerPointAddIn.Properties.Resources.OtherCategoryThumbnail, thumbnailSize });
-                node1.Tag = "!thumbnail";
+                DevExpress.XtraTreeList.Nodes.TreeListNode thumbnailNode = presentationNode.Nodes.Add(new object[] { PowerPointAddIn.Properties.Resources.OtherCategoryThumbnail, thumbnailSize });
+                thumbnailNode.Tag = "!thumbnail";
 
-                DevExpress.XtraTreeList.Nodes.TreeListNode node2 = presentationNode.Nodes.Add(new object[] { PowerPointAddIn.Properties.Resources.CategoryGroupOther, otherSize });
-                node2.Tag = "!other";
+                DevExpress.XtraTreeList.Nodes.TreeListNode otherNode = presentationNode.Nodes.Add(new object[] { PowerPointAddIn.Properties.Resources.CategoryGroupOther, otherSize });
+                otherNode.Tag = "!other";
 
                 if (0 < hiddenDataSize)
                 {
-                    DevExpress.XtraTreeList.Nodes.TreeListNode n = node2.Nodes.Add(new object[] { PowerPointAddIn.Properties.Resources.OtherCategoryHiddenData, hiddenDataSize });
+                    DevExpress.XtraTreeList.Nodes.TreeListNode n = otherNode.Nodes.Add(new object[] { PowerPointAddIn.Properties.Resources.OtherCategoryHiddenData, hiddenDataSize });
                     n.Tag = "!hiddenData";
 
                     if (0 < doc.CustomXmlSize)
@@ -400,7 +400,7 @@ namespace PowerPointAddIn
                 DevExpress.XtraTreeList.Nodes.TreeListNode unidentifiedPartsNode = null;
                 if (doc.UnidentifiedParts.Any())
                 {
-                    unidentifiedPartsNode = node2.Nodes.Add(new object[] {
+                    unidentifiedPartsNode = otherNode.Nodes.Add(new object[] {
                         Valmeria.SharedAddIn.FormatLabel.WithCount(PowerPointAddIn.Properties.Resources.OtherCategoryUnidentified, doc.UnidentifiedParts.Count),
                         unidentifiedPartsSize });
                     unidentifiedPartsNode.Tag = "!unidentified";
@@ -410,14 +410,14 @@ namespace PowerPointAddIn
                 // null node is never used.
                 foreach (Valmeria.SlidewiseCore.UnidentifiedPart part in doc.UnidentifiedParts.OrderBy(x => x, new Valmeria.SharedAddIn.MediaObjectComparer()))
                 {
-                    DevExpress.XtraTreeList.Nodes.TreeListNode n_ = unidentifiedPartsNode.Nodes.Add(new object[] { Esc(part.Name), part.Size });
+                    DevExpress.XtraTreeList.Nodes.TreeListNode partNode = unidentifiedPartsNode.Nodes.Add(new object[] { Esc(part.Name), part.Size });
                     // Unidentified parts are tagged with their part id instead of a "!" category
                     // name, which keeps them apart from the fixed category tags.
-                    n_.Tag = part.Id;
+                    partNode.Tag = part.Id;
                 }
 
-                node2.Nodes.Add(new object[] { PowerPointAddIn.Properties.Resources.OtherCategoryDocumentStructure, doc.DocumentStructureSize }).Tag = "!documentStructure";
-                node2.Nodes.Add(new object[] { PowerPointAddIn.Properties.Resources.OtherCategoryZipOverhead, doc.ZipOverheadSize }).Tag = "!zipOverhead";
+                otherNode.Nodes.Add(new object[] { PowerPointAddIn.Properties.Resources.OtherCategoryDocumentStructure, doc.DocumentStructureSize }).Tag = "!documentStructure";
+                otherNode.Nodes.Add(new object[] { PowerPointAddIn.Properties.Resources.OtherCategoryZipOverhead, doc.ZipOverheadSize }).Tag = "!zipOverhead";
 
                 presentationNode.Expand();
 

@@ -106,7 +106,7 @@ namespace PowerPointAddIn {
 
         Dictionary<string, TreeListNode> headerRows = new Dictionary<string, TreeListNode>();
         foreach (TreeListNode node in nonPngImageNodes.Concat(pngImageNodes)) {
-          ShapeRef font = null;
+          ShapeRef fontShapeRef = null;
           MediaObject mediaObject = (node.Tag as NodeTag).MediaObject;
           string key = CategoryNames.Get(mediaObject.GetType());
 
@@ -129,32 +129,32 @@ namespace PowerPointAddIn {
             // The font's ShapeRef is taken from the content node itself or, failing that, from a
             // node whose parent is the font node. Without one, the font row shows no script
             // suffixes and is not recorded in inspectorFontShapes.
-            font = contentNodes.Where(x => x.Tag is NodeTag tag && tag.IsMedia<Slidewise.Font>(out Slidewise.Font inner) && inner.Id == mediaFont.Id)
+            fontShapeRef = contentNodes.Where(x => x.Tag is NodeTag tag && tag.IsMedia<Slidewise.Font>(out Slidewise.Font inner) && inner.Id == mediaFont.Id)
               .Select(x => x.Tag as NodeTag).Select(tag => tag.ObjectRef as ShapeRef).FirstOrDefault();
-            if (font == null) {
-              font = contentNodes.Where(x => x.ParentNode.Tag is NodeTag tag && tag.IsMedia<Slidewise.Font>(out Slidewise.Font inner) && inner.Id == mediaFont.Id)
+            if (fontShapeRef == null) {
+              fontShapeRef = contentNodes.Where(x => x.ParentNode.Tag is NodeTag tag && tag.IsMedia<Slidewise.Font>(out Slidewise.Font inner) && inner.Id == mediaFont.Id)
                 .Select(x => x.Tag as NodeTag).Select(tag => tag.ObjectRef as ShapeRef).FirstOrDefault();
             }
 
-            if (font != null) {
+            if (fontShapeRef != null) {
               outputFormatting = true;
               // The name is escaped here because outputFormatting is set to true, so the later add
               // uses resultName as it stands. The script tags are appended unescaped.
               StringBuilder sb = new StringBuilder(Esc(resultName));
               List<string> list = new List<string>();
-              if (font.HasLatinFont) {
+              if (fontShapeRef.HasLatinFont) {
                 list.Add("latin");
               }
-              if (font.HasEastAsianFont) {
+              if (fontShapeRef.HasEastAsianFont) {
                 list.Add("ea");
               }
-              if (font.HasComplexScriptFont) {
+              if (fontShapeRef.HasComplexScriptFont) {
                 list.Add("cs");
               }
-              if (font.HasBulletFont) {
+              if (fontShapeRef.HasBulletFont) {
                 list.Add("bu");
               }
-              if (font.HasSymbolFont) {
+              if (fontShapeRef.HasSymbolFont) {
                 list.Add("sym");
               }
               if (list.Any()) {
@@ -175,12 +175,12 @@ namespace PowerPointAddIn {
               ? PowerPointAddIn.Properties.Resources.ColourUsageTextHighlight
               : ColourUtils.GetColourUsageName((ColourUsages)node.ParentNode.Tag);
             // One header row per usage name collects every colour with that usage.
-            if (!headerRows.TryGetValue(colourUsageName, out TreeListNode specialColoursNode)) {
-              specialColoursNode = categoryRootNode.Nodes.Add(MakeInspectorNodeData(Esc(colourUsageName), 0, false));
-              headerRows[colourUsageName] = specialColoursNode;
+            if (!headerRows.TryGetValue(colourUsageName, out TreeListNode usageHeaderNode)) {
+              usageHeaderNode = categoryRootNode.Nodes.Add(MakeInspectorNodeData(Esc(colourUsageName), 0, false));
+              headerRows[colourUsageName] = usageHeaderNode;
             }
 
-            specialColoursNode.Nodes.Add(MakeInspectorNodeData(resultName, 0, false)).Tag = node;
+            usageHeaderNode.Nodes.Add(MakeInspectorNodeData(resultName, 0, false)).Tag = node;
 
           } else {
             // Fonts and linked objects have no meaningful byte size in the tree, so only the name
@@ -188,7 +188,7 @@ namespace PowerPointAddIn {
             bool includeSize = !(mediaObject is Slidewise.Font || mediaObject is LinkedMediaObject);
             TreeListNode childNode = categoryRootNode.Nodes.Add(MakeInspectorNodeData(outputFormatting ? resultName : Esc(resultName), mediaObject.Size, includeSize));
             childNode.Tag = node;
-            if (mediaObject is Slidewise.Font font1 && font1.Substituted) {
+            if (mediaObject is Slidewise.Font font && font.Substituted) {
               AddInspectorNodeWarning(childNode, PowerPointAddIn.Properties.Resources.WarningTitleFontSubstituted, PowerPointAddIn.Properties.Resources.WarningTipFontSubstituted);
             }
 
@@ -204,7 +204,7 @@ namespace PowerPointAddIn {
               }
             }
 
-            if (mediaObject is Image imx) {
+            if (mediaObject is Image mediaImage) {
               ContentType mimeType = ContentType.FromMimeType(mediaObject.ContentType);
               if (ContentType.Svg == mimeType) {
                 AddInspectorNodeInfo(childNode, PowerPointAddIn.Properties.Resources.WarningTitleSvg, PowerPointAddIn.Properties.Resources.WarningTipSvg);
@@ -212,22 +212,22 @@ namespace PowerPointAddIn {
                 AddInspectorNodeInfo(childNode, PowerPointAddIn.Properties.Resources.WarningTitleWdp, PowerPointAddIn.Properties.Resources.WarningTipWdp);
               }
 
-              int usageCount = imx.References.Count;
+              int usageCount = mediaImage.References.Count;
               // The instance count is only reported when the image can be replaced, since the tip
               // concerns the other references.
-              if (usageCount > 1 && CanReplaceImage(imx)) {
+              if (usageCount > 1 && CanReplaceImage(mediaImage)) {
                 string label = string.Format(CultureInfo.CurrentCulture, PowerPointAddIn.Properties.Resources.MultipleInstancesLabelTemplate, usageCount);
                 childNode.SetValue(inspectorNameColumn, (string)childNode.GetValue(inspectorNameColumn) + label.Suffix());
                 AddInspectorNodeInfo(childNode, string.Format(CultureInfo.CurrentCulture, PowerPointAddIn.Properties.Resources.MultipleInstancesTitle, usageCount), PowerPointAddIn.Properties.Resources.MultipleInstancesTip);
               }
 
-              if (imx.HasProperties) {
-                PopulateImageProperties(ppShape, imx, childNode);
+              if (mediaImage.HasProperties) {
+                PopulateImageProperties(ppShape, mediaImage, childNode);
               }
             }
 
-            if (font != null) {
-              inspectorFontShapes.Add(childNode, font);
+            if (fontShapeRef != null) {
+              inspectorFontShapes.Add(childNode, fontShapeRef);
             }
           }
         }

@@ -41,7 +41,7 @@ namespace PowerPointAddIn
                 var nodeTag = node.Tag as NodeTag;
                 if (nodeTag != null)
                 {
-                    Font ffont;
+                    Font font;
                     LinkedMediaObject linkedMedia;
                     ExternalLink externalLink;
                     Image image;
@@ -49,9 +49,9 @@ namespace PowerPointAddIn
 
                     // The IsMedia checks run in this order and only the first type that matches is
                     // examined, so a tag is treated as one kind of media only.
-                    if (nodeTag.IsMedia(out ffont))
+                    if (nodeTag.IsMedia(out font))
                     {
-                        if (ffont.Substituted)
+                        if (font.Substituted)
                             nodeWarning = new NodeWarning(Properties.Resources.WarningTitleFontSubstituted, Properties.Resources.WarningTipFontSubstituted, NodeStatusType.Warning);
                     }
                     else if (nodeTag.IsMedia(out linkedMedia))
@@ -178,23 +178,23 @@ namespace PowerPointAddIn
                                     // ratio. For 960 x 540 points the ratio is 1.777..., which
                                     // gives 16:9.
                                     var aspectRatio = pageWidth / pageHeight;
-                                    double diff = 0;
-                                    // diff starts at 0, so the first fraction checked (1/1) always
-                                    // replaces it unless the ratio is exactly 0. After that only a
-                                    // strictly closer fraction replaces the current one.
+                                    double bestFraction = 0;
+                                    // bestFraction starts at 0, so the first fraction checked (1/1)
+                                    // always replaces it unless the ratio is exactly 0. After that
+                                    // only a strictly closer fraction replaces the current one.
                                     for (int numerator = 1; numerator < 100; numerator++)
                                     {
                                         for (int denominator = 1; denominator < 100; denominator++)
                                         {
-                                            var tryDiff = (double)numerator / denominator;
+                                            var fraction = (double)numerator / denominator;
                                             // The comparison is strict, so among equal fractions
                                             // the one found first (the smallest terms) is kept:
                                             // 16:9 rather than 32:18.
-                                            if (Math.Abs(tryDiff - aspectRatio) < Math.Abs(diff - aspectRatio))
+                                            if (Math.Abs(fraction - aspectRatio) < Math.Abs(bestFraction - aspectRatio))
                                             {
                                                 aspectNumerator = numerator;
                                                 aspectDenominator = denominator;
-                                                diff = tryDiff;
+                                                bestFraction = fraction;
                                             }
                                         }
                                     }
@@ -549,22 +549,22 @@ namespace PowerPointAddIn
                             // bullet, symbol), one per line.
                             if (inspectorFontShapes.TryGetValue(hitInfo.Node, out shapeRef))
                             {
-                                var ffonttips = new List<string>();
+                                var fontUseTips = new List<string>();
                                 if (shapeRef.HasLatinFont)
-                                    ffonttips.Add(Properties.Resources.FontTipLatinFont);
+                                    fontUseTips.Add(Properties.Resources.FontTipLatinFont);
                                 if (shapeRef.HasEastAsianFont)
-                                    ffonttips.Add(Properties.Resources.FontTipEastAsianFont);
+                                    fontUseTips.Add(Properties.Resources.FontTipEastAsianFont);
                                 if (shapeRef.HasComplexScriptFont)
-                                    ffonttips.Add(Properties.Resources.FontTipComplexScriptFont);
+                                    fontUseTips.Add(Properties.Resources.FontTipComplexScriptFont);
                                 if (shapeRef.HasBulletFont)
-                                    ffonttips.Add(Properties.Resources.FontTipBulletFont);
+                                    fontUseTips.Add(Properties.Resources.FontTipBulletFont);
                                 if (shapeRef.HasSymbolFont)
-                                    ffonttips.Add(Properties.Resources.FontTipSymbolFont);
+                                    fontUseTips.Add(Properties.Resources.FontTipSymbolFont);
 
                                 // If no slot flag is set, the tip is just the heading followed by
                                 // a blank line.
-                                var ffonttip = Properties.Resources.FontTipSpecifiedUses + "\r\n" + String.Join("\r\n", ffonttips);
-                                toolTipInfo = new ToolTipControlInfo(info, ffonttip, hitInfo.Node.GetValue(inspectorNameColumn) as string);
+                                var fontTip = Properties.Resources.FontTipSpecifiedUses + "\r\n" + String.Join("\r\n", fontUseTips);
+                                toolTipInfo = new ToolTipControlInfo(info, fontTip, hitInfo.Node.GetValue(inspectorNameColumn) as string);
                                 // HTML text is allowed so that any markup in the resource strings
                                 // is rendered.
                                 toolTipInfo.AllowHtmlText = DefaultBoolean.True;
@@ -575,28 +575,28 @@ namespace PowerPointAddIn
                     // Warning column's tooltips
                     if (null == toolTipInfo && "Action" != hitInfo.Column.FieldName)
                     {
-                        var wTag = hitInfo.Node.Tag as string;
+                        var stringTag = hitInfo.Node.Tag as string;
                         // A preview thumbnail node for a document that has a thumbnail shows the
                         // image itself. With no thumbnail it falls through to the "absent" note
                         // from GetNodeWarning.
-                        if ((wTag != null) && ("!thumbnail" == wTag) && doc.ThumbnailSize != 0)
+                        if ((stringTag != null) && ("!thumbnail" == stringTag) && doc.ThumbnailSize != 0)
                         {
                             // e.Info is set directly here, so toolTipInfo stays null and the super
                             // tooltip built below is not replaced by the generic one.
                             e.Info = new ToolTipControlInfo(info, "");
 
-                            var sp3 = new SuperToolTip();
-                            e.Info.SuperTip = sp3;
+                            var superTip = new SuperToolTip();
+                            e.Info.SuperTip = superTip;
 
-                            sp3.Items.AddTitle(Properties.Resources.WarningTitlePreviewPicture);
-                            var ti3 = new ToolTipItem();
-                            ti3.ImageOptions.Image = thumbnailImage;
-                            ti3.ImageOptions.Alignment = ToolTipImageAlignment.Above;
-                            ti3.Text = Properties.Resources.WarningTipPreviewPicture;
+                            superTip.Items.AddTitle(Properties.Resources.WarningTitlePreviewPicture);
+                            var tipItem = new ToolTipItem();
+                            tipItem.ImageOptions.Image = thumbnailImage;
+                            tipItem.ImageOptions.Alignment = ToolTipImageAlignment.Above;
+                            tipItem.Text = Properties.Resources.WarningTipPreviewPicture;
                             // Widens the tooltip by half the image width so the picture above the
                             // text is not squeezed.
-                            sp3.MaxWidth += thumbnailImage.Width / 2;
-                            sp3.Items.Add(ti3);
+                            superTip.MaxWidth += thumbnailImage.Width / 2;
+                            superTip.Items.Add(tipItem);
                         }
                         else
                         {

@@ -298,22 +298,22 @@ namespace PowerPointAddIn {
             // resolving the name needs an adapter for that parent each time.
             var objectRefToCachedSchemeName = new Dictionary<string, string>();
             foreach (var nonThemeColour in doc.NonThemeColours) {
-                foreach (var refs in nonThemeColour.References) {
-                    var parentRef = refs.Parent;
+                foreach (var colourRef in nonThemeColour.References) {
+                    var parentRef = colourRef.Parent;
                     ColoursTreeContainer container = null;
                     // Own-scheme slides and notes pages are tried first. A ref whose page lacks
                     // its own scheme drops through to the master branches below.
                     if (parentRef is SlideRef slideRef && slideNumberToContainer.TryGetValue(slideRef.SlideIndex + slideNumberOffset,
-                            out var cont)) {
-                        container = cont;
+                            out var slideContainer)) {
+                        container = slideContainer;
                         // Reassigned for every reference, but always to a ref for the same slide,
                         // since the container is found by that slide's number.
                         container.CoreContainerRef = slideRef;
                     }
                     else if (parentRef is NotesSlideRef notesSlideRef &&
                              notesPageNumberToContainer.TryGetValue(notesSlideRef.SlideIndex + slideNumberOffset,
-                                 out var cont1)) {
-                        container = cont1;
+                                 out var notesContainer)) {
+                        container = notesContainer;
                         container.CoreContainerRef = notesSlideRef;
                     }
                     else if (parentRef is HandoutMasterRef) {
