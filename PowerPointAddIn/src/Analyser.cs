@@ -31,7 +31,7 @@ namespace PowerPointAddIn
                 {
                     Valmeria.SlidewiseCore.PresentationFile result = null;
                     AddInStatus status;
-                    Exception ex = null;
+                    Exception error = null;
                     try
                     {
                         //Return the full file path from, for instance, Microsoft Teams or SharePoint ugly URLs
@@ -57,14 +57,14 @@ namespace PowerPointAddIn
                     catch (InvalidFileFormatException) { status = AddInStatus.UnsupportedFile; }
                     catch (CloudFileMapperException) { status = AddInStatus.FileFetch; }
                     catch (DirectoryNotFoundException) { status = AddInStatus.FileFetch; }
-                    catch (Exception ex2)
+                    catch (Exception ex)
                     {
                         // Only the catch-all case keeps the exception; the mapped cases report a
                         // status with a null Error.
-                        ex = ex2;
+                        error = ex;
                         status = AddInStatus.Error;
                     }
-                    return new AnalysisResult(result, status, ex);
+                    return new AnalysisResult(result, status, error);
                 });
         }
     }

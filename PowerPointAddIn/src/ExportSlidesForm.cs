@@ -116,9 +116,9 @@ namespace PowerPointAddIn
                 }
                 // In pixels, resolution has no effect, so the resolution field and the spacer
                 // before it are hidden.
-                bool hideHeight = Settings.Units == ExportSlidesSettings.UnitsType.Pixels;
-                spaceRightOfHeight.Visibility = hideHeight || isPercent ? DevExpress.XtraLayout.Utils.LayoutVisibility.Never : DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
-                resolutionTextLayoutItem.Visibility = hideHeight || isPercent ? DevExpress.XtraLayout.Utils.LayoutVisibility.Never : DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
+                bool isPixels = Settings.Units == ExportSlidesSettings.UnitsType.Pixels;
+                spaceRightOfHeight.Visibility = isPixels || isPercent ? DevExpress.XtraLayout.Utils.LayoutVisibility.Never : DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
+                resolutionTextLayoutItem.Visibility = isPixels || isPercent ? DevExpress.XtraLayout.Utils.LayoutVisibility.Never : DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
 
                 sizeCombo.Text = Round(ExportSlidesSettings.UnitsType.Percent, Settings.GetWidth(ExportSlidesSettings.UnitsType.Percent)).ToString(CultureInfo.CurrentCulture);
                 // The displayed values are rounded per unit, while Settings keeps the full

@@ -161,23 +161,22 @@ namespace PowerPointAddIn
         /// </summary>
         public static PpViewType GetRealViewType(this DocumentWindow wnd)
         {
-            PpViewType vt = wnd.ViewType;
-            if (PpViewType.ppViewNormal == vt)
+            PpViewType viewType = wnd.ViewType;
+            if (PpViewType.ppViewNormal == viewType)
             {
-                var q = wnd.Panes.OfType<Pane>();
-                foreach (var p in q)
+                foreach (var pane in wnd.Panes.OfType<Pane>())
                 {
-                    if (PpViewType.ppViewSlideMaster == p.ViewType ||
-                        PpViewType.ppViewOutline == p.ViewType)
+                    if (PpViewType.ppViewSlideMaster == pane.ViewType ||
+                        PpViewType.ppViewOutline == pane.ViewType)
                     {
-                        vt = p.ViewType;
+                        viewType = pane.ViewType;
                         // The first matching pane wins; other view types are returned as reported.
                         break;
                     }
                 }
             }
 
-            return vt;
+            return viewType;
         }
     }
 }

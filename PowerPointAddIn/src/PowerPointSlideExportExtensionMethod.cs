@@ -37,25 +37,25 @@ namespace PowerPointAddIn
                 using (Image current = Image.Load(temp, new PngDecoder()))
                 {
                     // Modify the image DPI
-                    if (dpi is double cwDpi)
+                    if (dpi is double targetDpi)
                     {
                         // Set it to a specific DPI; do not resample
                         current.Metadata.ResolutionUnits = PixelResolutionUnit.PixelsPerInch;
                         // Only metadata changes; the pixel dimensions stay at width by height.
                         // With a dpi of 96, a 1920-pixel width prints 20 inches wide.
-                        current.Metadata.HorizontalResolution = cwDpi;
-                        current.Metadata.VerticalResolution = cwDpi;
+                        current.Metadata.HorizontalResolution = targetDpi;
+                        current.Metadata.VerticalResolution = targetDpi;
                     }
 
                     // Create an encoder specific to the format required
-                    SixLabors.ImageSharp.Formats.IImageEncoder ppEncoder = null;
-                    // Any other format value leaves ppEncoder null when it is passed to Save.
+                    SixLabors.ImageSharp.Formats.IImageEncoder encoder = null;
+                    // Any other format value leaves encoder null when it is passed to Save.
                     switch (format)
                     {
                         case SlideImageExportFormat.Jpeg:
                             // Quality 90 with 4:2:0 chroma subsampling halves colour resolution in
                             // both directions.
-                            ppEncoder = new JpegEncoder
+                            encoder = new JpegEncoder
                             {
                                 ColorType = JpegColorType.YCbCrRatio420,
                                 Quality = 90
@@ -63,7 +63,7 @@ namespace PowerPointAddIn
                             break;
 
                         case SlideImageExportFormat.Png:
-                            ppEncoder = new PngEncoder
+                            encoder = new PngEncoder
                             {
                                 ChunkFilter = PngChunkFilter.None,
                                 CompressionLevel = PngCompressionLevel.Level5,
@@ -74,7 +74,7 @@ namespace PowerPointAddIn
                     }
 
                     // Write out the image file
-                    current.Save(fileName, ppEncoder);
+                    current.Save(fileName, encoder);
                 }
             }
             finally

@@ -13,7 +13,7 @@ namespace PowerPointAddIn {
 
    class ReplaceColoursForm : DevExpress.XtraEditors.XtraForm {
       private readonly ThisAddIn addin;
-      private DevExpress.XtraEditors.PopupContainerEdit sourceColourEdit;
+      private DevExpress.XtraEditors.PopupContainerEdit openTargetColourEdit;
 
       public IEnumerable<ColourReplacement> Replacements { get; private set; }
       private readonly ThemeColours themeColours;
@@ -298,7 +298,7 @@ namespace PowerPointAddIn {
 
       private void ClosePopup( DevExpress.XtraTreeList.Nodes.TreeListNode node) {
          // close popup containers
-         sourceColourEdit.ClosePopup();
+         openTargetColourEdit.ClosePopup();
          // ... and force refresh of selected cell when returning from custom colour dialog
          ForceRefreshTree(node);
       }
@@ -342,7 +342,7 @@ namespace PowerPointAddIn {
          // The popup editor is created by the tree per cell, so the instance that opened is
          // remembered here. ClosePopup can then close it after a swatch or the picker sets a
          // colour.
-         sourceColourEdit = (DevExpress.XtraEditors.PopupContainerEdit)sender;
+         openTargetColourEdit = (DevExpress.XtraEditors.PopupContainerEdit)sender;
       }
 
       private void repositoryItemEditTargetColourPopup_ButtonPressed(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e) {

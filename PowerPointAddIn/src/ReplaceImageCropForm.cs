@@ -147,14 +147,14 @@ namespace PowerPointAddIn
 
                 ImageEditorControl imageEditor = e.Form.Controls.Find("ImageEditorControl", true).FirstOrDefault() as ImageEditorControl;
                 e.Form.Shown += ImageEditorDialogForm_Shown;
-                e.Form.CustomizeCropOptions += (ccos, ccoe) => 
+                e.Form.CustomizeCropOptions += (cropSender, cropOptions) => 
                 {
                     // Only one aspect ratio is offered, so the user cannot pick a crop shape that
                     // differs from the original's.
-                    ccoe.AspectRatios.Clear();
-                    ccoe.AspectRatios.Add(new AspectRatioInfo(AspectRatio, string.Empty));
+                    cropOptions.AspectRatios.Clear();
+                    cropOptions.AspectRatios.Add(new AspectRatioInfo(AspectRatio, string.Empty));
                     // The starting crop region is set to 100 percent of the image.
-                    ccoe.CropRegionToImageRatio = 100;
+                    cropOptions.CropRegionToImageRatio = 100;
                 };
                 cropCommand.Execute(imageEditor);
             }

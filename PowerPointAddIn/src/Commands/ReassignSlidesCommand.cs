@@ -62,9 +62,9 @@ namespace PowerPointAddIn.Commands
                     CustomLayout newLayout =
                         pres.Designs[f.SlideMaster.MasterNumber].SlideMaster.CustomLayouts[
                             f.SlideLayout.SlideLayoutNumber];
-                    foreach (int slideNum in f.SlideIndexes)
+                    foreach (int slideIndex in f.SlideIndexes)
                     {
-                        pres.Slides[slideNum].CustomLayout = newLayout;
+                        pres.Slides[slideIndex].CustomLayout = newLayout;
                     }
 
                     // Runs after all slides have moved, so a design left without slides can be

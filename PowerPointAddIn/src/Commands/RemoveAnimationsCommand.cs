@@ -24,9 +24,9 @@ namespace PowerPointAddIn.Commands
 
             // Every animated container found by the earlier scan is cleared in one pass, and the
             // presentation is saved once afterwards.
-            foreach (var issue in context.PresentationFile.AnimatedSlides)
+            foreach (var animatedContainer in context.PresentationFile.AnimatedSlides)
             {
-                RemoveAnimationCommand.RemoveAnimationsFromContainer(pres, issue);
+                RemoveAnimationCommand.RemoveAnimationsFromContainer(pres, animatedContainer);
             }
             // Saves even when the list was empty.
             pres.Save();

@@ -71,15 +71,15 @@ namespace PowerPointAddIn.Commands
 				.Where(node => (ColourUsages)node.Tag != ColourUsages.Theme)
 				.Select(usageNode => ((ColourUsages)usageNode.Tag, usageNode.Nodes.Select(colourNode => ((Colour)((NodeTag)colourNode.Tag).MediaObject, colourNode == invokedColourNode))));
 
-			List<int> extraThemeColours = new List<int>();
+			List<int> recentColours = new List<int>();
 			// ExtraColors holds BGR values, and they are turned into RGB so they match the other
 			// colours passed to the dialog.
 			foreach (int colour in context.Presentation.ExtraColors)
 			{
-				extraThemeColours.Add(ColourUtils.BgrToRgb(colour));
+				recentColours.Add(ColourUtils.BgrToRgb(colour));
 			}
 
-			using (ReplaceColoursForm dlg = new ReplaceColoursForm(usageColours, themeColours, extraThemeColours, context.RecentlyPickedColours, context.AddIn))
+			using (ReplaceColoursForm dlg = new ReplaceColoursForm(usageColours, themeColours, recentColours, context.RecentlyPickedColours, context.AddIn))
 			{
 				if (System.Windows.Forms.DialogResult.OK == dlg.ShowDialog(context.Window))
 				{

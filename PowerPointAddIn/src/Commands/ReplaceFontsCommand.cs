@@ -182,18 +182,18 @@ namespace PowerPointAddIn.Commands
             // Check if a theme font is in use and bullet fonts are not covered by the change.
             if (dlg.TargetFontName.StartsWith("+", StringComparison.Ordinal))
             {
-                CountBulletFontUsage(context.PresentationFile, dlg.SourceFontNames, out int totalBulletCount, out int numBulletCount);
+                CountBulletFontUsage(context.PresentationFile, dlg.SourceFontNames, out int totalCount, out int bulletCount);
 
                 // Also true when there are no references at all (0 == 0), which blocks the change
                 // too.
-                if (totalBulletCount == numBulletCount)
+                if (totalCount == bulletCount)
                 {
                     // all bullets are a placeholder font -- can't be handled
                     context.OwnerWindow.ShowInfo(Properties.Resources.ReplaceFontsThemeFontAllBulletsMessage);
                     return false;
                 }
 
-                if (numBulletCount > 0)
+                if (bulletCount > 0)
                 {
                     // Continues only if the user chooses OK on the warning.
                     return (DialogResult.OK == context.OwnerWindow.ShowMessage(

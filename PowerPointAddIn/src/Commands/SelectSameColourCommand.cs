@@ -39,7 +39,7 @@ namespace PowerPointAddIn.Commands
 					Shapes ppRootShapes = ppShape.Parent.Shapes;
 					// Only references with the same colour value and usage that lie on the same
 					// slide as the selected shape are kept, and their ids go into a set.
-					var mostlyLikeIds = context.PresentationFile.NonThemeColours.Where(c => c.Value == colour.Value)
+					var matchingShapeIds = context.PresentationFile.NonThemeColours.Where(c => c.Value == colour.Value)
 					.SelectMany(c => c.References.Where(r => r.ColourUsages.HasFlag(usages)))
 					.Where(r => context.Presentation.GetAdapter(r.Parent).PPShapes == ppRootShapes)
 					.OfType<ShapeRef>().Select(s => (int)s.Id).ToHashSet();
@@ -61,7 +61,7 @@ namespace PowerPointAddIn.Commands
 					for (int i = 1, count = ppShapes.Count; i <= count; i++)
 					{
 						Shape ppShp = ppShapes[i];
-						if (mostlyLikeIds.Contains(ppShp.Id))
+						if (matchingShapeIds.Contains(ppShp.Id))
 						{
 							toSelect.Add(i);
 							if (ppShp.GetIsDrawingShape())
