@@ -9,7 +9,7 @@ namespace Valmeria.SlidewiseCore
 	/// </summary>
 	internal class PlaceholderSet
 	{
-		private HashSet<uint> placeholderIds = new HashSet<uint>();
+		private HashSet<uint> indices = new HashSet<uint>();
 		private HashSet<PlaceholderValues> uniqueTypes = new HashSet<PlaceholderValues>();
 
 		public void AddAnonymous()
@@ -19,7 +19,7 @@ namespace Valmeria.SlidewiseCore
 
 		public void AddIndex(uint index)
 		{
-			placeholderIds.Add(index);
+			indices.Add(index);
 		}
 
 		public void AddUnique(PlaceholderValues type)
@@ -34,7 +34,7 @@ namespace Valmeria.SlidewiseCore
 
 		public bool ContainsIndex(uint index)
 		{
-			return placeholderIds.Contains(index);
+			return indices.Contains(index);
 		}
 
 		public bool ContainsUnique(PlaceholderValues type)

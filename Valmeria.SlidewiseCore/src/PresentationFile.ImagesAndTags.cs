@@ -546,12 +546,12 @@ namespace Valmeria.SlidewiseCore
             {
                 if (fontScheme != null)
                 {
-                    string type = matches[0].Groups[1].Value;
-                    string op = matches[0].Groups[2].Value;
+                    string collection = matches[0].Groups[1].Value;
+                    string script = matches[0].Groups[2].Value;
 
-                    if ("mj" == type)
+                    if ("mj" == collection)
                     {
-                        switch (op)
+                        switch (script)
                         {
                             case "lt":
                                 typeface = fontScheme.MajorFont.LatinFont.Typeface.Value;
@@ -566,7 +566,7 @@ namespace Valmeria.SlidewiseCore
                     }
                     else
                     {
-                        switch (op)
+                        switch (script)
                         {
                             case "lt":
                                 typeface = fontScheme.MinorFont.LatinFont.Typeface.Value;

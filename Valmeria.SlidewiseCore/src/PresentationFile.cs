@@ -335,28 +335,28 @@ namespace Valmeria.SlidewiseCore
                     // paragraph.
                     foreach (var elChild in elem.Descendants())
                     {
-                        if (elChild is A.DefaultRunProperties drprop)
+                        if (elChild is A.DefaultRunProperties defaultRunProps)
                         {
-                            redirectFonts(drprop);
+                            redirectFonts(defaultRunProps);
                         }
-                        else if (elChild is A.Paragraph ptype)
+                        else if (elChild is A.Paragraph paragraph)
                         {
                             redirectFonts(
-                                ptype.ParagraphProperties?.GetFirstChild<A.DefaultRunProperties>());
+                                paragraph.ParagraphProperties?.GetFirstChild<A.DefaultRunProperties>());
 
                             // run properties are levels 1-9
                             // end paragraph run properties are for text at the end of a run (invisible text)
-                            foreach (var sublevelElem in ptype.ChildElements)
+                            foreach (var sublevelElem in paragraph.ChildElements)
                             {
                                 if (sublevelElem is A.Run run)
                                 {
                                     redirectFonts(
                                         run.RunProperties);
                                 }
-                                else if (sublevelElem is A.EndParagraphRunProperties erun)
+                                else if (sublevelElem is A.EndParagraphRunProperties endParaRunProps)
                                 {
                                     redirectFonts(
-                                        erun);
+                                        endParaRunProps);
                                 }
                             }
                         }
@@ -433,22 +433,22 @@ namespace Valmeria.SlidewiseCore
                     // geometry whose first path is empty.
                     if (existingShapeWithId.ShapeProperties.GetFirstChild<A.PresetGeometry>() != null)
                     {
-                        var p = existingShapeWithId.ShapeProperties.GetFirstChild<A.PresetGeometry>().Preset;
-                        if (p == null || p.HasValue == false || A.ShapeTypeValues.Rectangle != p.Value)
+                        var preset = existingShapeWithId.ShapeProperties.GetFirstChild<A.PresetGeometry>().Preset;
+                        if (preset == null || preset.HasValue == false || A.ShapeTypeValues.Rectangle != preset.Value)
                         {
                             throw new FileOpenException($@"Shape with ID {dummyTextBoxShapeId.Value} does not appear to be an invisible textbox");
                         }
                     }
                     else
                     {
-                        var c = existingShapeWithId.ShapeProperties.GetFirstChild<A.CustomGeometry>();
-                        if (c == null)
+                        var customGeometry = existingShapeWithId.ShapeProperties.GetFirstChild<A.CustomGeometry>();
+                        if (customGeometry == null)
                         {
                             throw new FileOpenException($@"Shape with ID {dummyTextBoxShapeId.Value} does not appear to be an invisible textbox");
                         }
                         // happens when a textbox's width or height matches its containing presentation, probably a bug in
                         // the source, but we'll allow it
-                        if (c.PathList.FirstOrDefault()?.ChildElements.Count > 0)
+                        if (customGeometry.PathList.FirstOrDefault()?.ChildElements.Count > 0)
                         {
                             throw new FileOpenException(
                                 $@"Shape with ID {dummyTextBoxShapeId.Value} does not appear to a straightforward rectangle");
