@@ -53,8 +53,8 @@ namespace Valmeria.SlidewiseCore
 				}
 				else
 				{
-					// Zero means no target slide was found. Any other internal link type that is
-					// not SpecifiedSlide also stays at zero, so it is dropped by the check below.
+					// Zero means no target slide was found. The other internal link types need no
+					// slide number, so only a SpecifiedSlide link is dropped when it stays at zero.
 					int slideNumber = 0;
 
 					if (InternalLinkType.SpecifiedSlide == linkType)
@@ -70,7 +70,7 @@ namespace Valmeria.SlidewiseCore
 							slideNumbersFromPartUris.TryGetValue(fn, out slideNumber);
 					}
 
-					if (slideNumber != 0)
+					if (slideNumber != 0 || InternalLinkType.SpecifiedSlide != linkType)
 					{
 						InternalLink internalLink = new InternalLink(linkType, slideNumber);
 

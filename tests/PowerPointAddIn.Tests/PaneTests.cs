@@ -94,6 +94,7 @@ namespace PowerPointAddIn.Tests
                 d.Slide().Text("Hello", "Arial").Picture(40, 30).Picture(8, 6);
                 d.Slide().Text("World", "Verdana");
                 d.LinkText(2, web.Address + "page").Thumbnail(64, 48).CustomXml("<data>hidden</data>").Svg(1, 2);
+                d.Hyperlink(1, "Next", "ppaction://hlinkshowjump?jump=nextslide");
             }))
             {
                 s.ShowPane();
@@ -111,6 +112,7 @@ namespace PowerPointAddIn.Tests
                 Assert.Equal(3, Session.All(s.Tree("treeList1")).Count(n => n.ParentNode?.ParentNode == images));
                 Assert.Equal(Size(images), images.Nodes.Cast<TreeListNode>().Sum(Size));
                 Assert.Contains(web.Address + "page", Children(Tagged(s, "treeList1", "!externalLinks"))[0]);
+                Assert.Equal(new[] { "Next slide" }, Children(Tagged(s, "treeList1", "!internalLinks")));
                 Assert.True(Size(Tagged(s, "treeList1", "!thumbnail")) > 0);
                 var other = Tagged(s, "treeList1", "!other");
                 Assert.DoesNotContain(Children(other), c => c.StartsWith("Unidentified content"));
